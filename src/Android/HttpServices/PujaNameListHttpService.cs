@@ -1,0 +1,32 @@
+using NavigationDrawerLayout.Model;
+using Newtonsoft.Json;
+using System;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+namespace NavigationDrawerLayout.HttpServices
+{
+    class PujaNameListHttpService : HttpServiceBase
+    {
+        public async Task<PujaName> GetPujaNameListAsync()
+        {
+            try
+            {
+                string resp = await GetAsync($"puja_name_list.php");
+
+                if (resp != null)
+                {
+                    resp = resp.Replace("puja-name-list","puja_name_list");
+                    var model = JsonConvert.DeserializeObject<PujaName>(resp);
+                    return model;
+                }
+
+                return null;
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+    }
+}

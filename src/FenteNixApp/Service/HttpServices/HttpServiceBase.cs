@@ -1,0 +1,91 @@
+using Newtonsoft.Json;
+using NavigationDrawerLayout.Model;
+using System;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
+
+namespace NavigationDrawerLayout.HttpServices
+{
+    public class HttpServiceBase
+    {
+        protected HttpClient _httpClient;
+        protected HttpRequestMessage _httpRequestMessage;
+        #region Api Base Url
+        protected const string BaseUrl = "https://api.growers.example/api/apimain/";
+        protected const string CovicBaseUrl = "https://api.covid19india.org/";
+        protected const string StateBaseUrl = "https://api.covidindiatracker.com/state_data.json";
+
+
+        #endregion
+        public HttpServiceBase()
+        {
+            #region Http Client
+            var httpClientHandler = new HttpClientHandler();
+            _httpClient = new HttpClient(httpClientHandler);
+            #endregion
+        }
+        public async Task<string> GetStateAsync()
+        {
+            try
+            {
+                var fullUrl = StateBaseUrl;
+                var responseMessage = await _httpClient.GetAsync(new Uri(fullUrl));
+                responseMessage.EnsureSuccessStatusCode();
+                var resp = await responseMessage.Content.ReadAsStringAsync();
+                return resp;
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+        public async Task<string> GetAsync(string apiPath)
+        {
+            try
+            {
+                var fullUrl = BaseUrl + apiPath;
+                var responseMessage = await _httpClient.GetAsync(new Uri(fullUrl));
+                responseMessage.EnsureSuccessStatusCode();
+                var resp = await responseMessage.Content.ReadAsStringAsync();
+                return resp;
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+        public async Task<string> GetAsyncCovic(string apiPath)
+        {
+            try
+            {
+                var fullUrl = CovicBaseUrl + apiPath;
+                var responseMessage = await _httpClient.GetAsync(new Uri(fullUrl));
+                responseMessage.EnsureSuccessStatusCode();
+                var resp = await responseMessage.Content.ReadAsStringAsync();
+                return resp;
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+        public async Task<HttpResponseMessage> PostAsync(string apiPath, string content)
+        {
+            try
+            {
+                var fullUrl = BaseUrl + apiPath;
+                _httpRequestMessage = new HttpRequestMessage();
+                _httpRequestMessage.Content = new StringContent(content, Encoding.UTF8, "application/json");
+                _httpRequestMessage.Method = HttpMethod.Post;
+                _httpRequestMessage.RequestUri = new Uri(fullUrl);
+                var responseMessage = await _httpClient.SendAsync(_httpRequestMessage);
+                return responseMessage;
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+    }
+}

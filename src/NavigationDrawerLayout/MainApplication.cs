@@ -1,0 +1,69 @@
+using System;
+
+using Android.App;
+using Android.Runtime;
+
+namespace NavigationDrawerLayout
+{
+
+    [Application]
+    public class MainApplication : Application, Application.IActivityLifecycleCallbacks
+    {
+        public MainApplication(IntPtr handle, JniHandleOwnership transer)
+          : base(handle, transer)
+        {
+        }
+
+        public override void OnCreate()
+        {
+            base.OnCreate();
+
+            RegisterActivityLifecycleCallbacks(this);
+        }
+
+        public override void OnTerminate()
+        {
+            base.OnTerminate();
+            UnregisterActivityLifecycleCallbacks(this);
+        }
+
+        public void OnActivityCreated(Activity activity, Android.OS.Bundle savedInstanceState)
+        {
+            Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity = activity;
+        }
+
+        public void OnActivityDestroyed(Activity activity)
+        {
+
+        }
+
+        public void OnActivityPaused(Activity activity)
+        {
+
+        }
+
+        public void OnActivityResumed(Activity activity)
+        {
+            Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity = activity;
+        }
+
+        public void OnActivitySaveInstanceState(Activity activity, Android.OS.Bundle outState)
+        {
+
+        }
+
+        public void OnActivityStarted(Activity activity)
+        {
+            Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity = activity;
+        }
+
+        public void OnActivityStopped(Activity activity)
+        {
+
+        }
+
+
+
+
+    }
+}
