@@ -22,6 +22,7 @@ using Firebase.Messaging;
 using Newtonsoft.Json;
 using NavigationDrawerLayout.Activities;
 using NavigationDrawerLayout.Fragments;
+using NavigationDrawerLayout.Helpers;
 using NavigationDrawerLayout.HttpServices;
 using NavigationDrawerLayout.Model;
 using NavigationDrawerLayout.Services;

@@ -13,6 +13,7 @@ using NavigationDrawerLayout.Model;
 using System.Linq;
 using Android.Util;
 using Android.Support.V4.View;
+using NavigationDrawerLayout.Helpers;
 using NavigationDrawerLayout.HttpServices;
 using Android.Graphics;
 using System.Timers;

@@ -2183,6 +2183,297 @@ namespace NavigationDrawerLayout {
 			// aapt resource value: 0x7f0a02d5
 			public const int wrap_content = 2131362517;
 			
+			// aapt resource value: 0x7f0a02d6
+			public const int AttendanceDatepickerLayout = 2131362518;
+			
+			// aapt resource value: 0x7f0a02d7
+			public const int FromDate = 2131362519;
+			
+			// aapt resource value: 0x7f0a02d8
+			public const int Notlistdetails = 2131362520;
+			
+			// aapt resource value: 0x7f0a02d9
+			public const int Payment = 2131362521;
+			
+			// aapt resource value: 0x7f0a02da
+			public const int PlaceList = 2131362522;
+			
+			// aapt resource value: 0x7f0a02db
+			public const int WebView1 = 2131362523;
+			
+			// aapt resource value: 0x7f0a02dc
+			public const int body = 2131362524;
+			
+			// aapt resource value: 0x7f0a02dd
+			public const int btnSearchAttendance = 2131362525;
+			
+			// aapt resource value: 0x7f0a02de
+			public const int btn_Post = 2131362526;
+			
+			// aapt resource value: 0x7f0a02df
+			public const int btn_history = 2131362527;
+			
+			// aapt resource value: 0x7f0a02e0
+			public const int btn_showleft = 2131362528;
+			
+			// aapt resource value: 0x7f0a02e1
+			public const int btn_showright = 2131362529;
+			
+			// aapt resource value: 0x7f0a02e2
+			public const int btnugandalanguageOk = 2131362530;
+			
+			// aapt resource value: 0x7f0a02e3
+			public const int businesss_image = 2131362531;
+			
+			// aapt resource value: 0x7f0a02e4
+			public const int checkbox1 = 2131362532;
+			
+			// aapt resource value: 0x7f0a02e5
+			public const int chkBEG = 2131362533;
+			
+			// aapt resource value: 0x7f0a02e6
+			public const int chkEn = 2131362534;
+			
+			// aapt resource value: 0x7f0a02e7
+			public const int chkHND = 2131362535;
+			
+			// aapt resource value: 0x7f0a02e8
+			public const int date = 2131362536;
+			
+			// aapt resource value: 0x7f0a02e9
+			public const int dateTime = 2131362537;
+			
+			// aapt resource value: 0x7f0a02ea
+			public const int dist_spinner = 2131362538;
+			
+			// aapt resource value: 0x7f0a02eb
+			public const int drawerLayout = 2131362539;
+			
+			// aapt resource value: 0x7f0a02ec
+			public const int editexttPassword = 2131362540;
+			
+			// aapt resource value: 0x7f0a02ed
+			public const int edittxtloginidforgetscreen = 2131362541;
+			
+			// aapt resource value: 0x7f0a02ee
+			public const int edtUnit = 2131362542;
+			
+			// aapt resource value: 0x7f0a02ef
+			public const int homeFrameLayout = 2131362543;
+			
+			// aapt resource value: 0x7f0a02f0
+			public const int id_fromDate = 2131362544;
+			
+			// aapt resource value: 0x7f0a02f1
+			public const int layout_datepicker_attendance = 2131362545;
+			
+			// aapt resource value: 0x7f0a02f2
+			public const int layout_search = 2131362546;
+			
+			// aapt resource value: 0x7f0a02f3
+			public const int layouttopSearch = 2131362547;
+			
+			// aapt resource value: 0x7f0a02f4
+			public const int lin_gujratmarketRate = 2131362548;
+			
+			// aapt resource value: 0x7f0a02f5
+			public const int lin_resend = 2131362549;
+			
+			// aapt resource value: 0x7f0a02f6
+			public const int lin_send = 2131362550;
+			
+			// aapt resource value: 0x7f0a02f7
+			public const int lin_timmer = 2131362551;
+			
+			// aapt resource value: 0x7f0a02f8
+			public const int lindateforDetailRate = 2131362552;
+			
+			// aapt resource value: 0x7f0a02f9
+			public const int linear_table = 2131362553;
+			
+			// aapt resource value: 0x7f0a02fa
+			public const int menu_about = 2131362554;
+			
+			// aapt resource value: 0x7f0a02fb
+			public const int menu_all_india_rate = 2131362555;
+			
+			// aapt resource value: 0x7f0a02fc
+			public const int menu_business = 2131362556;
+			
+			// aapt resource value: 0x7f0a02fd
+			public const int menu_complaint = 2131362557;
+			
+			// aapt resource value: 0x7f0a02fe
+			public const int menu_home = 2131362558;
+			
+			// aapt resource value: 0x7f0a02ff
+			public const int menu_invite_friend = 2131362559;
+			
+			// aapt resource value: 0x7f0a0300
+			public const int menu_loding = 2131362560;
+			
+			// aapt resource value: 0x7f0a0301
+			public const int menu_loding_guj = 2131362561;
+			
+			// aapt resource value: 0x7f0a0302
+			public const int menu_loding_unit = 2131362562;
+			
+			// aapt resource value: 0x7f0a0303
+			public const int menu_loding_unit_capacity = 2131362563;
+			
+			// aapt resource value: 0x7f0a0304
+			public const int menu_logout = 2131362564;
+			
+			// aapt resource value: 0x7f0a0305
+			public const int menu_market_intellogence = 2131362565;
+			
+			// aapt resource value: 0x7f0a0306
+			public const int menu_market_trend = 2131362566;
+			
+			// aapt resource value: 0x7f0a0307
+			public const int menu_markettingtype = 2131362567;
+			
+			// aapt resource value: 0x7f0a0308
+			public const int menu_merchant = 2131362568;
+			
+			// aapt resource value: 0x7f0a0309
+			public const int menu_payment = 2131362569;
+			
+			// aapt resource value: 0x7f0a030a
+			public const int menu_previousrate = 2131362570;
+			
+			// aapt resource value: 0x7f0a030b
+			public const int menu_profile = 2131362571;
+			
+			// aapt resource value: 0x7f0a030c
+			public const int menu_rate_us = 2131362572;
+			
+			// aapt resource value: 0x7f0a030d
+			public const int menu_sales_head_officer = 2131362573;
+			
+			// aapt resource value: 0x7f0a030e
+			public const int menu_subscription_info = 2131362574;
+			
+			// aapt resource value: 0x7f0a030f
+			public const int menu_todaysrate = 2131362575;
+			
+			// aapt resource value: 0x7f0a0310
+			public const int menu_unit_wise_rate = 2131362576;
+			
+			// aapt resource value: 0x7f0a0311
+			public const int menu_video_presentation = 2131362577;
+			
+			// aapt resource value: 0x7f0a0312
+			public const int menu_weather = 2131362578;
+			
+			// aapt resource value: 0x7f0a0313
+			public const int menu_yearly_rates = 2131362579;
+			
+			// aapt resource value: 0x7f0a0314
+			public const int navigationView = 2131362580;
+			
+			// aapt resource value: 0x7f0a0315
+			public const int ntn_Search = 2131362581;
+			
+			// aapt resource value: 0x7f0a0316
+			public const int pager = 2131362582;
+			
+			// aapt resource value: 0x7f0a0317
+			public const int recyclerview_complaintlist = 2131362583;
+			
+			// aapt resource value: 0x7f0a0318
+			public const int recyclerview_hislist = 2131362584;
+			
+			// aapt resource value: 0x7f0a0319
+			public const int recyclerview_paymentlist = 2131362585;
+			
+			// aapt resource value: 0x7f0a031a
+			public const int recyclerview_profilelist = 2131362586;
+			
+			// aapt resource value: 0x7f0a031b
+			public const int recyclerview_userlist = 2131362587;
+			
+			// aapt resource value: 0x7f0a031c
+			public const int searchView_user = 2131362588;
+			
+			// aapt resource value: 0x7f0a031d
+			public const int state_spinner = 2131362589;
+			
+			// aapt resource value: 0x7f0a031e
+			public const int text_loginotp = 2131362590;
+			
+			// aapt resource value: 0x7f0a031f
+			public const int text_resendmsg = 2131362591;
+			
+			// aapt resource value: 0x7f0a0320
+			public const int tvCollegeName = 2131362592;
+			
+			// aapt resource value: 0x7f0a0321
+			public const int tvfromDate = 2131362593;
+			
+			// aapt resource value: 0x7f0a0322
+			public const int tvmobileno = 2131362594;
+			
+			// aapt resource value: 0x7f0a0323
+			public const int txtMobileNumber = 2131362595;
+			
+			// aapt resource value: 0x7f0a0324
+			public const int txtName = 2131362596;
+			
+			// aapt resource value: 0x7f0a0325
+			public const int txt_Amount = 2131362597;
+			
+			// aapt resource value: 0x7f0a0326
+			public const int txt_SubscriptionCategoryName = 2131362598;
+			
+			// aapt resource value: 0x7f0a0327
+			public const int txt_body = 2131362599;
+			
+			// aapt resource value: 0x7f0a0328
+			public const int txt_mem_subscribemsg = 2131362600;
+			
+			// aapt resource value: 0x7f0a0329
+			public const int txt_pageno = 2131362601;
+			
+			// aapt resource value: 0x7f0a032a
+			public const int txt_update_body = 2131362602;
+			
+			// aapt resource value: 0x7f0a032b
+			public const int txt_update_title = 2131362603;
+			
+			// aapt resource value: 0x7f0a032c
+			public const int txtclick = 2131362604;
+			
+			// aapt resource value: 0x7f0a032d
+			public const int txtdate = 2131362605;
+			
+			// aapt resource value: 0x7f0a032e
+			public const int txtfromdate = 2131362606;
+			
+			// aapt resource value: 0x7f0a032f
+			public const int txtnew = 2131362607;
+			
+			// aapt resource value: 0x7f0a0330
+			public const int txttodate = 2131362608;
+			
+			// aapt resource value: 0x7f0a0331
+			public const int username = 2131362609;
+			
+			// aapt resource value: 0x7f0a0332
+			public const int viewPager = 2131362610;
+			
+			// aapt resource value: 0x7f0a0333
+			public const int viewPager1 = 2131362611;
+			
+			// aapt resource value: 0x7f0a0334
+			public const int view_pager = 2131362612;
+			
+			// aapt resource value: 0x7f0a0335
+			public const int webViewNewPotato = 2131362613;
+			
+			// aapt resource value: 0x7f0a0336
+			public const int webViewUPMarketRate = 2131362614;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

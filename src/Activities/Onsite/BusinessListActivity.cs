@@ -4,6 +4,7 @@ using Android.OS;
 using Android.Support.V7.Widget;
 using Android.Widget;
 using NavigationDrawerLayout.Adapter;
+using NavigationDrawerLayout.Helpers;
 using NavigationDrawerLayout.HttpServices;
 using NavigationDrawerLayout.Model;
 using System;

@@ -12,6 +12,7 @@ using Android.Views;
 using Android.Webkit;
 using Android.Widget;
 using NavigationDrawerLayout.Adapter;
+using NavigationDrawerLayout.Helpers;
 using NavigationDrawerLayout.HttpServices;
 using NavigationDrawerLayout.Model;
 using Square.Picasso;

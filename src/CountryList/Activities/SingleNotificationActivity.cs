@@ -18,6 +18,7 @@ using Android.Widget;
 using Com.OneSignal;
 using Com.OneSignal.Abstractions;
 using NavigationDrawerLayout.Adapter;
+using NavigationDrawerLayout.Helpers;
 using NavigationDrawerLayout.HttpServices;
 using NavigationDrawerLayout.Model;
 using Square.Picasso;

@@ -12,7 +12,7 @@ using Android.Views;
 using Android.Webkit;
 using Android.Widget;
 using NavigationDrawerLayout.Adapter;
-using NavigationDrawerLayout.Functionality_API;
+using NavigationDrawerLayout.Helpers;
 using NavigationDrawerLayout.HttpServices;
 using NavigationDrawerLayout.Model;
 using System;

@@ -13,7 +13,7 @@ using Android.Webkit;
 using Android.Widget;
 using Com.OneSignal;
 using NavigationDrawerLayout.Adapter;
-using NavigationDrawerLayout.Functionality_API;
+using NavigationDrawerLayout.Helpers;
 using NavigationDrawerLayout.HttpServices;
 using NavigationDrawerLayout.Model;
 using Square.Picasso;

@@ -70,5 +70,9 @@ namespace NavigationDrawerLayout.Activities
     };
     }
 
+    public class TreeCatalog : BannerCatalog
+    {
+    }
+
 
 }

@@ -5,6 +5,7 @@ using Android.OS;
 using Android.Widget;
 using Com.OneSignal;
 using Com.OneSignal.Abstractions;
+using NavigationDrawerLayout.Helpers;
 using NavigationDrawerLayout.HttpServices;
 using NavigationDrawerLayout.Model;
 using Plugin.CurrentActivity;

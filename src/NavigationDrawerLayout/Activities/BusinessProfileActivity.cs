@@ -10,6 +10,7 @@ using Android.Support.V4.App;
 using Android.Views;
 using Android.Widget;
 using NavigationDrawerLayout.Helper;
+using NavigationDrawerLayout.Helpers;
 using NavigationDrawerLayout.HttpServices;
 using NavigationDrawerLayout.Model;
 using System;

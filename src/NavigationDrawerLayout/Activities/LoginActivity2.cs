@@ -12,6 +12,7 @@ using Com.OneSignal.Abstractions;
 using Android.Graphics;
 using Android.Gms.Common;
 using Android.Net;
+using NavigationDrawerLayout.Helpers;
 using NavigationDrawerLayout.HttpServices;
 using NavigationDrawerLayout.Model;
 using Android.Content.PM;

@@ -7,16 +7,13 @@ using Android.Views;
 using Android.Webkit;
 using Android.Widget;
 using NavigationDrawerLayout.Adapter;
-using NavigationDrawerLayout.Adapters;
-using NavigationDrawerLayout.Api;
-using NavigationDrawerLayout.HttpResponce;
+using NavigationDrawerLayout.Helpers;
 using NavigationDrawerLayout.HttpServices;
 using NavigationDrawerLayout.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Timers;
-using static NavigationDrawerLayout.AlertDialog.SampleSelectionListDialogFragment;
 
 namespace NavigationDrawerLayout.Activities
 {

@@ -5,6 +5,7 @@ using Android.App;
 using Android.Graphics.Drawables;
 using Android.Content;
 using Android.Text;
+using NavigationDrawerLayout.Helpers;
 
 namespace NavigationDrawerLayout.Fragments
 {

@@ -9,6 +9,7 @@ using Android.Text;
 using Android.Text.Style;
 using Android.Views;
 using NavigationDrawerLayout.Adapter;
+using NavigationDrawerLayout.Helpers;
 using NavigationDrawerLayout.HttpServices;
 using NavigationDrawerLayout.Model;
 using Square.Picasso;
@@ -75,7 +76,7 @@ namespace NavigationDrawerLayout.Fragments
         {
             ComplaintHistory fragment = new ComplaintHistory();
             var fragmentTransaction = this.FragmentManager.BeginTransaction();
-            fragmentTransaction.Replace(Resource.Id.frame, fragment);
+            fragmentTransaction.Replace(Resource.Id.homeFrameLayout, fragment);
             fragmentTransaction.Commit();
             ContainerActivity.SetTitle(Resource.String.app_complainthisty);
         }
@@ -177,7 +178,7 @@ namespace NavigationDrawerLayout.Fragments
         {
             ComplaintFragment fragment = new  ComplaintFragment();
             var fragmentTransaction = this.FragmentManager.BeginTransaction();
-            fragmentTransaction.Replace(Resource.Id.frame, fragment);
+            fragmentTransaction.Replace(Resource.Id.homeFrameLayout, fragment);
             fragmentTransaction.Commit();
             ContainerActivity.SetTitle(Resource.String.app_complainthisty);
            

@@ -4,6 +4,7 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using Com.OneSignal;
+using NavigationDrawerLayout.Helpers;
 using NavigationDrawerLayout.HttpServices;
 using NavigationDrawerLayout.Model;
 using Newtonsoft.Json;

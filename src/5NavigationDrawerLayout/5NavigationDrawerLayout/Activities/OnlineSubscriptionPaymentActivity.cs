@@ -5,6 +5,7 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using Android.Webkit;
+using NavigationDrawerLayout.Helpers;
 using NavigationDrawerLayout.HttpServices;
 using NavigationDrawerLayout.Model;
 using System;

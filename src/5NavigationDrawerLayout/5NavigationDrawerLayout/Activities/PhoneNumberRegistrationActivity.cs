@@ -3,6 +3,7 @@ using Android.Content;
 using Android.OS;
 using Android.Widget;
 using Com.OneSignal;
+using NavigationDrawerLayout.Helpers;
 using NavigationDrawerLayout.HttpServices;
 using NavigationDrawerLayout.Model;
 using System;

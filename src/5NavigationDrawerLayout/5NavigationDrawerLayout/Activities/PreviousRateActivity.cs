@@ -7,6 +7,7 @@ using Android.Widget;
 using Com.OneSignal;
 using System;
 using System.Timers;
+using NavigationDrawerLayout.Helpers;
 
 
 

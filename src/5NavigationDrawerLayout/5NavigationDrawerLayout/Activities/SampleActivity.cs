@@ -10,6 +10,7 @@ using Newtonsoft.Json;
 using Android.Widget;
 using Android.OS;
 using NavigationDrawerLayout.Model;
+using NavigationDrawerLayout.Helpers;
 using NavigationDrawerLayout.HttpServices;
 
 namespace NavigationDrawerLayout.Activities

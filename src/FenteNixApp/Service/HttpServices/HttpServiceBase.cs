@@ -12,9 +12,9 @@ namespace NavigationDrawerLayout.HttpServices
         protected HttpClient _httpClient;
         protected HttpRequestMessage _httpRequestMessage;
         #region Api Base Url
-        protected const string BaseUrl = "https://api.growers.example/api/apimain/";
-        protected const string CovicBaseUrl = "https://api.covid19india.org/";
-        protected const string StateBaseUrl = "https://api.covidindiatracker.com/state_data.json";
+        protected static readonly string BaseUrl = Environment.GetEnvironmentVariable("API_BASE_URL") ?? "https://api.growers.example/api/apimain/";
+        protected static readonly string CovicBaseUrl = Environment.GetEnvironmentVariable("COVID_BASE_URL") ?? "https://api.covid19india.org/";
+        protected static readonly string StateBaseUrl = Environment.GetEnvironmentVariable("STATE_DATA_URL") ?? "https://api.covidindiatracker.com/state_data.json";
 
 
         #endregion

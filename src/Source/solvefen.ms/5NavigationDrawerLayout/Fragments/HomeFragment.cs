@@ -23,6 +23,7 @@ using AndroidHUD;
 using Java.Util;
 using NavigationDrawerLayout.Activities;
 using NavigationDrawerLayout.Adapter;
+using NavigationDrawerLayout.Helpers;
 using NavigationDrawerLayout.HttpServices;
 using NavigationDrawerLayout.Model;
 using static Android.Support.Design.Widget.NavigationView;
@@ -312,7 +313,7 @@ namespace NavigationDrawerLayout.Fragments
         {
             PaymentDetailsFragment newFragment = new PaymentDetailsFragment();
             FragmentTransaction ft = FragmentManager.BeginTransaction();
-            ft.Replace(Resource.Id.content_frame, newFragment);
+            ft.Replace(Resource.Id.homeFrameLayout, newFragment);
             ft.Commit();
             ContainerActivity.SetTitle(Resource.String.Payment_Details);
         }
@@ -504,7 +505,7 @@ namespace NavigationDrawerLayout.Fragments
                             _progressDialog.Hide();
                             UnitWiseMarketRateEntryFragment newFragment = new UnitWiseMarketRateEntryFragment();
                             FragmentTransaction ft = FragmentManager.BeginTransaction();
-                            ft.Replace(Resource.Id.content_frame, newFragment);
+                            ft.Replace(Resource.Id.homeFrameLayout, newFragment);
                             ft.Commit();
                             ContainerActivity.SetTitle(Resource.String.MarketRateEntry);
                         }
@@ -685,7 +686,7 @@ namespace NavigationDrawerLayout.Fragments
                         {
                             MerchantListFragment newFragment = new MerchantListFragment();
                             FragmentTransaction ft = FragmentManager.BeginTransaction();
-                            ft.Replace(Resource.Id.content_frame, newFragment);
+                            ft.Replace(Resource.Id.homeFrameLayout, newFragment);
                             ft.Commit();
                             ContainerActivity.Title = "Merchant Search";
                         }
@@ -811,7 +812,7 @@ namespace NavigationDrawerLayout.Fragments
         {
             AboutUsFragment newFragment = new AboutUsFragment();
             FragmentTransaction ft = FragmentManager.BeginTransaction();
-            ft.Replace(Resource.Id.content_frame, newFragment);
+            ft.Replace(Resource.Id.homeFrameLayout, newFragment);
             ft.Commit();
             ContainerActivity.SetTitle(Resource.String.AboutUs);
         }
@@ -820,7 +821,7 @@ namespace NavigationDrawerLayout.Fragments
         {
             ComplaintFragment newFragment = new ComplaintFragment();
             FragmentTransaction ft = FragmentManager.BeginTransaction();
-            ft.Replace(Resource.Id.content_frame, newFragment);
+            ft.Replace(Resource.Id.homeFrameLayout, newFragment);
             ft.Commit();
             ContainerActivity.SetTitle(Resource.String.Complaints);
         }
@@ -874,7 +875,7 @@ namespace NavigationDrawerLayout.Fragments
         {
             OnlinePaymentFragment newFragment = new OnlinePaymentFragment();
             FragmentTransaction ft = FragmentManager.BeginTransaction();
-            ft.Replace(Resource.Id.content_frame, newFragment);
+            ft.Replace(Resource.Id.homeFrameLayout, newFragment);
             ft.Commit();
             ContainerActivity.SetTitle(Resource.String.OnlinePayment);
         }
@@ -892,7 +893,7 @@ namespace NavigationDrawerLayout.Fragments
                 {
                     _progressDialog.Hide();
                     ContainerActivity.isGrantedPermission = true;
-                    Intent i = new Intent(ContainerActivity, typeof(WeatherReport));
+                    Intent i = new Intent(ContainerActivity, typeof(WeatherReportActivity));
                     StartActivity(i);
                 }
             }

@@ -10,6 +10,7 @@ using Android.Widget;
 using Java.Util;
 using System;
 using System.Text;
+using NavigationDrawerLayout.Helpers;
 namespace NavigationDrawerLayout.Activities
 {
     [Activity(Label =  "SelectLanguageActivity")]

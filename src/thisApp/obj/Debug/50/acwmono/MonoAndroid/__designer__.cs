@@ -5,6 +5,22 @@ namespace NavigationDrawerLayout {
 	
     public partial class Resource {
         
+        public class Drawable {
+            
+            public const int buyer_notifications_icon = 2131230720;
+            
+            public const int ic_launcher = 2131230721;
+            
+            public const int potatoicon = 2131230722;
+            
+            static Drawable() {
+                global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+            }
+            
+            private Drawable() {
+            }
+        }
+        
         public class Integer {
             
             public const int abc_config_activityDefaultDur = 2131427328;
@@ -459,6 +475,100 @@ namespace NavigationDrawerLayout {
             
             public const int WeatherReportPage = 2131558595;
             
+            public const int AboutUs = 2131558596;
+            
+            public const int AddressLayout = 2131558597;
+            
+            public const int AllIndiaMarketRateLayout = 2131558598;
+            
+            public const int BannerStyle = 2131558599;
+            
+            public const int BusinessList = 2131558600;
+            
+            public const int BusinessListPage = 2131558601;
+            
+            public const int ComplaintHelpDesk = 2131558602;
+            
+            public const int ComplaintListItleObjectRow = 2131558603;
+            
+            public const int DistrictLayout = 2131558604;
+            
+            public const int FragmentHome = 2131558605;
+            
+            public const int LanguageChange = 2131558606;
+            
+            public const int MerchantDetials_layout = 2131558607;
+            
+            public const int MyProfile = 2131558608;
+            
+            public const int NewPotatoUnitMarketRate = 2131558609;
+            
+            public const int Notification = 2131558610;
+            
+            public const int NotificationDetail_Layout = 2131558611;
+            
+            public const int OTPLoginActivity = 2131558612;
+            
+            public const int OnlinePaymentItemObjectRow = 2131558613;
+            
+            public const int OnlineSubscriptionPaymentactivity = 2131558614;
+            
+            public const int OpenFileActivity = 2131558615;
+            
+            public const int PaymentDetailsListItemObjectRow = 2131558616;
+            
+            public const int PhoneNumberRegistrationActivity = 2131558617;
+            
+            public const int PreviousRateLayout = 2131558618;
+            
+            public const int RegisterLayout = 2131558619;
+            
+            public const int ShowPaymenRecieptLayout = 2131558620;
+            
+            public const int SubscriptionListItemMasterRow = 2131558621;
+            
+            public const int UPMarketRate_Layout = 2131558622;
+            
+            public const int UnitMarketRate_Layout = 2131558623;
+            
+            public const int UnitWiseBondPrice_Layout = 2131558624;
+            
+            public const int UpPreviousRate_Layout = 2131558625;
+            
+            public const int UserListItemObjectRow = 2131558626;
+            
+            public const int activity_ContactPageDetails = 2131558627;
+            
+            public const int activity_Contactus = 2131558628;
+            
+            public const int activity_GetAllCapacityLoading = 2131558629;
+            
+            public const int activity_GetAllGujratLoadingUnloading = 2131558630;
+            
+            public const int activity_business_profile = 2131558631;
+            
+            public const int activity_businessprofiledetails = 2131558632;
+            
+            public const int activity_circular = 2131558633;
+            
+            public const int activity_login2 = 2131558634;
+            
+            public const int activity_marketrend = 2131558635;
+            
+            public const int dialog_subscribmsg = 2131558636;
+            
+            public const int lay_Filter = 2131558637;
+            
+            public const int layout_noticeboard = 2131558638;
+            
+            public const int merchantlistview = 2131558639;
+            
+            public const int onlinepaymentview = 2131558640;
+            
+            public const int paymentdetailsview = 2131558641;
+            
+            public const int paymentlogview = 2131558642;
+            
             static Layout() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
             }
@@ -480,6 +590,8 @@ namespace NavigationDrawerLayout {
             public const int nav_paid_menu = 2131623940;
             
             public const int nav_staffMenu = 2131623941;
+            
+            public const int mydrawer = 2131623942;
             
             static Menu() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -936,6 +1048,56 @@ namespace NavigationDrawerLayout {
             public const int weather_report = 2131820751;
             
             public const int Write_To_Us = 2131820605;
+            
+            public const int AboutUs = 2131820752;
+            
+            public const int Aboutus = 2131820753;
+            
+            public const int Complaint = 2131820754;
+            
+            public const int Complaints = 2131820755;
+            
+            public const int HomeText = 2131820756;
+            
+            public const int MarketRateEntry = 2131820757;
+            
+            public const int OnlinePayment = 2131820758;
+            
+            public const int Payment = 2131820759;
+            
+            public const int Payment_Details = 2131820760;
+            
+            public const int alert_Rate_Rangetype = 2131820761;
+            
+            public const int alert_Rate_pleaseselectblock = 2131820762;
+            
+            public const int alert_mktrend_daterange = 2131820763;
+            
+            public const int alert_mktrend_fromdate = 2131820764;
+            
+            public const int alert_mktrend_todate = 2131820765;
+            
+            public const int app_complainfield = 2131820766;
+            
+            public const int app_complainthisty = 2131820767;
+            
+            public const int app_complaintype = 2131820768;
+            
+            public const int balancetext = 2131820769;
+            
+            public const int closeDrawer = 2131820770;
+            
+            public const int errorDistrictChoose = 2131820771;
+            
+            public const int errorStateChoose = 2131820772;
+            
+            public const int msgChouseregisterAgain = 2131820773;
+            
+            public const int openDrawer = 2131820774;
+            
+            public const int strerrormobileno = 2131820775;
+            
+            public const int strvalidmobileno = 2131820776;
             
             static String() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();

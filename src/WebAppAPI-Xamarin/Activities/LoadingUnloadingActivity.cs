@@ -1,0 +1,234 @@
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Support.V4.View;
+using Android.Views;
+using Android.Webkit;
+using Android.Widget;
+using NavigationDrawerLayout.Adapter;
+using NavigationDrawerLayout.Helpers;
+using NavigationDrawerLayout.HttpServices;
+using NavigationDrawerLayout.Model;
+using System;
+using System.Timers;
+
+namespace NavigationDrawerLayout.Activities
+{
+    [Activity(Label = "LoadingUnloadingActivity")]
+    public class LoadingUnloadingActivity : Activity
+    {
+        private ProgressDialog _progressDialog;
+        private WebView webView1;
+        private ViewPager viewPager;
+        Spinner spnYear;
+        Spinner spnMonth;
+        Button search;
+        LinearLayout linearBind;
+        LinearLayout linearMonthYear;
+        LinearLayout layoutSVAHeader;
+
+        string[] arrYear = new string[] { "Select", "2012", "2013", "2014", "2015", "2016", "2017", "2018", "2019", "2020", "2021", "2022", "2023", "2024", "2025" };
+        string[] arrMonth = new string[] { "Select", "January", "February", "March", "April", "May", "June", "July", "August", "September", "October", "November", "December" };
+
+        int MonthId;
+        string Year;
+        string Month;
+        public ISharedPreferences SL;
+        private static string LanguageCodevalue;
+        private string selectlanguage;
+        private string currentMonth;
+        private string currentYear;
+        private int GetRate;
+        private int preMonth;
+        int val = 1;
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            // Create your application here
+            SetContentView(Resource.Layout.LodingUnlodingPage);
+            Window.SetFlags(WindowManagerFlags.Secure, WindowManagerFlags.Secure);
+            _progressDialog = new ProgressDialog(this);
+            _progressDialog.SetMessage("Please Wait....");
+            _progressDialog.SetCanceledOnTouchOutside(false);
+            SL = GetSharedPreferences("Language", FileCreationMode.Private);
+            LanguageCodevalue = SL.GetString("LanguageCodevalue", "en");
+            selectlanguage = LanguageCodevalue == "hi" ? "hi" :
+                           LanguageCodevalue == "bng" ? "bng" :
+                        "en";
+            GetRate = Intent.GetIntExtra("GetRate", 0);
+            viewPager = FindViewById<ViewPager>(Resource.Id.view_pager);
+            webView1 = FindViewById<WebView>(Resource.Id.WebView1);
+            spnYear = FindViewById<Spinner>(Resource.Id.spnYear);
+            spnMonth = FindViewById<Spinner>(Resource.Id.spnMonth);
+
+            currentMonth = DateTime.Now.Month.ToString();
+            currentYear = DateTime.Now.Year.ToString();
+            if (Convert.ToInt32(currentMonth) == 1)
+            {
+                preMonth = 12;
+                currentYear = Convert.ToString(Convert.ToInt32(currentYear) - 1);
+            }
+            else
+            {
+                preMonth = Convert.ToInt32(currentMonth) - 1;
+            }
+            search = FindViewById<Button>(Resource.Id.search);
+            linearBind = FindViewById<LinearLayout>(Resource.Id.linearBind);
+            linearMonthYear = FindViewById<LinearLayout>(Resource.Id.linearMonthYear);
+
+            layoutSVAHeader = FindViewById<LinearLayout>(Resource.Id.layoutSVAHeader);
+
+            GetAllBannerImage();
+            if (GetRate == 1)
+            {
+                ConnectAPI(Convert.ToString(preMonth), currentYear);
+            }
+
+            //Year Data Load
+            var adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, arrYear);
+            spnYear.ItemSelected += spnYear_ItemSelected;
+            adapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
+            spnYear.Adapter = adapter;
+
+            var adapter1 = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, arrMonth);
+            spnMonth.ItemSelected += spnMonth_ItemSelected;
+            adapter1.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
+            spnMonth.Adapter = adapter1;
+            search.Click += Search_Click;
+        }
+
+        private void spnMonth_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
+        {
+            Spinner spinner = (Spinner)sender;
+            Month = (spinner.GetItemAtPosition(e.Position)).ToString();
+        }
+
+        private void spnYear_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
+        {
+            Spinner spinner = (Spinner)sender;
+            Year = (spinner.GetItemAtPosition(e.Position)).ToString();
+        }
+
+        private void Search_Click(object sender, EventArgs e)
+        {
+            validFields();
+        }
+
+        private void validFields()
+        {
+            if (Month.Equals("Select"))
+            {
+                DialogHelper.ShowDialogAlert("Error", "Please Select Month", this);
+                _progressDialog.Hide();
+            }
+            else
+            {
+                switch (Month)
+                {
+                    case "January":
+                        MonthId = 1;
+                        break;
+                    case "February":
+                        MonthId = 2;
+                        break;
+                    case "March":
+                        MonthId = 3;
+                        break;
+
+                    case "April":
+                        MonthId = 4;
+                        break;
+                    case "May":
+                        MonthId = 5;
+                        break;
+                    case "June":
+                        MonthId = 6;
+                        break;
+                    case "July":
+                        MonthId = 7;
+                        break;
+                    case "August":
+                        MonthId = 8;
+                        break;
+                    case "September":
+                        MonthId = 9;
+                        break;
+                    case "October":
+                        MonthId = 10;
+                        break;
+                    case "November":
+                        MonthId = 11;
+                        break;
+                    case "December":
+                        MonthId = 12;
+                        break;
+                }
+                if (Year.Equals("Select"))
+                {
+                    DialogHelper.ShowDialogAlert("Error", "Please Select Year", this);
+                    _progressDialog.Hide();
+                }
+                else
+                {
+                    ConnectAPI(Convert.ToString(MonthId), Year);
+                }
+            }
+        }
+        private void ConnectAPI(string getMonth, string getYear)
+        {
+            layoutSVAHeader.Visibility = ViewStates.Gone;
+            linearBind.Visibility = ViewStates.Gone;
+            search.Visibility = ViewStates.Gone;
+            linearMonthYear.Visibility = ViewStates.Gone;
+            val = 0;
+            webView1.LoadUrl("http://api.marketinfo.example/Home/GetLoadingUnloadingByMonth?Month=" + getMonth + "&Year=" + getYear + "&selectlanguage=" + selectlanguage);
+            webView1.Settings.JavaScriptEnabled = true;
+        }
+
+        public override void OnBackPressed()
+        {
+            if (val == 0)
+            {
+                Intent intent = new Intent(this, typeof(LoadingUnloadingActivity));
+                StartActivity(intent);
+            }
+            else if (val == 1)
+            {
+                Intent intent = new Intent(this, typeof(MainActivity));
+                StartActivity(intent);
+            }
+        }
+
+        private async void GetAllBannerImage()
+        {
+            MemberHttpResponce services = new MemberHttpResponce();
+            BannerImageViewModel banner = new BannerImageViewModel();
+            try
+            {
+                banner.banners = await services.GetAllBannerImage();
+                if (banner.banners != null)
+                {
+                    viewPager.Adapter = new BannerImageAdapter(this, banner.banners);
+                    Timer timer = new Timer();
+                    timer.Interval = 4000;
+                    timer.Enabled = true;
+                    int page = 0;
+                    timer.Elapsed += (sender, args) =>
+                    {
+                        RunOnUiThread(() =>
+                        {
+                            if (page <= viewPager.Adapter.Count)
+                                page++;
+                            else
+                                page = 0;
+                            viewPager.SetCurrentItem(page, true);
+                        });
+                    };
+                }
+            }
+            catch { }
+            finally { }
+
+        }
+    }
+}
