@@ -163,6 +163,8 @@ namespace StandIn
                 }
                 var visible = VisibleDialogs();
                 visible.ForEach(d => d.Describe(screen));
+                if (permissionRequest is var (_, permissions, _))
+                    screen.AppendLine("permission dialog: allow " + string.Join(", ", permissions.Select(p => p.Replace("android.permission.", ""))) + "? [grant] [deny]");
                 foreach (var closed in shownSinceScreen.Where(d => !visible.Contains(d)))
                 {
                     var text = new StringBuilder();
@@ -214,6 +216,8 @@ namespace StandIn
 
         T Target<T>(string id, int nth) where T : View
         {
+            if (permissionRequest != null)
+                throw new InvalidOperationException("a permission dialog is open: grant or deny");
             int value = App.IdValue(id);
             var dialog = VisibleDialogs().LastOrDefault();
             var roots = dialog != null ? new[] { dialog.ContentView ?? throw new InvalidOperationException("a dialog is open: answer it first") }
@@ -254,7 +258,7 @@ namespace StandIn
 
         void Menu(string itemId)
         {
-            if (VisibleDialogs().Any())
+            if (VisibleDialogs().Any() || permissionRequest != null)
                 throw new InvalidOperationException("a dialog is open: answer it first");
             var navigation = Visible(stack.LastOrDefault()?.Content ?? new View(null)).OfType<Android.Support.Design.Widget.NavigationView>().FirstOrDefault()
                 ?? throw new InvalidOperationException("no navigation drawer on this screen");
@@ -263,6 +267,11 @@ namespace StandIn
 
         void Back()
         {
+            if (permissionRequest != null)
+            {
+                AnswerPermissions(false);
+                return;
+            }
             var dialog = VisibleDialogs().LastOrDefault();
             if (dialog != null && dialog.IsCancelable)
                 dialog.Cancel();
@@ -484,7 +493,6 @@ namespace StandIn
         internal void RequestPermissions(Activity activity, string[] permissions, int requestCode)
         {
             permissionRequest = (activity, permissions, requestCode);
-            Record("permission dialog: allow " + string.Join(", ", permissions.Select(p => p.Replace("android.permission.", ""))) + "? (answer with grant or deny)");
         }
 
         void AnswerPermissions(bool allow)

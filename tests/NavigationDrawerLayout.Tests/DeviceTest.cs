@@ -24,5 +24,15 @@ namespace NavigationDrawerLayout.Tests
             Run("tap lin_English");
             return Run("tap btnugandalanguageOk");
         }
+
+        // Logs in with a password and answers MainActivity's permission request; returns the main screen.
+        protected string LoginAs(string number, string password, bool grant = false)
+        {
+            StartToLogin();
+            Run("type edittxtloginidforgetscreen " + number);
+            Run("type editexttPassword " + password);
+            Run("tap btnLogin");
+            return Run(grant ? "grant" : "deny");
+        }
     }
 }
