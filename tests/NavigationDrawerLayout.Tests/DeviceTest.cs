@@ -13,6 +13,8 @@ namespace NavigationDrawerLayout.Tests
         protected static readonly StandInServer Server = Launcher.StartServer();
         protected readonly Device Device = Launcher.NewDevice();
 
+        static DeviceTest() { } // the server and its settings come before the first device
+
         public void Dispose() => Device.Dispose();
 
         protected string Run(string command) => Device.Run(command);

@@ -168,7 +168,6 @@ namespace NavigationDrawerLayout.Activities
         private async void ConnectAPI()
         {
             int id = PoptatotypeId;
-            PoptatotypeId = 0;
             webView1.LoadUrl("http://api.croprates.example/Home/GetUpPotatoRate?date=" + date + "&PotatoTypeId=" + PoptatotypeId + "&selectlanguage=" + selectlanguage + "");
         }
         #endregion
