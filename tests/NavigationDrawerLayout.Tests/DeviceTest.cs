@@ -13,6 +13,9 @@ namespace NavigationDrawerLayout.Tests
         protected static readonly StandInServer Server = Launcher.StartServer();
         protected readonly Device Device = Launcher.NewDevice();
 
+        // Starts the server when the first test is created, before the app reads its settings (not at the first use of Server).
+        static DeviceTest() { }
+
         public void Dispose() => Device.Dispose();
 
         protected string Run(string command) => Device.Run(command);

@@ -93,7 +93,7 @@ namespace NavigationDrawerLayout.Activities
                 });
                 if (user.UserId!= 0)
                 {
-                    MemStoreinfo(edit_loginid.Text, user.Password, user.UserId);
+                    MemStoreinfo(edit_loginid.Text, user.Password, user.UserId, user.UserName);
                     Intent intent = new Intent(this, typeof(MainActivity));
                     StartActivity(intent);
 
@@ -169,13 +169,14 @@ namespace NavigationDrawerLayout.Activities
         }
 
 
-        private void MemStoreinfo(string email, string password, int UserId)
+        private void MemStoreinfo(string email, string password, int UserId, string UserName)
         {
             ISharedPreferences prefs = GetSharedPreferences("Login", FileCreationMode.Private);
             ISharedPreferencesEditor editor = prefs.Edit();
             editor.PutString("UserEmail", email.Trim());
             editor.PutString("password", password.ToString().Trim());
             editor.PutString("UserId", UserId.ToString().Trim());
+            editor.PutString("UserName", UserName.ToString().Trim());
             editor.Commit();
         }
 
