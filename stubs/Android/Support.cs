@@ -107,6 +107,9 @@ namespace Android.Support.V4.View
                 page = adapter.InstantiateItem(this, Math.Min(CurrentItem, adapter.Count - 1));
         }
 
+        // A tap on the pager lands on the page it shows.
+        public override bool PerformClick() => page is Android.Views.View view ? view.PerformClick() : base.PerformClick();
+
         internal override string Describe() => adapter == null ? "(no adapter)" : "page " + (CurrentItem + 1) + " of " + adapter.Count;
     }
 }

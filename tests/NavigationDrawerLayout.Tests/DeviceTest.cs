@@ -13,6 +13,9 @@ namespace NavigationDrawerLayout.Tests
         protected static readonly StandInServer Server = Launcher.StartServer();
         protected readonly Device Device = Launcher.NewDevice();
 
+        // Runs the server start before the first test's app reads its settings (no lazy static initialisation).
+        static DeviceTest() { }
+
         public void Dispose() => Device.Dispose();
 
         protected string Run(string command) => Device.Run(command);

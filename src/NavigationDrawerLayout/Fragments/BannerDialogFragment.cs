@@ -38,6 +38,7 @@ namespace NavigationDrawerLayout.Fragments
             {
                 var UserName = Arguments.GetString("UserName");
                 var MobileNo = Arguments.GetString("MobileNo");            
+                txt_Name.Text = UserName;
                 txt_contact.Text = MobileNo;
             }
             lin_call.Click += Lin_call_Click;

@@ -423,7 +423,7 @@ namespace NavigationDrawerLayout.Fragments
                         ContainerActivity.RunOnUiThread(() =>
                         {
                             // for looping first time
-                            page = page > viewPager.Adapter.Count ? 0 : page + 1;
+                            page = page >= viewPager.Adapter.Count - 1 ? 0 : page + 1;
                             viewPager.SetCurrentItem(page, true);
                         });
                     };
