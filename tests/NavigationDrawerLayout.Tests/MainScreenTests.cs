@@ -140,6 +140,8 @@ namespace NavigationDrawerLayout.Tests
                 var screen = Run("relaunch");
                 Assert.Contains("txt_update_title TextView \"New Version Available\"", screen);
                 Assert.Contains(PlayStore, Run("tap btn_update"));
+                Device.RemoveApp("market");
+                Assert.Contains("unable to find market app!", Run("tap btn_update"));
             }
             finally
             {
