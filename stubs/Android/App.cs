@@ -81,6 +81,7 @@ namespace Android.App
 
     public class Activity : ContextThemeWrapper
     {
+        readonly Device device = Device.Current;
         internal View Content;
         internal readonly Dictionary<int, Dialog> ManagedDialogs = new Dictionary<int, Dialog>();
         FragmentManager fragmentManager;
@@ -134,7 +135,7 @@ namespace Android.App
         public virtual void Finish() => Device.Current.Finish(this);
         public void FinishAffinity() => Device.Current.FinishAffinity();
 
-        public void RunOnUiThread(Action action) => Device.Current.Post(action);
+        public void RunOnUiThread(Action action) => device.Post(action);
 
         public void RequestPermissions(string[] permissions, int requestCode) => Device.Current.RequestPermissions(this, permissions, requestCode);
     }

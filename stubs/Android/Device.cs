@@ -567,7 +567,7 @@ namespace StandIn
             readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
             readonly Thread thread;
             int operations;
-            volatile bool busy;
+            volatile bool busy, stopped;
 
             public UiLoop(Device device)
             {
@@ -581,8 +581,8 @@ namespace StandIn
             public override void Post(SendOrPostCallback d, object state) => Post(() => d(state));
             public void Post(Action action)
             {
-                if (!queue.IsAddingCompleted)
-                    queue.Add(action);
+                try { queue.Add(action); }
+                catch (InvalidOperationException) { }
             }
             public override void Send(SendOrPostCallback d, object state) => Invoke(() => { d(state); return 0; });
             public override void OperationStarted() => Interlocked.Increment(ref operations);
@@ -613,10 +613,11 @@ namespace StandIn
                 SetSynchronizationContext(this);
                 foreach (var action in queue.GetConsumingEnumerable())
                 {
+                    if (stopped)
+                        continue;
                     busy = true;
                     try
                     {
-                        Device.Current = device;
                         action();
                     }
                     catch (Exception e)
@@ -630,7 +631,11 @@ namespace StandIn
                 }
             }
 
-            public void Stop() => queue.CompleteAdding();
+            public void Stop()
+            {
+                stopped = true;
+                queue.CompleteAdding();
+            }
         }
     }
 
