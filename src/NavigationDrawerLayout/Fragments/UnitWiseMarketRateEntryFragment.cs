@@ -152,7 +152,7 @@ namespace NavigationDrawerLayout.Fragments
                 MemberHttpResponce service = new MemberHttpResponce();
                 _progressDialog.Show();
                 UnitWiseMarketRateViewModel rate = await service.UnitWiseMarketRate_Get_ByUnitId(unitId);
-                if (rate != null)
+                if (rate != null && rate.UnitId != 0)
                 {
                     edit_highrate.Text = rate.HighRate.ToString();
                     edit_lowrate.Text = rate.LowRate.ToString();
@@ -161,6 +161,11 @@ namespace NavigationDrawerLayout.Fragments
                     Editdrying_pkts.Text = rate.Drying_pkts.ToString();
                     txt_updateby.Text = "Last Updated On : " + rate.UpdatedOn.ToString("dd/MMM/yyyy");
                     _progressDialog.Hide();
+                }
+                else
+                {
+                    edit_highrate.Text = edit_lowrate.Text = edit_bondhighrate.Text = edit_bondlowrate.Text = Editdrying_pkts.Text = "";
+                    txt_updateby.Text = rate?.Msg;
                 }
             }
             catch (Exception ex)
