@@ -186,7 +186,7 @@ namespace NavigationDrawerLayout.Activities
                     _tvUserName.Text = user.UserName;
                     tvAddress.Text = user.Address;
                     tvPinCode.Text = user.PinCode;
-                    _tvMobile.Text = user.LoginId;
+                    _tvMobile.Text = user.PrimaryContactNo;
                     tvEmail.Text = user.Email;
                     tvBlock.Text = user.Block;
                 }

@@ -54,7 +54,9 @@ namespace NavigationDrawerLayout.Tests
         [Fact]
         public void RateEntryIsOnlyForAdminsWhoHaveSubscribed()
         {
-            Assert.DoesNotContain("card_mareketrate", LoginAs("9800000002", "ramesh123"));
+            var home = LoginAs("9800000002", "ramesh123");
+            Assert.Contains("lin_market LinearLayout", home);
+            Assert.DoesNotContain("card_mareketrate", home);
             Run("menu menu_logout");
             Run("tap lin_English");
             Run("tap btnugandalanguageOk");

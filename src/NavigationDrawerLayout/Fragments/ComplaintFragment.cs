@@ -180,7 +180,7 @@ namespace NavigationDrawerLayout.Fragments
             var fragmentTransaction = this.FragmentManager.BeginTransaction();
             fragmentTransaction.Replace(Resource.Id.homeFrameLayout, fragment);
             fragmentTransaction.Commit();
-            ContainerActivity.SetTitle(Resource.String.app_complainthisty);
+            ContainerActivity.SetTitle(Resource.String.Complaint);
            
         }
 
