@@ -1,0 +1,32 @@
+using Xunit;
+
+namespace NavigationDrawerLayout.Tests
+{
+    public class WeatherTests : DeviceTest
+    {
+        [Fact]
+        public void WeatherAsksForPermissionThenShowsTheReportNearTheDevice()
+        {
+            LoginAs("9800000002", "ramesh123");
+            Assert.Contains("permission dialog: allow READ_EXTERNAL_STORAGE, WRITE_EXTERNAL_STORAGE, ACCESS_FINE_LOCATION?", Run("menu menu_weather"));
+            var screen = Run("deny");
+            Assert.Contains("toast: Not Granted", screen);
+            Assert.StartsWith("screen: MainActivity", screen);
+            Assert.Contains("permission dialog", Run("tap lin_Historical"));
+            Assert.Contains("toast: Granted", Run("grant"));
+
+            screen = Run("tap lin_Historical");
+            Assert.StartsWith("screen: WeatherReportActivity", screen);
+            Assert.Contains("No Location Available. Please turn on your location and try again!", screen);
+            Run("button OK");
+            Run("back");
+
+            Run("location 22.88 88.40");
+            screen = Run("menu menu_weather");
+            Assert.Contains("txtCity TextView \"Chinsurah\"", screen);
+            Assert.Contains("txtCelsius TextView \"26.1 °C\"", screen);
+            Assert.Contains("txtDescription TextView \"Wind : 3.1 m/s, 170°", screen);
+            Assert.Contains("Clouds : 45 %\"", screen);
+        }
+    }
+}
