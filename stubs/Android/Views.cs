@@ -340,10 +340,13 @@ namespace Android.Widget
         }
     }
 
-    // As on Android, setting an adapter selects position 0 and reports it once, posted to the UI thread.
+    // As on Android, setting an adapter selects position 0 and reports it once, posted to the UI thread; selections
+    // made before the report runs (as before the next layout) give one report of the last one.
     public class Spinner : AdapterView
     {
         ISpinnerAdapter adapter;
+        int reported = -1;
+        bool pending;
 
         public Spinner(Context context) : base(context) { }
 
@@ -353,10 +356,24 @@ namespace Android.Widget
             set
             {
                 adapter = value;
+                reported = -1;
                 SelectedItemPosition = value != null && value.Count > 0 ? 0 : -1;
                 if (SelectedItemPosition == 0)
-                    Device.Current.Post(() => RaiseItemSelected(0));
+                    Report();
             }
+        }
+
+        void Report()
+        {
+            if (pending)
+                return;
+            pending = true;
+            Device.Current.Post(() =>
+            {
+                pending = false;
+                if (SelectedItemPosition >= 0 && SelectedItemPosition != reported)
+                    RaiseItemSelected(reported = SelectedItemPosition);
+            });
         }
 
         internal override IAdapter RawAdapter => adapter;
@@ -368,14 +385,14 @@ namespace Android.Widget
             if (adapter == null || position < 0 || position >= adapter.Count || position == SelectedItemPosition)
                 return;
             SelectedItemPosition = position;
-            Device.Current.Post(() => RaiseItemSelected(position));
+            Report();
         }
 
         internal void Select(int position)
         {
             if (adapter == null || position < 0 || position >= adapter.Count)
                 throw new ArgumentOutOfRangeException(nameof(position), "no item " + position);
-            SelectedItemPosition = position;
+            SelectedItemPosition = reported = position;
             RaiseItemSelected(position);
         }
 

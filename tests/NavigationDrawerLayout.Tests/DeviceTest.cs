@@ -13,6 +13,9 @@ namespace NavigationDrawerLayout.Tests
         protected static readonly StandInServer Server = Launcher.StartServer();
         protected readonly Device Device = Launcher.NewDevice();
 
+        // Starts the server (and points the app at it) before the first test, even one that never names Server.
+        static DeviceTest() { }
+
         public void Dispose() => Device.Dispose();
 
         protected string Run(string command) => Device.Run(command);
