@@ -159,7 +159,6 @@ namespace NavigationDrawerLayout.Activities
             lin_Pass.Visibility = ViewStates.Gone;
             lin_ConPass.Visibility = ViewStates.Gone;
             BindSupplier("");
-            BindState(StateName, DistrictId);
             GetBusinessProfile();
 
             tvSupplierType.Click += delegate { ShowDialog(0); };
@@ -271,8 +270,11 @@ namespace NavigationDrawerLayout.Activities
                      .Load(BusinessObj.ProfilePicturePath).Apply(requestOptions).Into(business_image);
                     supplier = BusinessObj.SupplierType;
                     SupplierType = BusinessObj.SupplierType;
+                    SupplierName = BusinessObj.SupplierType.Split(", ").ToList();
                     ProfilePictureName = BusinessObj.ProfilePictureName;
                 }
+                else
+                    BindState(StateName, DistrictId);
             }
             catch (Exception ex)
             {
@@ -571,9 +573,9 @@ namespace NavigationDrawerLayout.Activities
 
         public void OnClick(IDialogInterface dialog, [GeneratedEnum] int which)
         {
-            if (which < 0)
+            if (which == -1)
                 Toast.MakeText(this, "OK Clicked", ToastLength.Short).Show();
-            else if (which > 0)
+            else if (which == -2)
                 Toast.MakeText(this, "Cancel Clicked", ToastLength.Short).Show();
             tvSupplierType.Text = ConcatenateCheckBoxListItems();
 
