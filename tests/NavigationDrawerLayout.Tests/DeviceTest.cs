@@ -13,6 +13,9 @@ namespace NavigationDrawerLayout.Tests
         protected static readonly StandInServer Server = Launcher.StartServer();
         protected readonly Device Device = Launcher.NewDevice();
 
+        // Without a static constructor the server (and the settings the app reads once) would start lazily.
+        static DeviceTest() { }
+
         public void Dispose() => Device.Dispose();
 
         protected string Run(string command) => Device.Run(command);
