@@ -28,6 +28,7 @@ namespace NavigationDrawerLayout.Activities
         string UserId;
         string NotificationType;
         bool IsYearlySMSSubscriber;
+        System.Threading.Tasks.Task permission;
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
@@ -40,7 +41,7 @@ namespace NavigationDrawerLayout.Activities
             s = SR.GetString("UserEmail", "");
             UserId = SR.GetString("UserId", "");
 
-            GetPortalMemberAmt();
+            permission = GetPortalMemberAmt();
             OneSignal.Current.StartInit("YOUR_ONESIGNAL_APP_ID")
               .HandleNotificationReceived(
                       (handleNotificationReceived) =>
@@ -99,6 +100,7 @@ namespace NavigationDrawerLayout.Activities
             try
             {
                 user.flag = await services.GetAsyncUserChecking(s, deviceId);
+                await permission;
                 if (user.flag == 0)
                 {
                     SR = GetSharedPreferences("Login", FileCreationMode.Private);
@@ -236,7 +238,7 @@ namespace NavigationDrawerLayout.Activities
             }
         }
 
-        private async void GetPortalMemberAmt()
+        private async System.Threading.Tasks.Task GetPortalMemberAmt()
         {
             try
             {
