@@ -348,7 +348,7 @@ namespace NavigationDrawerLayout.Activities
                         RunOnUiThread(() =>
                         {
                             //scrolling logic
-                            if (page <= viewPager.Adapter.Count)
+                            if (page < viewPager.Adapter.Count - 1)
                             {
                                 page++;
                             }
