@@ -7,27 +7,11 @@ using Xunit;
 
 namespace NavigationDrawerLayout.Tests
 {
-    public class BusinessProfileTests : DeviceTest, IDisposable
+    public class BusinessProfileTests : DeviceTest
     {
-        List<BusinessProfileViewModel> profiles;
-        string paid;
-
-        public BusinessProfileTests() => Server.Store.Change(s => profiles = s.BusinessProfiles.Select(b => b.Copy()).ToList());
-
-        void IDisposable.Dispose()
-        {
-            Server.Store.Change(s =>
-            {
-                s.BusinessProfiles = profiles;
-                if (paid != null) s.UserByLogin(paid).IsYearlySMSSubscriber = false;
-            });
-            Dispose();
-        }
-
         // Logs in as a subscriber (marked paid for this test only) and opens the list from the Home tile.
         string OpenList(string number = "9800000002", string password = "ramesh123")
         {
-            paid = number;
             Server.Store.Change(s => s.UserByLogin(number).IsYearlySMSSubscriber = true);
             LoginAs(number, password, grant: true);
             return Run("tap lin_BusinessList");

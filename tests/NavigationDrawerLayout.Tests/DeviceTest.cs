@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using StandIn;
 using StandIn.Server;
 using Xunit;
@@ -15,7 +16,13 @@ namespace NavigationDrawerLayout.Tests
 
         static DeviceTest() { } // the server and its settings come before the first device
 
-        public void Dispose() => Device.Dispose();
+        // Each test ends with its device gone and the server's store back as seeded.
+        public void Dispose()
+        {
+            Device.Dispose();
+            var seed = Store.Load();
+            Server.Store.Change(s => typeof(Store).GetProperties().Where(p => p.CanWrite).ToList().ForEach(p => p.SetValue(s, p.GetValue(seed))));
+        }
 
         protected string Run(string command) => Device.Run(command);
 

@@ -184,29 +184,22 @@ namespace NavigationDrawerLayout.Tests
         public void OnTheNextStartASubscriberOpensTheScreenThePushNames()
         {
             LoginAndStartAgain();
-            try
+            S.Change(s => s.UserByLogin("9800000002").IsYearlySMSSubscriber = true);
+            foreach (var (type, activity, page) in new[] { ("Today", "SingleNotificationActivity", "GetHTMLMessageToday"),
+                ("UPToday", "UpTodayRateActivity", "GetUpPotatoRate"), ("Circular", "CircularActivity", "Home/Circular"),
+                ("Loading", "LoadingUnloadingActivity", "GetLoadingUnloadingByMonth"), ("UnitWiseLoading", "LoadingUnLoadingUnitWiseActivity", "GetUnitLoadingUnloadingByYear"),
+                ("UnitMarket", "UnitMarketRateActivity", "GetUnitWiseMarketRate"), ("Market", "MainActivity", "homeFrameLayout") })
             {
-                S.Change(s => s.UserByLogin("9800000002").IsYearlySMSSubscriber = true);
-                foreach (var (type, activity, page) in new[] { ("Today", "SingleNotificationActivity", "GetHTMLMessageToday"),
-                    ("UPToday", "UpTodayRateActivity", "GetUpPotatoRate"), ("Circular", "CircularActivity", "Home/Circular"),
-                    ("Loading", "LoadingUnloadingActivity", "GetLoadingUnloadingByMonth"), ("UnitWiseLoading", "LoadingUnLoadingUnitWiseActivity", "GetUnitLoadingUnloadingByYear"),
-                    ("UnitMarket", "UnitMarketRateActivity", "GetUnitWiseMarketRate"), ("Market", "MainActivity", "homeFrameLayout") })
-                {
-                    Run("push NotificationType=" + type);
-                    var screen = Run("relaunch");
-                    Assert.StartsWith("screen: " + activity, screen);
-                    Assert.Contains(page, screen);
-                }
-                S.Change(s => s.UserByLogin("9800000002").PortalMemberAmt = 534);
-                Run("push NotificationType=Market");
-                var market = Run("relaunch");
-                Assert.StartsWith("screen: AllIndiaMarketRateActivity", market);
-                Assert.Contains("GetAIndiaMarketRate", market);
+                Run("push NotificationType=" + type);
+                var screen = Run("relaunch");
+                Assert.StartsWith("screen: " + activity, screen);
+                Assert.Contains(page, screen);
             }
-            finally
-            {
-                S.Change(s => { var u = s.UserByLogin("9800000002"); u.IsYearlySMSSubscriber = false; u.PortalMemberAmt = 0; });
-            }
+            S.Change(s => s.UserByLogin("9800000002").PortalMemberAmt = 534);
+            Run("push NotificationType=Market");
+            var market = Run("relaunch");
+            Assert.StartsWith("screen: AllIndiaMarketRateActivity", market);
+            Assert.Contains("GetAIndiaMarketRate", market);
         }
     }
 }

@@ -135,18 +135,11 @@ namespace NavigationDrawerLayout.Tests
         {
             Assert.DoesNotContain("txt_update_title", Home());
             Server.Store.Change(s => s.AppVersionCode = 2);
-            try
-            {
-                var screen = Run("relaunch");
-                Assert.Contains("txt_update_title TextView \"New Version Available\"", screen);
-                Assert.Contains(PlayStore, Run("tap btn_update"));
-                Device.RemoveApp("market");
-                Assert.Contains("unable to find market app!", Run("tap btn_update"));
-            }
-            finally
-            {
-                Server.Store.Change(s => s.AppVersionCode = 1);
-            }
+            var screen = Run("relaunch");
+            Assert.Contains("txt_update_title TextView \"New Version Available\"", screen);
+            Assert.Contains(PlayStore, Run("tap btn_update"));
+            Device.RemoveApp("market");
+            Assert.Contains("unable to find market app!", Run("tap btn_update"));
         }
 
         [Fact]

@@ -4,26 +4,12 @@ using Xunit;
 
 namespace NavigationDrawerLayout.Tests
 {
-    public class MerchantTests : DeviceTest, IDisposable
+    public class MerchantTests : DeviceTest
     {
-        Action undo = () => { };
-
-        void IDisposable.Dispose()
-        {
-            undo();
-            Dispose();
-        }
-
-        void Change(Action<Store> change, Action<Store> back)
-        {
-            Server.Store.Change(change);
-            undo += () => Server.Store.Change(back);
-        }
-
         // Logs in as a subscriber (marked paid for this test only) and opens Merchant Search.
         string OpenSearch(string open, string number = "9800000002", string password = "ramesh123")
         {
-            Change(s => s.UserByLogin(number).IsYearlySMSSubscriber = true, s => s.UserByLogin(number).IsYearlySMSSubscriber = false);
+            Server.Store.Change(s => s.UserByLogin(number).IsYearlySMSSubscriber = true);
             LoginAs(number, password);
             return Run(open);
         }
@@ -78,8 +64,7 @@ namespace NavigationDrawerLayout.Tests
         [Fact]
         public void DetailsHideAnEmptyBlockAndDistrict()
         {
-            Change(s => s.Users.Add(new User { UserId = 90, UserName = "Mohan Das", LoginId = "9700000090", MobileNo = "9700000090", Password = "mohan123" }),
-                s => s.Users.RemoveAll(u => u.UserId == 90));
+            Server.Store.Change(s => s.Users.Add(new User { UserId = 90, UserName = "Mohan Das", LoginId = "9700000090", MobileNo = "9700000090", Password = "mohan123" }));
             OpenSearch("menu menu_merchant");
             Run("type edit_Name Mohan");
             Run("tap btn_search");

@@ -4,20 +4,9 @@ using Xunit;
 
 namespace NavigationDrawerLayout.Tests
 {
-    public class ProfileAndComplaintTests : DeviceTest, IDisposable
+    public class ProfileAndComplaintTests : DeviceTest
     {
         const int Ramesh = 2;
-
-        public new void Dispose()
-        {
-            Server.Store.Change(s =>
-            {
-                int i = s.Users.FindIndex(u => u.UserId == Ramesh);
-                s.Users[i] = Store.Load().Users[i];
-                s.Complaints.RemoveAll(c => c.ComplaintBy == Ramesh || c.ComplaintId == 91);
-            });
-            base.Dispose();
-        }
 
         string LoginAsRamesh() => LoginAs("9800000002", "ramesh123");
 

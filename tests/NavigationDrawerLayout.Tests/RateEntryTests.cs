@@ -4,15 +4,9 @@ using Xunit;
 
 namespace NavigationDrawerLayout.Tests
 {
-    public class RateEntryTests : DeviceTest, IDisposable
+    public class RateEntryTests : DeviceTest
     {
         const int Memari = 6;
-
-        public new void Dispose()
-        {
-            Server.Store.Change(s => { s.UserById(1).IsYearlySMSSubscriber = false; s.MarketRates.RemoveAll(r => r.UnitId == Memari); });
-            base.Dispose();
-        }
 
         string OpenEntryAsPaidAdmin()
         {

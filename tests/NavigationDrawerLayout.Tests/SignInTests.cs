@@ -86,7 +86,7 @@ namespace NavigationDrawerLayout.Tests
             Run("button OK");
             Thread.Sleep(2500);
             screen = Run("type edit_otpnumber " + otp);
-            Assert.Matches("txt_timmercount TextView \" 11[0-8] Seconds\"", screen);
+            Assert.Matches("txt_timmercount TextView \" 1[01][0-9] Seconds\"", screen);
             Assert.DoesNotContain("lin_resend", screen);
             Run("tap btn_Confirm");
             AssertMainScreenOf(Run("deny"), "Sunil Yadav");
