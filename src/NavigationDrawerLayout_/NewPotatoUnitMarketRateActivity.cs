@@ -141,7 +141,7 @@ namespace NavigationDrawerLayout.Activities
                     {
                         RunOnUiThread(() =>
                         {
-                            if (page <= viewPager.Adapter.Count)
+                            if (page < viewPager.Adapter.Count - 1)
                             {
                                 page++;
                             }

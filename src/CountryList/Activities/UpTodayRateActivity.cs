@@ -66,7 +66,7 @@ namespace NavigationDrawerLayout.Activities
                     {
                         RunOnUiThread(() =>
                         {
-                            if (page <= viewPager.Adapter.Count) { page++; } else { page = 0; }//If my pager has come to the end, then ill restart pager at index 0, other wise ill increase page & show the next page
+                            if (page < viewPager.Adapter.Count - 1) { page++; } else { page = 0; }//If my pager has come to the end, then ill restart pager at index 0, other wise ill increase page & show the next page
                             viewPager.SetCurrentItem(page, true);
                         });
                     };
