@@ -84,6 +84,7 @@ namespace Android.App
         internal View Content;
         internal readonly Dictionary<int, Dialog> ManagedDialogs = new Dictionary<int, Dialog>();
         FragmentManager fragmentManager;
+        readonly Device device = Device.Current;
 
         public Intent Intent { get; set; }
         public Window Window { get; } = new Window();
@@ -134,7 +135,8 @@ namespace Android.App
         public virtual void Finish() => Device.Current.Finish(this);
         public void FinishAffinity() => Device.Current.FinishAffinity();
 
-        public void RunOnUiThread(Action action) => Device.Current.Post(action);
+        // The UI thread of the activity's own device: a timer left running by an ended install posts nowhere.
+        public void RunOnUiThread(Action action) => device.Post(action);
 
         public void RequestPermissions(string[] permissions, int requestCode) => Device.Current.RequestPermissions(this, permissions, requestCode);
     }

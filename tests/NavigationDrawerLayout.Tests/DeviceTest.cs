@@ -13,6 +13,9 @@ namespace NavigationDrawerLayout.Tests
         protected static readonly StandInServer Server = Launcher.StartServer();
         protected readonly Device Device = Launcher.NewDevice();
 
+        // Explicit, so that the server starts before the first test runs, not when a test first names it.
+        static DeviceTest() { }
+
         public void Dispose() => Device.Dispose();
 
         protected string Run(string command) => Device.Run(command);

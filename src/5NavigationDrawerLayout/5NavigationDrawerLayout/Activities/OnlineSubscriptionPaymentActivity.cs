@@ -117,7 +117,7 @@ namespace NavigationDrawerLayout.Activities
 
 
             if (tvtotalAmount.Text == ""
-                     || tvtotalAmount.Text == "0.0" || tvtotalAmount.Text =="0.00")
+                     || tvtotalAmount.Text == "0.0" || tvtotalAmount.Text =="0.00" || tvtotalAmount.Text == "0")
             {
                 DialogHelper.ShowDialogAlert("Message", "Please Select atleast one Amount", this);
                 return;
