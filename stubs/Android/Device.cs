@@ -355,7 +355,8 @@ namespace StandIn
         internal void Background<T>(Func<T> work, Action<T> then)
         {
             Interlocked.Increment(ref background);
-            System.Threading.Tasks.Task.Run(() =>
+            // A thread of its own, as the phone's loader threads are: a blocking fetch never starves the in-process server.
+            new Thread(() =>
             {
                 try
                 {
@@ -366,7 +367,7 @@ namespace StandIn
                 {
                     Interlocked.Decrement(ref background);
                 }
-            });
+            }) { IsBackground = true }.Start();
         }
 
         internal void StartActivity(Context from, Intent intent, int requestCode)
