@@ -85,7 +85,6 @@ namespace Android.App
         internal View Content;
         internal readonly Dictionary<int, Dialog> ManagedDialogs = new Dictionary<int, Dialog>();
         FragmentManager fragmentManager;
-        readonly Device device = Device.Current;
 
         public Intent Intent { get; set; }
         public Window Window { get; } = new Window();
