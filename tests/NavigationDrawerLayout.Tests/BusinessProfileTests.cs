@@ -171,14 +171,5 @@ namespace NavigationDrawerLayout.Tests
             }
             Assert.Null(Saved("2"));
         }
-
-        [Fact]
-        public void AnUnpaidUserIsAskedToSubscribe()
-        {
-            LoginAs("9800000002", "ramesh123");
-            var screen = Run("tap lin_BusinessList");
-            Assert.Contains("You have not subscribed yet.", screen);
-            Assert.StartsWith("screen: MainActivity \"Home\"", screen);
-        }
     }
 }

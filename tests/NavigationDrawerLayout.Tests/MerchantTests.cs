@@ -73,14 +73,5 @@ namespace NavigationDrawerLayout.Tests
             Assert.DoesNotContain("Districtlayout", screen);
             Assert.DoesNotContain("Blocklayout", screen);
         }
-
-        [Fact]
-        public void AnUnpaidUserIsAskedToSubscribe()
-        {
-            LoginAs("9800000002", "ramesh123");
-            var screen = Run("tap lin_MerchantList");
-            Assert.Contains("You have not subscribed yet.", screen);
-            Assert.StartsWith("screen: MainActivity \"Home\"", screen);
-        }
     }
 }

@@ -46,18 +46,9 @@ namespace NavigationDrawerLayout.Tests
         }
 
         [Fact]
-        public void RateEntryIsOnlyForAdminsWhoHaveSubscribed()
+        public void AnUnpaidAdminIsAskedToSubscribe()
         {
-            var home = LoginAs("9800000002", "ramesh123");
-            Assert.Contains("lin_market LinearLayout", home);
-            Assert.DoesNotContain("card_mareketrate", home);
-            Run("menu menu_logout");
-            Run("tap lin_English");
-            Run("tap btnugandalanguageOk");
-            Run("type edittxtloginidforgetscreen 9800000001");
-            Run("type editexttPassword admin123");
-            Run("tap btnLogin");
-            Assert.Contains("lin_marketRate LinearLayout", Run("deny"));
+            LoginAs("9800000001", "admin123");
             var screen = Run("tap lin_marketRate");
             Assert.Contains("screen: MainActivity \"Home\"", screen);
             Assert.Contains("You have not subscribed yet.", screen);

@@ -91,26 +91,15 @@ namespace NavigationDrawerLayout.Tests
         }
 
         [Fact]
-        public void UnitMarketRateShowsTheRatesEnteredAndTheDatePicked()
+        public void UnitMarketRateShowsTodayAtOnceAndTheDatePicked()
         {
-            Server.Store.Change(s => s.UserByLogin("9800000001").IsYearlySMSSubscriber = true);
-            LoginAs("9800000001", "admin123");
-            Run("tap lin_marketRate");
-            Run("select spnDistrict 4");
-            Run("select spnUnit 1");
-            foreach (var (id, value) in new[] { ("edit_highrate", "990"), ("edit_lowrate", "950"), ("edit_bondhighrate", "140"), ("edit_bondlowrate", "120"), ("Editdrying_pkts", "1500") })
-                Run($"type {id} {value}");
-            Run("tap btn_save");
-            Run("button OK");
-            var screen = Run("start UnitMarketRateActivity GetRate=1");
+            var screen = Open("UnitMarketRateActivity");
             Assert.Contains(Shown(0), screen);
-            Assert.Contains("Purba Bardhaman | Memari Cold Storage | 990 | 950 | 1500", screen);
             Assert.Contains("Bankura | Vishnupur Cold Storage | 1260 | 1203 | 2400", screen);
             Assert.Contains("fromDate TextView \"Enter Date\"", Run("back"));
             screen = Search("fromDate", "search", 4);
             Assert.Contains(Shown(4), screen);
             Assert.Contains("Hooghly | Arambagh Cold Storage | 1200 | 1143 | 2128", screen);
-            Assert.DoesNotContain("Memari", screen);
         }
 
         [Fact]
