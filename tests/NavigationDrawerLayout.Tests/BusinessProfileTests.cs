@@ -12,7 +12,7 @@ namespace NavigationDrawerLayout.Tests
         // Logs in as a subscriber (marked paid for this test only) and opens the list from the Home tile.
         string OpenList(string number = "9800000002", string password = "ramesh123")
         {
-            Server.Store.Change(s => s.UserByLogin(number).IsYearlySMSSubscriber = true);
+            MarkSubscriber(number);
             LoginAs(number, password, grant: true);
             return Run("tap lin_BusinessList");
         }

@@ -26,6 +26,9 @@ namespace NavigationDrawerLayout.Tests
 
         protected string Run(string command) => Device.Run(command);
 
+        // Billing is not rebuilt: only a test's own call into the server's store makes a user a subscriber.
+        protected static void MarkSubscriber(string number) => Server.Store.Change(s => s.UserByLogin(number).IsYearlySMSSubscriber = true);
+
         // First start: the language screen, then the login screen.
         protected string StartToLogin()
         {

@@ -184,7 +184,7 @@ namespace NavigationDrawerLayout.Tests
         public void OnTheNextStartASubscriberOpensTheScreenThePushNames()
         {
             LoginAndStartAgain();
-            S.Change(s => s.UserByLogin("9800000002").IsYearlySMSSubscriber = true);
+            MarkSubscriber("9800000002");
             foreach (var (type, activity, page) in new[] { ("Today", "SingleNotificationActivity", "GetHTMLMessageToday"),
                 ("UPToday", "UpTodayRateActivity", "GetUpPotatoRate"), ("Circular", "CircularActivity", "Home/Circular"),
                 ("Loading", "LoadingUnloadingActivity", "GetLoadingUnloadingByMonth"), ("UnitWiseLoading", "LoadingUnLoadingUnitWiseActivity", "GetUnitLoadingUnloadingByYear"),

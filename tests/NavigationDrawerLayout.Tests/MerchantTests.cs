@@ -9,7 +9,7 @@ namespace NavigationDrawerLayout.Tests
         // Logs in as a subscriber (marked paid for this test only) and opens Merchant Search.
         string OpenSearch(string open, string number = "9800000002", string password = "ramesh123")
         {
-            Server.Store.Change(s => s.UserByLogin(number).IsYearlySMSSubscriber = true);
+            MarkSubscriber(number);
             LoginAs(number, password);
             return Run(open);
         }

@@ -10,7 +10,7 @@ namespace NavigationDrawerLayout.Tests
 
         string OpenEntryAsPaidAdmin()
         {
-            Server.Store.Change(s => s.UserById(1).IsYearlySMSSubscriber = true);
+            MarkSubscriber("9800000001");
             LoginAs("9800000001", "admin123");
             return Run("tap lin_marketRate");
         }
