@@ -148,12 +148,9 @@ namespace Android.App
         public FragmentManager FragmentManager => Activity?.FragmentManager;
         public Bundle Arguments { get; set; }
         public View View { get; internal set; }
-        public bool IsAdded => Activity != null;
 
         public virtual void OnCreate(Bundle savedInstanceState) { }
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
-        public virtual void OnActivityCreated(Bundle savedInstanceState) { }
-        public virtual void OnResume() { }
 
         public void StartActivity(Intent intent) => Activity.StartActivity(intent);
 
@@ -162,8 +159,6 @@ namespace Android.App
             Activity = activity;
             OnCreate(null);
             View = OnCreateView(LayoutInflater.From(activity), container, null);
-            OnActivityCreated(null);
-            OnResume();
             return View;
         }
     }
@@ -196,8 +191,6 @@ namespace Android.App
             });
             return this;
         }
-
-        public FragmentTransaction AddToBackStack(string name) => this;
 
         public int Commit()
         {
@@ -235,7 +228,6 @@ namespace Android.App
             if (View != null)
                 Dialog.SetContentView(View);
             Dialog.SetCancelable(Cancelable);
-            OnActivityCreated(null);
             Dialog.Show();
         }
     }
@@ -251,15 +243,10 @@ namespace Android.App
         public Android.Content.Context Context { get; }
         public bool IsShowing { get; internal set; }
         public Window Window { get; } = new Window();
-        public event EventHandler DismissEvent;
 
         public virtual void Show() => Device.Current.ShowDialog(this);
         public void Hide() => Device.Current.CloseDialog(this);
-        public void Dismiss()
-        {
-            Device.Current.CloseDialog(this);
-            DismissEvent?.Invoke(this, EventArgs.Empty);
-        }
+        public void Dismiss() => Device.Current.CloseDialog(this);
         public void Cancel() => Dismiss();
 
         public void SetTitle(string title) => TitleText = title;
@@ -360,17 +347,10 @@ namespace Android.App
         public string Description { get; set; }
     }
 
-    public class Notification : Java.Lang.Object
-    {
-        internal string Text;
-    }
-
     public class NotificationManager : Java.Lang.Object
     {
         public void CreateNotificationChannel(NotificationChannel channel) =>
             Device.Current.Record("notification channel: " + channel.Id + " (" + channel.Name + ")");
-        public void Notify(int id, Notification notification) =>
-            Device.Current.Record("notification: " + notification.Text);
     }
 }
 
@@ -447,7 +427,6 @@ namespace StandIn
         public TBuilder SetMessage(int messageId) => SetMessage(context.GetString(messageId));
         public TBuilder SetIcon(int iconId) => (TBuilder)this;
         public TBuilder SetCancelable(bool cancelable) => Set(() => dialog.SetCancelable(cancelable));
-        public TBuilder SetView(Android.Views.View view) => Set(() => dialog.SetContentView(view));
 
         TBuilder Button(int which, string text, Action<int> onClick) => Set(() =>
         {
@@ -459,8 +438,6 @@ namespace StandIn
             Button(-1, text, w => handler?.Invoke(dialog, new Android.Content.DialogClickEventArgs(w)));
         public TBuilder SetNegativeButton(string text, EventHandler<Android.Content.DialogClickEventArgs> handler) =>
             Button(-2, text, w => handler?.Invoke(dialog, new Android.Content.DialogClickEventArgs(w)));
-        public TBuilder SetNeutralButton(string text, EventHandler<Android.Content.DialogClickEventArgs> handler) =>
-            Button(-3, text, w => handler?.Invoke(dialog, new Android.Content.DialogClickEventArgs(w)));
         public TBuilder SetPositiveButton(string text, Android.Content.IDialogInterfaceOnClickListener listener) =>
             Button(-1, text, w => listener?.OnClick(dialog, w));
         public TBuilder SetNegativeButton(string text, Android.Content.IDialogInterfaceOnClickListener listener) =>

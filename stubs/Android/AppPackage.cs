@@ -136,8 +136,7 @@ namespace StandIn
                 case "hint" when view is TextView hinted: hinted.Hint = Text(value); break;
                 case "checked" when view is CompoundButton button: button.Checked = value == "true"; break;
                 case "inputType" when view is TextView input:
-                    input.InputType = value.Contains("Password") ? Android.Text.InputTypes.TextVariationPassword
-                        : value == "number" ? Android.Text.InputTypes.ClassNumber : value == "phone" ? Android.Text.InputTypes.ClassPhone : Android.Text.InputTypes.ClassText;
+                    input.InputType = value.Contains("Password") ? Android.Text.InputTypes.TextVariationPassword : Android.Text.InputTypes.ClassText;
                     break;
             }
         }
@@ -173,7 +172,7 @@ namespace StandIn
                 var pattern = pair[0].Trim();
                 bool match = pattern.StartsWith("*.") ? uri.Host.EndsWith(pattern.Substring(1), StringComparison.OrdinalIgnoreCase) : uri.Host.Equals(pattern, StringComparison.OrdinalIgnoreCase);
                 if (match && pair.Length == 2)
-                    return pair[1].Trim().TrimEnd('/') + url.Substring(url.IndexOf('/', url.IndexOf("//") + 2) is int i && i > 0 ? i : url.Length);
+                    return pair[1].Trim().TrimEnd('/') + uri.PathAndQuery;
             }
             return null;
         }
@@ -211,7 +210,6 @@ namespace Android.Net
     public class NetworkInfo : Java.Lang.Object
     {
         public bool IsConnected => StandIn.Device.Current.Network;
-        public bool IsConnectedOrConnecting => IsConnected;
     }
 
     public class ConnectivityManager : Java.Lang.Object

@@ -11,7 +11,7 @@ namespace Android.Content
     public enum FileCreationMode { Private = 0, Append = 32768 }
 
     [Flags]
-    public enum ActivityFlags { ClearTop = 0x4000000, NewTask = 0x10000000, ClearTask = 0x8000, NoHistory = 0x40000000 }
+    public enum ActivityFlags { ClearTop = 0x4000000, NewTask = 0x10000000, ClearTask = 0x8000 }
 
     public abstract class Context : Java.Lang.Object
     {
@@ -47,7 +47,6 @@ namespace Android.Content
     {
         public const string ActionView = "android.intent.action.VIEW";
         public const string ActionDial = "android.intent.action.DIAL";
-        public const string ActionCall = "android.intent.action.CALL";
         public const string ActionSend = "android.intent.action.SEND";
         public const string ActionMain = "android.intent.action.MAIN";
         public const string ActionGetContent = "android.intent.action.GET_CONTENT";
@@ -76,15 +75,12 @@ namespace Android.Content
         public Intent PutExtra(string name, string value) { extras.PutString(name, value); return this; }
         public Intent PutExtra(string name, int value) { extras.PutInt(name, value); return this; }
         public Intent PutExtra(string name, bool value) { extras.PutBoolean(name, value); return this; }
-        public Intent PutExtra(string name, Java.Lang.Object value) { extras.Values[name] = value; return this; }
         public string GetStringExtra(string name) => extras.GetString(name);
         public int GetIntExtra(string name, int defaultValue) => extras.GetInt(name, defaultValue);
-        public bool GetBooleanExtra(string name, bool defaultValue) => extras.GetBoolean(name, defaultValue);
         internal object Extra(string name) => extras.Values.TryGetValue(name, out var v) ? v : null;
         internal IEnumerable<KeyValuePair<string, object>> AllExtras => extras.Values;
 
         public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
-        public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
         public Intent SetType(string type) { Type = type; return this; }
         public Intent SetAction(string action) { Action = action; return this; }
         public Intent SetData(Android.Net.Uri data) { Data = data; return this; }
@@ -123,8 +119,6 @@ namespace Android.Content
     {
         string GetString(string key, string defValue);
         int GetInt(string key, int defValue);
-        bool GetBoolean(string key, bool defValue);
-        bool Contains(string key);
         ISharedPreferencesEditor Edit();
     }
 
@@ -132,11 +126,8 @@ namespace Android.Content
     {
         ISharedPreferencesEditor PutString(string key, string value);
         ISharedPreferencesEditor PutInt(string key, int value);
-        ISharedPreferencesEditor PutBoolean(string key, bool value);
-        ISharedPreferencesEditor Remove(string key);
         ISharedPreferencesEditor Clear();
         bool Commit();
-        void Apply();
     }
 
     public interface IDialogInterface : Android.Runtime.IJavaObject
@@ -159,18 +150,6 @@ namespace Android.Content
     {
         public DialogClickEventArgs(int which) { Which = which; }
         public int Which { get; }
-    }
-
-    public class DialogMultiChoiceClickEventArgs : EventArgs
-    {
-        public DialogMultiChoiceClickEventArgs(int which, bool isChecked) { Which = which; IsChecked = isChecked; }
-        public int Which { get; }
-        public bool IsChecked { get; }
-    }
-
-    public static class DialogButtons
-    {
-        public const int Positive = -1, Negative = -2, Neutral = -3;
     }
 }
 

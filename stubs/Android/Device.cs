@@ -289,8 +289,6 @@ namespace StandIn
             {
                 if (int.TryParse(pair[1], out int i))
                     intent.PutExtra(pair[0], i);
-                else if (bool.TryParse(pair[1], out bool b))
-                    intent.PutExtra(pair[0], b);
                 else
                     intent.PutExtra(pair[0], pair[1]);
             }
@@ -374,7 +372,7 @@ namespace StandIn
         {
             if (intent.Action == Intent.ActionChooser && intent.Extra(Intent.ExtraIntent) is Intent target && target.Action == Intent.ActionGetContent)
             {
-                App2("files", target);
+                InstalledApp("files", target);
                 chooser = (from as Activity ?? stack.LastOrDefault(), requestCode);
                 Record("file chooser: " + intent.GetStringExtra(Intent.ExtraTitle) + " (answer with pick <file>)");
                 return;
@@ -414,22 +412,22 @@ namespace StandIn
             string scheme = intent.Data?.Scheme;
             string extras = string.Join(" ", intent.AllExtras.Select(e => e.Key.Replace("android.intent.extra.", "") + "=" + e.Value));
             if (intent.Package == "com.google.android.youtube")
-                App2("youtube", intent, "YouTube opens " + data);
+                InstalledApp("youtube", intent, "YouTube opens " + data);
             else if (scheme == "market")
-                App2("market", intent, "Play Store opens " + data);
+                InstalledApp("market", intent, "Play Store opens " + data);
             else if (scheme == "tel")
-                App2("dialer", intent, "dialer: " + data);
+                InstalledApp("dialer", intent, "dialer: " + data);
             else if (intent.Action == Intent.ActionSend)
-                App2("share", intent, "share sheet: " + intent.Type + " " + extras);
+                InstalledApp("share", intent, "share sheet: " + intent.Type + " " + extras);
             else if (scheme == "googlechrome")
-                Browse(App2("chrome", intent, null), Regex.Match(data, "url=(.*)$").Groups[1].Value);
+                Browse(InstalledApp("chrome", intent, null), Regex.Match(data, "url=(.*)$").Groups[1].Value);
             else if (scheme == "http" || scheme == "https")
-                Browse(App2("browser", intent, null), data);
+                Browse(InstalledApp("browser", intent, null), data);
             else
                 throw new ActivityNotFoundException("No Activity found to handle Intent { act=" + intent.Action + " dat=" + data + " }");
         }
 
-        string App2(string app, Intent intent, string line = null)
+        string InstalledApp(string app, Intent intent, string line = null)
         {
             if (!apps.Contains(app))
                 throw new ActivityNotFoundException("No Activity found to handle Intent { act=" + intent.Action + " dat=" + intent.Data + (intent.Package != null ? " pkg=" + intent.Package : "") + " }");
@@ -657,15 +655,11 @@ namespace StandIn
 
         public string GetString(string key, string defValue) { lock (values) return values.TryGetValue(key, out var v) && v is string s ? s : defValue; }
         public int GetInt(string key, int defValue) { lock (values) return values.TryGetValue(key, out var v) && v is int i ? i : defValue; }
-        public bool GetBoolean(string key, bool defValue) { lock (values) return values.TryGetValue(key, out var v) && v is bool b ? b : defValue; }
-        public bool Contains(string key) { lock (values) return values.ContainsKey(key); }
         public ISharedPreferencesEditor Edit() => this;
 
         ISharedPreferencesEditor Put(string key, object value) { lock (values) edits[key] = value; return this; }
         public ISharedPreferencesEditor PutString(string key, string value) => Put(key, value);
         public ISharedPreferencesEditor PutInt(string key, int value) => Put(key, value);
-        public ISharedPreferencesEditor PutBoolean(string key, bool value) => Put(key, value);
-        public ISharedPreferencesEditor Remove(string key) => Put(key, null);
         public ISharedPreferencesEditor Clear() { lock (values) clear = true; return this; }
 
         public bool Commit()
@@ -675,14 +669,12 @@ namespace StandIn
                 if (clear)
                     values.Clear();
                 foreach (var e in edits)
-                    if (e.Value == null) values.Remove(e.Key); else values[e.Key] = e.Value;
+                    values[e.Key] = e.Value;
                 edits.Clear();
                 clear = false;
             }
             return true;
         }
-
-        public void Apply() => Commit();
 
         public override string ToString() { lock (values) return string.Join(", ", values.Select(v => v.Key + "=" + v.Value)); }
     }

@@ -72,7 +72,6 @@ namespace Java.IO
         public File(string path) { Path = path; }
         public string Path { get; }
         public string AbsolutePath => System.IO.Path.GetFullPath(Path);
-        public bool Exists() => System.IO.File.Exists(Path);
     }
 
     public abstract class Reader : Java.Lang.Object { internal TextReader Text; }
@@ -91,7 +90,7 @@ namespace Java.IO
 
 namespace Java.Net
 {
-    public enum HttpStatus { Ok = 200, NotFound = 404 }
+    public enum HttpStatus { Ok = 200 }
 
     public class URL : Java.Lang.Object
     {
@@ -197,7 +196,6 @@ namespace Android.OS
         public string GetString(string key) => Values.TryGetValue(key, out var v) ? v as string : null;
         public string GetString(string key, string defaultValue) => GetString(key) ?? defaultValue;
         public int GetInt(string key, int defaultValue = 0) => Values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
-        public bool GetBoolean(string key, bool defaultValue = false) => Values.TryGetValue(key, out var v) && v is bool b ? b : defaultValue;
         public bool ContainsKey(string key) => Values.ContainsKey(key);
         public ICollection<string> KeySet() => Values.Keys;
         public bool IsEmpty => Values.Count == 0;
@@ -211,7 +209,6 @@ namespace Android.Util
         public static int Debug(string tag, string message) => Write("D", tag, message);
         public static int Debug(string tag, string format, params object[] args) => Write("D", tag, string.Format(format, args));
         public static int Error(string tag, string message) => Write("E", tag, message);
-        public static int Info(string tag, string message) => Write("I", tag, message);
         static int Write(string level, string tag, string message)
         {
             Device.Current?.Logcat.Add(level + "/" + tag + ": " + message);
@@ -219,12 +216,7 @@ namespace Android.Util
         }
     }
 
-    public class DisplayMetrics : Java.Lang.Object
-    {
-        public int WidthPixels { get; set; } = 1080;
-        public int HeightPixels { get; set; } = 1920;
-        public float Density { get; set; } = 3;
-    }
+    public class DisplayMetrics : Java.Lang.Object { }
 
     public interface IAttributeSet { }
 }
@@ -232,7 +224,7 @@ namespace Android.Util
 namespace Android.Text
 {
     [Flags]
-    public enum InputTypes { Null = 0, ClassText = 1, ClassNumber = 2, ClassPhone = 3, TextVariationPassword = 128 }
+    public enum InputTypes { ClassText = 1, TextVariationPassword = 128 }
 
     public interface ISpanned : Java.Lang.ICharSequence { }
 
@@ -275,8 +267,6 @@ namespace Android.Graphics
         public int ToArgb { get; }
         public static Color White => new Color(unchecked((int)0xFFFFFFFF));
         public static Color LightGreen => new Color(unchecked((int)0xFF90EE90));
-        public static Color Transparent => new Color(0);
-        public static Color ParseColor(string colorString) => new Color(unchecked((int)Convert.ToUInt32(colorString.TrimStart('#').PadLeft(8, 'F'), 16)));
         internal string Name => ToArgb == White.ToArgb ? "white" : ToArgb == LightGreen.ToArgb ? "light green" : "#" + ToArgb.ToString("X8");
     }
 
@@ -367,7 +357,6 @@ namespace Android.Locations
     public class LocationManager : Java.Lang.Object
     {
         public const string GpsProvider = "gps";
-        public const string NetworkProvider = "network";
         public Location GetLastKnownLocation(string provider) =>
             Device.Current.Location is (double lat, double lon) ? new Location { Latitude = lat, Longitude = lon } : null;
     }

@@ -34,7 +34,6 @@ namespace Android.Support.V4.App
         {
             internal readonly List<string> Settings = new List<string>();
             public Builder(Context context) { }
-            public Builder(Context context, string channelId) { }
             public Builder SetDefaults(int defaults) { Settings.Add("defaults " + defaults); return this; }
             public Builder SetSound(Android.Net.Uri sound) { Settings.Add("sound " + sound); return this; }
             public Builder SetSmallIcon(int icon) { Settings.Add("icon " + Device.Current.App.ResourceName("Drawable", icon)); return this; }
@@ -135,8 +134,7 @@ namespace Android.Support.V7.App
 {
     public class AppCompatActivity : Android.Support.V4.App.FragmentActivity
     {
-        public Android.Support.V7.Widget.Toolbar SupportActionBar { get; private set; }
-        public void SetSupportActionBar(Android.Support.V7.Widget.Toolbar toolbar) => SupportActionBar = toolbar;
+        public void SetSupportActionBar(Android.Support.V7.Widget.Toolbar toolbar) { }
     }
 
     public class ActionBarDrawerToggle : Java.Lang.Object, Android.Support.V4.Widget.DrawerLayout.IDrawerListener
@@ -184,10 +182,7 @@ namespace Android.Support.V7.Widget
 
         public RecyclerView(Context context) : base(context) { }
 
-        public LayoutManager GetLayoutManager() => layoutManager;
-        LayoutManager layoutManager;
-        public void SetLayoutManager(LayoutManager layout) => layoutManager = layout;
-        public bool HasFixedSize { get; set; }
+        public void SetLayoutManager(LayoutManager layout) { }
 
         public Adapter GetAdapter() => adapter;
 
@@ -234,8 +229,6 @@ namespace Android.Support.V7.Widget
             protected ViewHolder(Android.Views.View itemView) { ItemView = itemView; }
             public Android.Views.View ItemView { get; }
             public int Position { get; internal set; } = -1;
-            public int AdapterPosition => Position;
-            public int LayoutPosition => Position;
         }
     }
 }
@@ -270,7 +263,7 @@ namespace Android.Support.Design.Widget
             return true;
         }
 
-        internal override string Describe() => "menu: " + string.Join(", ", Menu.Items.Select(i => i.TitleFormatted));
+        internal override string Describe() => "menu: " + string.Join(", ", Menu.Items.Select(i => i.Title));
 
         public class NavigationItemSelectedEventArgs : EventArgs
         {
@@ -286,21 +279,14 @@ namespace StandIn
     public class Menu : Java.Lang.Object, IMenu
     {
         internal readonly List<MenuItem> Items = new List<MenuItem>();
-        public int Size() => Items.Count;
-        public IMenuItem GetItem(int index) => Items[index];
-        public IMenuItem FindItem(int id) => Items.FirstOrDefault(i => i.ItemId == id);
+        internal MenuItem FindItem(int id) => Items.FirstOrDefault(i => i.ItemId == id);
     }
 
     public class MenuItem : Java.Lang.Object, IMenuItem
     {
-        internal MenuItem(int id, string title) { ItemId = id; TitleFormatted = title; }
+        internal MenuItem(int id, string title) { ItemId = id; Title = title; }
         public int ItemId { get; }
-        public string TitleFormatted { get; }
-        public bool IsChecked { get; private set; }
-        public IMenuItem SetChecked(bool check)
-        {
-            IsChecked = check;
-            return this;
-        }
+        internal string Title { get; }
+        public IMenuItem SetChecked(bool check) => this;
     }
 }

@@ -18,7 +18,6 @@ namespace Android.Views
     {
         public WindowManagerFlags Flags { get; private set; }
         public void SetFlags(WindowManagerFlags flags, WindowManagerFlags mask) => Flags = (Flags & ~mask) | (flags & mask);
-        public void AddFlags(WindowManagerFlags flags) => Flags |= flags;
     }
 
     public class View : Java.Lang.Object
@@ -33,9 +32,7 @@ namespace Android.Views
         public int Id { get; set; } = -1;
         public ViewStates Visibility { get; set; }
         public bool Enabled { get; set; } = true;
-        public bool Clickable { get; set; } = true;
         public Java.Lang.Object Tag { get; set; }
-        public IViewParent Parent => ParentGroup;
         public event EventHandler Click;
 
         public virtual bool PerformClick()
@@ -62,9 +59,7 @@ namespace Android.Views
         }
     }
 
-    public interface IViewParent : Android.Runtime.IJavaObject { }
-
-    public class ViewGroup : View, IViewParent
+    public class ViewGroup : View
     {
         internal readonly List<View> Views = new List<View>();
 
@@ -97,13 +92,6 @@ namespace Android.Views
 
         internal override IEnumerable<View> Children => Views;
 
-        public class LayoutParams : Java.Lang.Object
-        {
-            public const int MatchParent = -1, WrapContent = -2;
-            public LayoutParams(int width, int height) { Width = width; Height = height; }
-            public int Width { get; set; }
-            public int Height { get; set; }
-        }
     }
 
     public class LayoutInflater : Java.Lang.Object
@@ -130,17 +118,10 @@ namespace Android.Views
     public interface IMenuItem : Android.Runtime.IJavaObject
     {
         int ItemId { get; }
-        string TitleFormatted { get; }
-        bool IsChecked { get; }
         IMenuItem SetChecked(bool check);
     }
 
-    public interface IMenu : Android.Runtime.IJavaObject
-    {
-        int Size();
-        IMenuItem GetItem(int index);
-        IMenuItem FindItem(int id);
-    }
+    public interface IMenu : Android.Runtime.IJavaObject { }
 }
 
 namespace Android.Widget
@@ -229,7 +210,7 @@ namespace Android.Widget
 
         protected override void Toggle()
         {
-            if (Parent is RadioGroup group)
+            if (ParentGroup is RadioGroup group)
                 group.Views.OfType<RadioButton>().ToList().ForEach(r => r.Checked = false);
             Checked = true;
         }
@@ -250,8 +231,6 @@ namespace Android.Widget
     public class DatePicker : FrameLayout
     {
         public DatePicker(Context context) : base(context) { }
-        public long MaxDate { get; set; }
-        public long MinDate { get; set; }
     }
 
     public interface IAdapter : Android.Runtime.IJavaObject
@@ -436,25 +415,16 @@ namespace Android.Widget
         public SearchView(Context context) : base(context) { }
 
         public string Query { get; private set; } = "";
-        public event EventHandler<QueryTextChangeEventArgs> QueryTextChange;
         public event EventHandler<QueryTextSubmitEventArgs> QueryTextSubmit;
 
         public void SetQuery(string query, bool submit)
         {
             Query = query ?? "";
-            QueryTextChange?.Invoke(this, new QueryTextChangeEventArgs(Query));
             if (submit)
                 QueryTextSubmit?.Invoke(this, new QueryTextSubmitEventArgs(Query));
         }
 
         internal override string Describe() => "\"" + Query + "\"";
-
-        public class QueryTextChangeEventArgs : EventArgs
-        {
-            public QueryTextChangeEventArgs(string newText) { NewText = newText; }
-            public string NewText { get; }
-            public bool Handled { get; set; }
-        }
 
         public class QueryTextSubmitEventArgs : EventArgs
         {
@@ -505,8 +475,6 @@ namespace Android
             public const string ReadExternalStorage = "android.permission.READ_EXTERNAL_STORAGE";
             public const string WriteExternalStorage = "android.permission.WRITE_EXTERNAL_STORAGE";
             public const string AccessFineLocation = "android.permission.ACCESS_FINE_LOCATION";
-            public const string AccessCoarseLocation = "android.permission.ACCESS_COARSE_LOCATION";
-            public const string CallPhone = "android.permission.CALL_PHONE";
         }
     }
 

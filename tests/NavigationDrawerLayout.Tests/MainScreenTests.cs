@@ -82,7 +82,7 @@ namespace NavigationDrawerLayout.Tests
         {
             Home();
             var language = Device.Preferences("Language");
-            language.Edit().Remove("MesAleart").Commit(); // a language never chosen on this install
+            language.Edit().PutString("MesAleart", "1").Commit(); // as on an install whose language was never chosen
 
             Assert.Contains("Go to Select Language Page And Select Your Language ...", Run("relaunch"));
             Assert.StartsWith("screen: SelectLanguageActivity", Run("button OK"));
