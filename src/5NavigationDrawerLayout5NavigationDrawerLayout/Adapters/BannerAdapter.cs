@@ -1,20 +1,15 @@
 using Android.App;
 using Android.OS;
-using Android.Support.V4.View;
-using Android.Views;
 using Android.Widget;
 using NavigationDrawerLayout.Activities;
-using NavigationDrawerLayout.Fragments;
 
 namespace NavigationDrawerLayout.Adapter
 {
-    public class BannerAdapter : PagerAdapter
+    public class BannerAdapter : DealerBannerAdapter
     {
-        Activity _context;
         BannerCatalog _catalog;
-        public BannerAdapter(Activity context, BannerCatalog catalog)
+        public BannerAdapter(Activity context, BannerCatalog catalog) : base(context)
         {
-            _context = context;
             _catalog = catalog;
         }
 
@@ -23,31 +18,14 @@ namespace NavigationDrawerLayout.Adapter
             get { return _catalog.NumTrees; }
         }
 
-        public override bool IsViewFromObject(View view, Java.Lang.Object @object)
+        protected override void ShowImage(ImageView imageView, int position)
         {
-            return view == @object;
+            imageView.SetImageResource(_catalog[position].ImageID);
         }
 
-        public override Java.Lang.Object InstantiateItem(ViewGroup container, int position)
+        protected override Bundle Dealer(int position)
         {
-            var page = _catalog[position];
-            var imageView = new ImageView(_context);
-            imageView.SetImageResource(page.ImageID);
-            imageView.Click += (sender, e) =>
-            {
-                var bundle = new Bundle();
-                bundle.PutString("UserName", page.name);
-                bundle.PutString("MobileNo", page.mobile);
-                BannerDialogFragment dialogFragment = BannerDialogFragment.NewInstance(bundle);
-                dialogFragment.Show(_context.FragmentManager.BeginTransaction(), "Dialog Fragment");
-            };
-            container.AddView(imageView);
-            return imageView;
-        }
-
-        public override void DestroyItem(ViewGroup container, int position, Java.Lang.Object @object)
-        {
-            container.RemoveView((View)@object);
+            return DealerBundle(_catalog[position].name, _catalog[position].mobile);
         }
     }
 

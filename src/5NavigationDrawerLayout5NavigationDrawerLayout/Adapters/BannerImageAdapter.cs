@@ -10,20 +10,18 @@ using Square.Picasso;
 
 namespace NavigationDrawerLayout.Adapter
 {
-    public class BannerImageAdapter : PagerAdapter
+    // A pager of dealers' banners: each page an image; a tap shows that dealer's name and mobile.
+    public abstract class DealerBannerAdapter : PagerAdapter
     {
-        Activity _context;
-        List<BannerImageViewModel> _banners;
-        public BannerImageAdapter(Activity context, List<BannerImageViewModel> banners)
+        protected Activity _context;
+        protected DealerBannerAdapter(Activity context)
         {
             _context = context;
-            _banners = banners;
         }
 
-        public override int Count
-        {
-            get { return _banners.Count; }
-        }
+        protected abstract void ShowImage(ImageView imageView, int position);
+
+        protected abstract Bundle Dealer(int position);
 
         public override bool IsViewFromObject(View view, Java.Lang.Object @object)
         {
@@ -32,15 +30,11 @@ namespace NavigationDrawerLayout.Adapter
 
         public override Java.Lang.Object InstantiateItem(ViewGroup container, int position)
         {
-            var banner = _banners[position];
             var imageView = new ImageView(_context);
-            Picasso.With(_context).Load(banner.BannerImageUrl).Into(imageView);
+            ShowImage(imageView, position);
             imageView.Click += (sender, e) =>
             {
-                var bundle = new Bundle();
-                bundle.PutString("UserName", banner.UserName);
-                bundle.PutString("MobileNo", banner.MobileNo);
-                BannerDialogFragment dialogFragment = BannerDialogFragment.NewInstance(bundle);
+                BannerDialogFragment dialogFragment = BannerDialogFragment.NewInstance(Dealer(position));
                 dialogFragment.Show(_context.FragmentManager.BeginTransaction(), "Dialog Fragment");
             };
             container.AddView(imageView);
@@ -50,6 +44,38 @@ namespace NavigationDrawerLayout.Adapter
         public override void DestroyItem(ViewGroup container, int position, Java.Lang.Object @object)
         {
             container.RemoveView((View)@object);
+        }
+
+        protected static Bundle DealerBundle(string userName, string mobileNo)
+        {
+            var bundle = new Bundle();
+            bundle.PutString("UserName", userName);
+            bundle.PutString("MobileNo", mobileNo);
+            return bundle;
+        }
+    }
+
+    public class BannerImageAdapter : DealerBannerAdapter
+    {
+        List<BannerImageViewModel> _banners;
+        public BannerImageAdapter(Activity context, List<BannerImageViewModel> banners) : base(context)
+        {
+            _banners = banners;
+        }
+
+        public override int Count
+        {
+            get { return _banners.Count; }
+        }
+
+        protected override void ShowImage(ImageView imageView, int position)
+        {
+            Picasso.With(_context).Load(_banners[position].BannerImageUrl).Into(imageView);
+        }
+
+        protected override Bundle Dealer(int position)
+        {
+            return DealerBundle(_banners[position].UserName, _banners[position].MobileNo);
         }
     }
 }

@@ -112,18 +112,8 @@ namespace NavigationDrawerLayout.Activities
             }
             catch (Exception ex)
             {
-                ErrorInfoMasterViewModel errorobj = new ErrorInfoMasterViewModel();
-
-                var version = Application.Context.ApplicationContext
-                    .PackageManager.GetPackageInfo(Application.Context.ApplicationContext.PackageName, 0).VersionCode;
-                errorobj.UserId = 0;
-                errorobj.ErrorDescription = ex.Message;
-                errorobj.MobileNo = PhoneNumber;
-                errorobj.VersionCode = version.ToString();
-                errorobj.ErrorSource = "Mobile App :- User Details Page";
-
-                await services.PostExceptionErrorByUser(errorobj);
-
+                ExceptionErrorMasterClass errorobj = new ExceptionErrorMasterClass();
+                errorobj.PostError(ex.Message, PhoneNumber, 0, "User Details Page");
                 DialogHelper.ShowDialogAlert("Error", "Error occured.Please try again later!", this);
 
             }

@@ -123,46 +123,7 @@ namespace NavigationDrawerLayout.Activities
             }
             else
             {
-                switch (Month)
-                {
-                    case "January":
-                        MonthId = 1;
-                        break;
-                    case "February":
-                        MonthId = 2;
-                        break;
-                    case "March":
-                        MonthId = 3;
-                        break;
-
-                    case "April":
-                        MonthId = 4;
-                        break;
-                    case "May":
-                        MonthId = 5;
-                        break;
-                    case "June":
-                        MonthId = 6;
-                        break;
-                    case "July":
-                        MonthId = 7;
-                        break;
-                    case "August":
-                        MonthId = 8;
-                        break;
-                    case "September":
-                        MonthId = 9;
-                        break;
-                    case "October":
-                        MonthId = 10;
-                        break;
-                    case "November":
-                        MonthId = 11;
-                        break;
-                    case "December":
-                        MonthId = 12;
-                        break;
-                }
+                MonthId = Array.IndexOf(arrMonth, Month);
                 if (Year.Equals("Select"))
                 {
                     DialogHelper.ShowDialogAlert("Error", "Please Select Year", this);
