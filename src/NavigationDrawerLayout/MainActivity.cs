@@ -116,6 +116,7 @@ namespace NavigationDrawerLayout
             {
                 conf.SetLocale(new Java.Util.Locale("en"));
             }
+            res.UpdateConfiguration(conf, dm);
             SR = GetSharedPreferences("Login", FileCreationMode.Private);
             UserId = SR.GetString("UserId", "");
             MobileNo = SR.GetString("UserEmail", "");
@@ -126,7 +127,7 @@ namespace NavigationDrawerLayout
             if ((int)Build.VERSION.SdkInt >= 23)
             {
                 if (CheckSelfPermission(Android.Manifest.Permission.WriteExternalStorage) !=
-            (int)Permission.Granted && CheckSelfPermission(Android.Manifest.Permission.ReadExternalStorage) != (int)Permission.Granted && CheckSelfPermission(Android.Manifest.Permission.AccessFineLocation) != (int)Permission.Granted)
+            (int)Permission.Granted || CheckSelfPermission(Android.Manifest.Permission.ReadExternalStorage) != (int)Permission.Granted || CheckSelfPermission(Android.Manifest.Permission.AccessFineLocation) != (int)Permission.Granted)
 
                 {
                     ActivityCompat.RequestPermissions(this, new string[] { Manifest.Permission.ReadExternalStorage, Manifest.Permission.WriteExternalStorage, Manifest.Permission.AccessFineLocation }, REQUEST_PERMISSION_CODE);
@@ -609,7 +610,7 @@ namespace NavigationDrawerLayout
                     if ((int)Build.VERSION.SdkInt >= 23)
                     {
                         if (CheckSelfPermission(Android.Manifest.Permission.WriteExternalStorage) !=
-                    (int)Permission.Granted && CheckSelfPermission(Android.Manifest.Permission.ReadExternalStorage) != (int)Permission.Granted && CheckSelfPermission(Android.Manifest.Permission.AccessFineLocation) != (int)Permission.Granted)
+                    (int)Permission.Granted || CheckSelfPermission(Android.Manifest.Permission.ReadExternalStorage) != (int)Permission.Granted || CheckSelfPermission(Android.Manifest.Permission.AccessFineLocation) != (int)Permission.Granted)
 
                         {
                             ActivityCompat.RequestPermissions(this, new string[] { Manifest.Permission.ReadExternalStorage, Manifest.Permission.WriteExternalStorage, Manifest.Permission.AccessFineLocation }, REQUEST_PERMISSION_CODE);

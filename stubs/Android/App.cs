@@ -119,7 +119,7 @@ namespace Android.App
         internal void PerformCreate() => OnCreate(null);
         internal void PerformStart() { OnStart(); OnResume(); }
         internal void PerformStop() { OnPause(); OnStop(); }
-        internal void PerformDestroy() => OnDestroy();
+        internal void PerformDestroy() { fragmentManager?.DestroyViews(); OnDestroy(); }
         internal void PerformActivityResult(int requestCode, Result resultCode, Intent data) => OnActivityResult(requestCode, resultCode, data);
 
         [Obsolete]
@@ -151,6 +151,7 @@ namespace Android.App
 
         public virtual void OnCreate(Bundle savedInstanceState) { }
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
+        public virtual void OnDestroyView() { }
 
         public void StartActivity(Intent intent) => Activity.StartActivity(intent);
 
@@ -166,8 +167,11 @@ namespace Android.App
     public class FragmentManager : Java.Lang.Object
     {
         internal readonly Activity Host;
+        // The fragment shown in each container: its view is destroyed when it is replaced or the activity is destroyed.
+        internal readonly Dictionary<int, Fragment> Shown = new Dictionary<int, Fragment>();
         internal FragmentManager(Activity host) { Host = host; }
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
+        internal void DestroyViews() { Shown.Values.ToList().ForEach(f => f.OnDestroyView()); Shown.Clear(); }
     }
 
     public class FragmentTransaction : Java.Lang.Object
@@ -184,6 +188,9 @@ namespace Android.App
             {
                 var container = (ViewGroup)manager.Host.FindViewById(containerViewId)
                     ?? throw new ArgumentException("No view found for id " + Device.Current.App.IdName(containerViewId) + " for fragment " + fragment.GetType().Name);
+                if (manager.Shown.TryGetValue(containerViewId, out var replaced))
+                    replaced.OnDestroyView();
+                manager.Shown[containerViewId] = fragment;
                 var view = fragment.Attach(manager.Host, container);
                 container.RemoveAllViews();
                 if (view != null)

@@ -1,3 +1,4 @@
+using System.Globalization;
 using Xunit;
 
 namespace NavigationDrawerLayout.Tests
@@ -12,6 +13,9 @@ namespace NavigationDrawerLayout.Tests
             var screen = Run("deny");
             Assert.Contains("toast: Not Granted", screen);
             Assert.StartsWith("screen: MainActivity", screen);
+            Device.Grant(Android.Manifest.Permission.ReadExternalStorage, Android.Manifest.Permission.WriteExternalStorage); // storage allowed, location not
+            Assert.Contains("permission dialog", Run("menu menu_weather"));
+            Run("deny");
             Assert.Contains("permission dialog", Run("tap lin_Historical"));
             Assert.Contains("toast: Granted", Run("grant"));
 
@@ -27,6 +31,12 @@ namespace NavigationDrawerLayout.Tests
             Assert.Contains("txtCelsius TextView \"26.1 °C\"", screen);
             Assert.Contains("txtDescription TextView \"Wind : 3.1 m/s, 170°", screen);
             Assert.Contains("Clouds : 45 %\"", screen);
+
+            Run("back");
+            Run("location 27.18 78.01");
+            CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE"); // a phone whose numbers have a decimal comma
+            try { Assert.Contains("txtCity TextView \"Agra\"", Run("menu menu_weather")); }
+            finally { CultureInfo.DefaultThreadCurrentCulture = null; }
         }
     }
 }

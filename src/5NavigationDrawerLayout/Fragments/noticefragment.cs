@@ -4,6 +4,7 @@ using Android.Views;
 using Android.Widget;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using NavigationDrawerLayout.Model;
 using System.Data;
 
@@ -75,6 +76,7 @@ namespace NavigationDrawerLayout.Fragments
 
                 ListTarget.Add(entityTarget);
             }
+            _listViewTarget.Adapter = new ArrayAdapter<string>(Activity, Android.Resource.Layout.SimpleListItem1, ListTarget.Select(x => x.Title).ToArray());
         }
 
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Locations;
@@ -43,7 +44,7 @@ namespace NavigationDrawerLayout.Activities
 
         private async void GetWeatherReport(double lat, double lon)
         {
-            string url = "http://api.openweathermap.org/data/2.5/weather?lat=" + lat + "&lon=" + lon + "&units=metric&appid=YOUR_OPENWEATHER_APP_ID";
+            string url = "http://api.openweathermap.org/data/2.5/weather?lat=" + lat.ToString(CultureInfo.InvariantCulture) + "&lon=" + lon.ToString(CultureInfo.InvariantCulture) + "&units=metric&appid=YOUR_OPENWEATHER_APP_ID";
             try
             {
                 _progressDialog.Show();
@@ -59,7 +60,7 @@ namespace NavigationDrawerLayout.Activities
             }
             finally
             {
-                _progressDialog.Hide();
+                _progressDialog.Dismiss();
             }
         }
     }

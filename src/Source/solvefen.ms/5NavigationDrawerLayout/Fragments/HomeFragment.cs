@@ -74,6 +74,7 @@ namespace NavigationDrawerLayout.Fragments
         private decimal PortalMemberAmt;
         private static string LanguageCodevalue;
         int versionresponce;
+        System.Timers.Timer bannerTimer, bannerImageTimer;
 
         public override void OnCreate(Bundle savedInstanceState)
         {
@@ -193,7 +194,7 @@ namespace NavigationDrawerLayout.Fragments
             treeCatalog = new TreeCatalog();
             bannerCatalog = new BannerCatalog();
             viewpager2.Adapter = new BannerAdapter(ContainerActivity, bannerCatalog);
-            System.Timers.Timer timer = new System.Timers.Timer();
+            System.Timers.Timer timer = bannerTimer = new System.Timers.Timer();
             timer.Interval = 4000;
             timer.Enabled = true;
             int page = 0;
@@ -202,7 +203,7 @@ namespace NavigationDrawerLayout.Fragments
                 ContainerActivity.RunOnUiThread(() =>
                 {
                     // for looping first time
-                    page = page > viewpager2.Adapter.Count ? 0 : page + 1;
+                    page = page >= viewpager2.Adapter.Count - 1 ? 0 : page + 1;
                     viewpager2.SetCurrentItem(page, true);
                 });
             };
@@ -267,6 +268,15 @@ namespace NavigationDrawerLayout.Fragments
             lin_UpMarketRate.Click += Lin_UpMarketRate_Click;
 
             return rootView;
+        }
+
+        public override void OnDestroyView()
+        {
+            base.OnDestroyView();
+            bannerTimer?.Stop();
+            bannerTimer?.Dispose();
+            bannerImageTimer?.Stop();
+            bannerImageTimer?.Dispose();
         }
 
         private void Lin_UpMarketRate_Click(object sender, EventArgs e)
@@ -414,7 +424,7 @@ namespace NavigationDrawerLayout.Fragments
                 {
                     _progressDialog.Hide();
                     viewPager.Adapter = new BannerImageAdapter(ContainerActivity, banner.banners);
-                    System.Timers.Timer timer = new System.Timers.Timer();
+                    System.Timers.Timer timer = bannerImageTimer = new System.Timers.Timer();
                     timer.Interval = 4000;
                     timer.Enabled = true;
                     int page = 0;
@@ -885,7 +895,7 @@ namespace NavigationDrawerLayout.Fragments
             _progressDialog.Hide();
             if ((int)Build.VERSION.SdkInt >= 23)
             {
-                if (ContainerActivity.CheckSelfPermission(Manifest.Permission.WriteExternalStorage) != (int)Permission.Granted && ContainerActivity.CheckSelfPermission(Manifest.Permission.ReadExternalStorage) != (int)Permission.Granted && ContainerActivity.CheckSelfPermission(Manifest.Permission.AccessFineLocation) != (int)Permission.Granted)
+                if (ContainerActivity.CheckSelfPermission(Manifest.Permission.WriteExternalStorage) != (int)Permission.Granted || ContainerActivity.CheckSelfPermission(Manifest.Permission.ReadExternalStorage) != (int)Permission.Granted || ContainerActivity.CheckSelfPermission(Manifest.Permission.AccessFineLocation) != (int)Permission.Granted)
                 {
                     ActivityCompat.RequestPermissions(ContainerActivity, new string[] { Manifest.Permission.ReadExternalStorage, Manifest.Permission.WriteExternalStorage, Manifest.Permission.AccessFineLocation }, REQUEST_PERMISSION_CODE);
                 }
