@@ -35,6 +35,7 @@ namespace NavigationDrawerLayout.Activities
         Button search;
         private   string date;
         ViewPager viewPager;
+        Timer timer;
         TreeCatalog treeCatalog;
         int GetRate;
 
@@ -133,7 +134,7 @@ namespace NavigationDrawerLayout.Activities
                 if (banner.banners != null)
                 {
                     viewPager.Adapter = new BannerImageAdapter(this, banner.banners);
-                    Timer timer = new Timer();
+                    timer = new Timer();
                     timer.Interval = 4000;
                     timer.Enabled = true; // Enable it
                     int page = 0;
@@ -163,6 +164,13 @@ namespace NavigationDrawerLayout.Activities
 
             }
         }
+
+        protected override void OnDestroy()
+        {
+            timer?.Stop();
+            timer?.Dispose();
+            base.OnDestroy();
+        }
         public override void OnBackPressed()
         {
             if (val == 0)
@@ -175,6 +183,7 @@ namespace NavigationDrawerLayout.Activities
                 var ActivityBackValue = new Intent(this, typeof(MainActivity));
                 this.StartActivity(ActivityBackValue);
             }
+            this.Finish();
         }
 
        

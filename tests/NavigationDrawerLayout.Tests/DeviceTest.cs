@@ -1,5 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Android.App;
+using Android.Support.V4.View;
 using StandIn;
 using StandIn.Server;
 using Xunit;
@@ -45,6 +50,27 @@ namespace NavigationDrawerLayout.Tests
             Run("type editexttPassword " + password);
             Run("tap btnLogin");
             return Run(grant ? "grant" : "deny");
+        }
+
+        // The screens left by back, each with its banner pager.
+        readonly List<(Activity Screen, ViewPager Banners)> left = new List<(Activity, ViewPager)>();
+
+        // Back from the screen shown: the screen left is finished, not kept under the next one.
+        protected string Leave(string screen)
+        {
+            var pager = Regex.Match(screen, @"^\s*(\S+) ViewPager page", RegexOptions.Multiline).Groups[1].Value;
+            left.Add((Device.Activity, Device.View<ViewPager>(pager)));
+            var next = Run("back");
+            Assert.True(left[^1].Screen.IsFinishing, left[^1].Screen.GetType().Name + " stays on the back stack");
+            return next;
+        }
+
+        // The banner carousels of the screens left have stopped: their pagers stay on their page past a turn.
+        protected void AssertLeftBannersStopped()
+        {
+            var pages = left.Select(l => l.Banners.CurrentItem).ToList();
+            Thread.Sleep(4500);
+            Assert.Equal<int>(pages, left.Select(l => l.Banners.CurrentItem));
         }
     }
 }

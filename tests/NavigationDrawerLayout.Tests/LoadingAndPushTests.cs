@@ -54,6 +54,7 @@ namespace NavigationDrawerLayout.Tests
         }
 
         // Month/year screens: GetRate=1 loads last month at once; back shows the form; the search checks month, then year.
+        // Each screen left is finished and its banners stop.
         void MonthScreen(string activity, string state, string page)
         {
             Login();
@@ -61,7 +62,7 @@ namespace NavigationDrawerLayout.Tests
             Assert.Contains($"{page}?Month={LastMonth.Month}&Year={LastMonth.Year}&selectlanguage=en", screen);
             AssertRows(screen, MonthRows(state, LastMonth.Month, LastMonth.Year));
             AssertBanners(screen, "view_pager");
-            screen = Run("back");
+            screen = Leave(screen);
             Assert.StartsWith("screen: " + activity, screen);
             Assert.Contains("spnMonth Spinner \"Select\"", screen);
             Alert("tap search", "Please Select Month");
@@ -71,8 +72,10 @@ namespace NavigationDrawerLayout.Tests
             screen = Run("tap search");
             AssertRows(screen, MonthRows(state, 4, 2024));
             AssertRows(screen, MonthRows(state, LastMonth.Month, LastMonth.Year), false);
-            Assert.Contains("spnMonth", Run("back"));
-            Assert.StartsWith("screen: MainActivity", Run("back"));
+            screen = Leave(screen);
+            Assert.Contains("spnMonth", screen);
+            Assert.StartsWith("screen: MainActivity", Leave(screen));
+            AssertLeftBannersStopped();
         }
 
         // Year screens: GetRate=1 loads this season's year at once; the search checks the year.
@@ -87,10 +90,12 @@ namespace NavigationDrawerLayout.Tests
             screen = Run("tap search");
             AssertRows(screen, YearRows(2023, capacity));
             AssertRows(screen, YearRows(2024, capacity), false);
-            Assert.Contains("spnYear Spinner \"Select\"", Run("back"));
-            Assert.StartsWith("screen: MainActivity", Run("back"));
+            screen = Leave(screen);
+            Assert.Contains("spnYear Spinner \"Select\"", screen);
+            Assert.StartsWith("screen: MainActivity", Leave(screen));
             screen = Run($"start {activity} GetRate=1");
             AssertRows(screen, YearRows(LastMonth.Year, capacity));
+            AssertLeftBannersStopped();
         }
 
         [Fact]
@@ -100,7 +105,7 @@ namespace NavigationDrawerLayout.Tests
             var screen = Run("start MarketTrendActivity GetRate=1");
             AssertRows(screen, TrendRows(1, DateTime.Today.AddDays(-6), DateTime.Today));
             AssertBanners(screen, "pager");
-            screen = Run("back");
+            screen = Leave(screen);
             Assert.Contains("spnBlock Spinner \"SELECT\"", screen);
             Run("select spnBlock 2");
             Run("select spndateRangeType 1");
@@ -108,8 +113,10 @@ namespace NavigationDrawerLayout.Tests
             Assert.Contains("GetMarketRateTrendByDateRange?BlockId=2&DateRange=3", screen);
             AssertRows(screen, TrendRows(2, DateTime.Today.AddDays(-2), DateTime.Today));
             AssertRows(screen, TrendRows(2, DateTime.MinValue, DateTime.Today.AddDays(-3)), false);
-            Assert.Contains("btn_search", Run("back"));
-            Assert.StartsWith("screen: MainActivity", Run("back"));
+            screen = Leave(screen);
+            Assert.Contains("btn_search", screen);
+            Assert.StartsWith("screen: MainActivity", Leave(screen));
+            AssertLeftBannersStopped();
         }
 
         [Fact]

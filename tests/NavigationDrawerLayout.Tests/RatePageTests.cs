@@ -34,6 +34,7 @@ namespace NavigationDrawerLayout.Tests
         public void TodaysRateShowsTodaysWestBengalRatesAndMessage()
         {
             var screen = Open("SingleNotificationActivity", "");
+            Assert.Contains("GetHTMLMessageToday?deviceId=" + Device.PlayerId + "&", screen);
             Assert.Contains(Shown(0), screen);
             Assert.Contains("Rates firm across Hooghly; steady demand from Odisha.", screen);
             Assert.Contains("Bankura | Vishnupur Cold Storage | 1260 | 1203", screen);
@@ -143,28 +144,27 @@ namespace NavigationDrawerLayout.Tests
         }
 
         // Back: the search pages go to a fresh search form once a page is shown, else Home; the others Home or back.
+        // Each screen left is finished and its banners stop.
         [Fact]
         public void BackGoesWhereEachScreenSays()
         {
             LoginAs("9800000002", "ramesh123");
             foreach (var screen in new[] { "SingleNotificationActivity", "PreviousRateActivity", "UpTodayRateActivity" })
             {
-                Run("start " + screen);
-                Assert.StartsWith("screen: MainActivity", Run("back"));
+                Assert.StartsWith("screen: MainActivity", Leave(Run("start " + screen)));
                 Run("deny");
             }
             foreach (var (screen, dateView) in new[] { ("UPMarketRateActivity", "fromDate"), ("UnitMarketRateActivity", "fromDate"),
                 ("NewPotatoUnitMarketRateActivity", "fromDate"), ("UnitWiseBondPriceActivity", "fromDate"), ("AllIndiaMarketRateActivity", "tvfromDate") })
             {
-                Run($"start {screen} GetRate=1");
-                var form = Run("back");
+                var form = Leave(Run($"start {screen} GetRate=1"));
                 Assert.StartsWith("screen: " + screen, form);
                 Assert.Contains(dateView + " TextView \"Enter Date\"", form);
-                Assert.StartsWith("screen: MainActivity", Run("back"));
+                Assert.StartsWith("screen: MainActivity", Leave(form));
                 Run("deny");
             }
-            Run("start UpPreviousRateActivity");
-            Assert.StartsWith("screen: MainActivity", Run("back"));
+            Assert.StartsWith("screen: MainActivity", Leave(Run("start UpPreviousRateActivity")));
+            AssertLeftBannersStopped();
         }
     }
 }

@@ -33,6 +33,7 @@ namespace NavigationDrawerLayout.Activities
     public class SingleNotificationActivity : Activity
     {
         private ViewPager viewPager;
+        private Timer timer;
         private TextView tvTitle, tvBody, tvDate, tvCollegeName;
         private String DeviceId;
         private ProgressDialog _progressDialog;
@@ -77,7 +78,7 @@ namespace NavigationDrawerLayout.Activities
 
 
             tvBody.Visibility = ViewStates.Gone;
-            webView1.LoadUrl("http://api.croprates.example/home/GetHTMLMessageToday?deviceId=DeviceId&selectlanguage="+ selectlanguage + "");
+            webView1.LoadUrl("http://api.croprates.example/home/GetHTMLMessageToday?deviceId=" + DeviceId + "&selectlanguage="+ selectlanguage + "");
             tvTitle.Text = "Today's Rate";
             tvDate.Visibility = ViewStates.Gone;
         }
@@ -94,7 +95,7 @@ namespace NavigationDrawerLayout.Activities
                 {
                     viewPager.Adapter = new BannerImageAdapter(this, banner.banners);
                  
-                    Timer timer = new Timer();
+                    timer = new Timer();
                     timer.Interval = 4000;
                     timer.Enabled = true;
                     int page = 0;//Initial page index is 0
@@ -118,6 +119,13 @@ namespace NavigationDrawerLayout.Activities
             {
 
             }
+        }
+
+        protected override void OnDestroy()
+        {
+            timer?.Stop();
+            timer?.Dispose();
+            base.OnDestroy();
         }
         #region Connect Api
 
@@ -150,6 +158,7 @@ namespace NavigationDrawerLayout.Activities
         {
             Intent i = new Intent(this, typeof(MainActivity));
             StartActivity(i);
+            Finish();
         }
     }
 }

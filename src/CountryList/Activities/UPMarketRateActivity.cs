@@ -34,6 +34,7 @@ namespace NavigationDrawerLayout.Activities
         private string selectlanguage;
         private string DeviceId;
         private ViewPager viewPager;
+        private Timer timer;
         private TreeCatalog treeCatalog;
         private int GetRate;
         private int PoptatotypeId;
@@ -132,7 +133,7 @@ namespace NavigationDrawerLayout.Activities
                 if (banner.banners != null)
                 {
                     viewPager.Adapter = new BannerImageAdapter(this, banner.banners);
-                    Timer timer = new Timer();
+                    timer = new Timer();
                     timer.Interval = 4000;
                     timer.Enabled = true;
                     int page = 0;//Initial page index is 0
@@ -158,6 +159,13 @@ namespace NavigationDrawerLayout.Activities
             }
         }
 
+        protected override void OnDestroy()
+        {
+            timer?.Stop();
+            timer?.Dispose();
+            base.OnDestroy();
+        }
+
         #endregion
         #region OnBackPressed Method
 
@@ -173,6 +181,7 @@ namespace NavigationDrawerLayout.Activities
                 Intent i = new Intent(this, typeof(MainActivity));
                 StartActivity(i);
             }
+            Finish();
         }
         #endregion
 

@@ -37,6 +37,7 @@ namespace NavigationDrawerLayout.Activities
         private Button search;
         string date;
         private ViewPager viewPager;
+        private Timer timer;
         private TreeCatalog treeCatalog;
         private int GetRate;
         public ISharedPreferences SL;
@@ -134,7 +135,7 @@ namespace NavigationDrawerLayout.Activities
                 if (banner.banners != null)
                 {
                     viewPager.Adapter = new BannerImageAdapter(this, banner.banners);
-                    Timer timer = new Timer();
+                    timer = new Timer();
                     timer.Interval = 4000;
                     timer.Enabled = true;
                     int page = 0;//Initial page index is 0
@@ -162,6 +163,13 @@ namespace NavigationDrawerLayout.Activities
             }
         }
 
+        protected override void OnDestroy()
+        {
+            timer?.Stop();
+            timer?.Dispose();
+            base.OnDestroy();
+        }
+
         #endregion
         #region OnBackPressed Method
 
@@ -177,6 +185,7 @@ namespace NavigationDrawerLayout.Activities
                 Intent i = new Intent(this, typeof(MainActivity));
                 StartActivity(i);
             }
+            Finish();
         }
         #endregion
 

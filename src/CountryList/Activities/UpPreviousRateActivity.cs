@@ -45,6 +45,7 @@ namespace NavigationDrawerLayout.Activities
         private string selectlanguage;
         private string StateNmae = "Uttar Pradesh";
         private ViewPager viewPager;
+        private Timer timer;
         private TreeCatalog treeCatalog;
 
         protected override void OnCreate(Bundle savedInstanceState)
@@ -185,7 +186,7 @@ namespace NavigationDrawerLayout.Activities
                 if (banner.banners != null)
                 {
                     viewPager.Adapter = new BannerImageAdapter(this, banner.banners);
-                    Timer timer = new Timer();
+                    timer = new Timer();
                     timer.Interval = 4000;
                     timer.Enabled = true;
                     int page = 0;//Initial page index is 0
@@ -209,6 +210,13 @@ namespace NavigationDrawerLayout.Activities
             {
 
             }
+        }
+
+        protected override void OnDestroy()
+        {
+            timer?.Stop();
+            timer?.Dispose();
+            base.OnDestroy();
         }
 
         #endregion

@@ -17,6 +17,7 @@ namespace NavigationDrawerLayout.Activities
     public class UpTodayRateActivity : Activity
     {
         private ViewPager viewPager;
+        private Timer timer;
         private TextView tvTitle;
         private WebView webView1;
         public ISharedPreferences SL;
@@ -57,7 +58,7 @@ namespace NavigationDrawerLayout.Activities
                 {
                     viewPager.Adapter = new BannerImageAdapter(this, banner.banners);
 
-                    Timer timer = new Timer();
+                    timer = new Timer();
                     timer.Interval = 4000;
                     timer.Enabled = true;
                     int page = 0;//Initial page index is 0
@@ -83,10 +84,18 @@ namespace NavigationDrawerLayout.Activities
             }
         }
 
+        protected override void OnDestroy()
+        {
+            timer?.Stop();
+            timer?.Dispose();
+            base.OnDestroy();
+        }
+
         public override void OnBackPressed()
         {
             Intent i = new Intent(this, typeof(MainActivity));
             StartActivity(i);
+            Finish();
         }
     }
 }

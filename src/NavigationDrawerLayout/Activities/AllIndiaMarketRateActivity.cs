@@ -29,6 +29,7 @@ namespace NavigationDrawerLayout.Activities
         Button search;
         string date;
         ViewPager viewPager;
+        Timer timer;
         TreeCatalog treeCatalog;
         int GetRate;
         public ISharedPreferences SL;
@@ -120,7 +121,7 @@ namespace NavigationDrawerLayout.Activities
                 if (banner.banners != null)
                 {
                     viewPager.Adapter = new BannerImageAdapter(this, banner.banners);
-                    Timer timer = new Timer();
+                    timer = new Timer();
                     timer.Interval = 4000;
                     timer.Enabled = true;
                     int page = 0;
@@ -151,6 +152,13 @@ namespace NavigationDrawerLayout.Activities
             }
         }
 
+        protected override void OnDestroy()
+        {
+            timer?.Stop();
+            timer?.Dispose();
+            base.OnDestroy();
+        }
+
         public override void OnBackPressed()
         {
             if (val == 0)
@@ -163,6 +171,7 @@ namespace NavigationDrawerLayout.Activities
                 Intent intent = new Intent(this, typeof(MainActivity));
                 StartActivity(intent);
             }
+            Finish();
         }
     }
 }

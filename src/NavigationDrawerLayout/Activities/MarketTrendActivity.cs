@@ -29,6 +29,7 @@ namespace NavigationDrawerLayout.Activities
         LinearLayout layoutSearch, lin_date;
         WebView webView1;
         ViewPager viewPager;
+        Timer timer;
 
         Button search;
         Spinner spnBlock, spndateRangeType;
@@ -109,6 +110,7 @@ namespace NavigationDrawerLayout.Activities
 
                 else
                 {
+                    block = new List<Unit>();
                     block.Insert(0, new Unit { BlockId = 0, Blockname = "SELECT" });
                     _progressDialog.Hide();
                 }
@@ -149,6 +151,7 @@ namespace NavigationDrawerLayout.Activities
 
                 else
                 {
+                    daterange.TypeRangeList = new List<DateRangeTypeModel>();
                     daterange.TypeRangeList.Insert(0, new DateRangeTypeModel { TypeId = 0, TypeRangeName = "Custom", TypeRange = 100 });
                     _progressDialog.Hide();
                 }
@@ -339,7 +342,7 @@ namespace NavigationDrawerLayout.Activities
                     viewPager.Adapter = new BannerImageAdapter(this, banner.banners);
 
                     //Setting a timer for auto scrolling
-                    Timer timer = new Timer();
+                    timer = new Timer();
                     timer.Interval = 4000;
                     timer.Enabled = true;
                     int page = 0;
@@ -370,6 +373,13 @@ namespace NavigationDrawerLayout.Activities
             {
             }
         }
+
+        protected override void OnDestroy()
+        {
+            timer?.Stop();
+            timer?.Dispose();
+            base.OnDestroy();
+        }
         public override void OnBackPressed()
         {
             if (val == 0)
@@ -384,6 +394,7 @@ namespace NavigationDrawerLayout.Activities
             Intent i = new Intent(this, typeof(MainActivity));
             StartActivity(i);
             }
+            Finish();
             
         }
     }

@@ -25,6 +25,7 @@ namespace NavigationDrawerLayout.Activities
         private ProgressDialog _progressDialog;
         private WebView webView1;
         private ViewPager viewPager;
+        private Timer timer;
         private TreeCatalog treeCatalog;
         Spinner spnYear;
         Spinner spnMonth;
@@ -205,6 +206,7 @@ namespace NavigationDrawerLayout.Activities
                 Intent intent = new Intent(this, typeof(MainActivity));
                 StartActivity(intent);
             }
+            Finish();
         }
 
         private async void GetAllBannerImage()
@@ -217,7 +219,7 @@ namespace NavigationDrawerLayout.Activities
                 if (banner.banners != null)
                 {
                     viewPager.Adapter = new BannerImageAdapter(this, banner.banners);
-                    Timer timer = new Timer();
+                    timer = new Timer();
                     timer.Interval = 4000;
                     timer.Enabled = true;
                     int page = 0;
@@ -237,6 +239,13 @@ namespace NavigationDrawerLayout.Activities
             catch { }
             finally { }
 
+        }
+
+        protected override void OnDestroy()
+        {
+            timer?.Stop();
+            timer?.Dispose();
+            base.OnDestroy();
         }
     }
 }

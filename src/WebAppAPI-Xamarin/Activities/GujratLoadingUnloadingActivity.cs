@@ -25,6 +25,7 @@ namespace NavigationDrawerLayout.Activities
         private ProgressDialog _progressDialog;
         private WebView webView1;
         private ViewPager viewPager;
+        private Timer timer;
         private TreeCatalog treeCatalog;
         Spinner spnYear;
         Spinner spnMonth;
@@ -252,6 +253,7 @@ namespace NavigationDrawerLayout.Activities
                 Intent intent = new Intent(this, typeof(MainActivity));
                 StartActivity(intent);
             }
+            Finish();
         }
 
         private async void GetAllBannerImage()
@@ -264,7 +266,7 @@ namespace NavigationDrawerLayout.Activities
                 if (banner.banners != null)
                 {
                     viewPager.Adapter = new BannerImageAdapter(this, banner.banners);
-                    Timer timer = new Timer();
+                    timer = new Timer();
                     timer.Interval = 4000;
                     timer.Enabled = true;
                     int page = 0;
@@ -284,6 +286,13 @@ namespace NavigationDrawerLayout.Activities
             catch { }
             finally { }
 
+        }
+
+        protected override void OnDestroy()
+        {
+            timer?.Stop();
+            timer?.Dispose();
+            base.OnDestroy();
         }
     }
 }

@@ -20,6 +20,7 @@ namespace NavigationDrawerLayout.Activities
         private ProgressDialog _progressDialog;
         private WebView webView1;
         private ViewPager viewPager;
+        private Timer timer;
         Spinner spnYear;
         Button search;
         LinearLayout linearBind;
@@ -119,6 +120,7 @@ namespace NavigationDrawerLayout.Activities
                 Intent intent = new Intent(this, typeof(MainActivity));
                 StartActivity(intent);
             }
+            Finish();
         }
 
         private async void GetAllBannerImage()
@@ -131,7 +133,7 @@ namespace NavigationDrawerLayout.Activities
                 if (banner.banners != null)
                 {
                     viewPager.Adapter = new BannerImageAdapter(this, banner.banners);
-                    Timer timer = new Timer();
+                    timer = new Timer();
                     timer.Interval = 4000;
                     timer.Enabled = true;
                     int page = 0;
@@ -151,6 +153,13 @@ namespace NavigationDrawerLayout.Activities
             catch { }
             finally { }
 
+        }
+
+        protected override void OnDestroy()
+        {
+            timer?.Stop();
+            timer?.Dispose();
+            base.OnDestroy();
         }
     }
 }

@@ -20,6 +20,7 @@ namespace NavigationDrawerLayout.Activities
         private ProgressDialog _progressDialog;
         private WebView webView1;
         private ViewPager viewPager;
+        private Timer timer;
         Spinner spnYear;
         Spinner spnMonth;
         Button search;
@@ -158,6 +159,7 @@ namespace NavigationDrawerLayout.Activities
                 Intent intent = new Intent(this, typeof(MainActivity));
                 StartActivity(intent);
             }
+            Finish();
         }
 
         private async void GetAllBannerImage()
@@ -170,7 +172,7 @@ namespace NavigationDrawerLayout.Activities
                 if (banner.banners != null)
                 {
                     viewPager.Adapter = new BannerImageAdapter(this, banner.banners);
-                    Timer timer = new Timer();
+                    timer = new Timer();
                     timer.Interval = 4000;
                     timer.Enabled = true;
                     int page = 0;
@@ -190,6 +192,13 @@ namespace NavigationDrawerLayout.Activities
             catch { }
             finally { }
 
+        }
+
+        protected override void OnDestroy()
+        {
+            timer?.Stop();
+            timer?.Dispose();
+            base.OnDestroy();
         }
     }
 }

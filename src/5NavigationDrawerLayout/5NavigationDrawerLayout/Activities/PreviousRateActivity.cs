@@ -31,6 +31,7 @@ namespace NavigationDrawerLayout.Activities
         private static string LanguageCodevalue;
         string selectlanguage;
         Android.Support.V4.View.ViewPager viewPager;
+        Timer timer;
         TreeCatalog treeCatalog;
 
         protected override void OnCreate(Bundle savedInstanceState)
@@ -121,7 +122,7 @@ namespace NavigationDrawerLayout.Activities
                 {
                     viewPager.Adapter = new NavigationDrawerLayout.Adapter.BannerImageAdapter(this, banner.banners);
 
-                    Timer timer = new Timer();
+                    timer = new Timer();
                     timer.Interval = 4000;
                     timer.Enabled = true;
                     int page = 0;
@@ -152,6 +153,13 @@ namespace NavigationDrawerLayout.Activities
 
             }
         }
+
+        protected override void OnDestroy()
+        {
+            timer?.Stop();
+            timer?.Dispose();
+            base.OnDestroy();
+        }
         private async void ConnectAPI()
         {
             webView1.LoadUrl("http://api.lannotra.example/home/GetHTMLMessageByDate?deviceId="+DeviceId + "&Date="+date+"&selectlanguage="+selectlanguage);
@@ -163,6 +171,7 @@ namespace NavigationDrawerLayout.Activities
 
             StartActivity(dashboard);
 
+            Finish();
         }
     }
 }
