@@ -137,10 +137,19 @@ namespace NavigationDrawerLayout.Tests
             var paid = Run("tap Payment");
             var t = Server.Store.Transactions.Last();
             Assert.Equal((2, 2, 534m, false), (t.MemberId, t.SubscriptionCategoryId, t.Amount, t.IsPaid));
-            Assert.Contains($"chrome opens http://lannotra.example/Payment.aspx?MemberId=2&TransactionId={t.TransactionId}", paid);
+            Assert.Contains($"chrome opens https://lannotra.example/Payment.aspx?MemberId=2&TransactionId={t.TransactionId}", paid);
             Assert.Contains("this transaction is not paid", paid);
             Assert.Contains("Status | Pending", paid);
             Assert.False(Server.Store.UserByLogin("9800000002").IsYearlySMSSubscriber);
+        }
+
+        [Fact]
+        public void PaymentWithoutCategoriesAsksForAnAmount()
+        {
+            Server.Store.Change(s => s.SubscriptionCategories.Clear());
+            Assert.Contains("No Data Found!", OpenSubscription());
+            Run("button OK");
+            Assert.Contains("Please Select atleast one Amount", Run("tap Payment"));
         }
 
         [Fact]
@@ -189,7 +198,7 @@ namespace NavigationDrawerLayout.Tests
                 Assert.Contains($"txt_transactionDate TextView \"Transaction Date  : {paid.Date:dd/MM/yyyy}\"", list);
                 Assert.Contains("txt_finalyear TextView \"Financial Year  : 20", list);
                 var bill = Run("tap recyclerview_paymentlist 0");
-                Assert.Contains($"chrome opens http://memberportal.example/MemberBill.aspx?txnid={paid.TransactionId}", bill);
+                Assert.Contains($"chrome opens https://memberportal.example/MemberBill.aspx?txnid={paid.TransactionId}", bill);
                 Assert.Contains("Status | Paid", bill);
             }
             finally { Server.Store.Change(s => s.Transactions.Remove(paid)); }

@@ -118,7 +118,7 @@ namespace NavigationDrawerLayout.Fragments
             {
                 _progressDialog.Show();
 
-                var uri = Android.Net.Uri.Parse("googlechrome://navigate?url=http://memberportal.example/MemberBill.aspx?txnid=" + TransactionId.ToString());
+                var uri = Android.Net.Uri.Parse("googlechrome://navigate?url=https://memberportal.example/MemberBill.aspx?txnid=" + TransactionId.ToString());
                 var intent = new Intent(Intent.ActionView, uri);
 
                 Context.StartActivity(intent);

@@ -103,6 +103,10 @@ namespace NavigationDrawerLayout.Fragments
             private readonly Context _context;
             private readonly IOnDateSetListener _listener;
 
+            public DatePickerDialogFragment()
+            {
+            }
+
             public DatePickerDialogFragment(Context context, System.DateTime date, IOnDateSetListener listener)
             {
                 _context = context;
@@ -112,7 +116,7 @@ namespace NavigationDrawerLayout.Fragments
 
             public override Dialog OnCreateDialog(Bundle savedState)
             {
-                var picker = new DatePickerDialog(_context, _listener, _date.Year, _date.Month - 1, _date.Day);
+                var picker = new DatePickerDialog(_context ?? Activity, _listener, _date.Year, _date.Month - 1, _date.Day);
                 return picker;
             }
         }

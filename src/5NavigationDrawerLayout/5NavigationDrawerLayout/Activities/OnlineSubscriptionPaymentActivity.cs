@@ -113,7 +113,7 @@ namespace NavigationDrawerLayout.Activities
             SubscriptionMaster model = new SubscriptionMaster();
             SubscriptionMaster subdetails = new SubscriptionMaster();
 
-            model.subdetails = ListTarget.Where(r => r.IsSelected).ToList();
+            model.subdetails = ListTarget?.Where(r => r.IsSelected).ToList();
 
 
             if (tvtotalAmount.Text == ""
@@ -171,7 +171,7 @@ namespace NavigationDrawerLayout.Activities
             {
 
                 _progressDialog.Show();
-                Android.Net.Uri uri = Android.Net.Uri.Parse("googlechrome://navigate?url=http://lannotra.example/Payment.aspx?MemberId=" + memberId.ToString() + "&TransactionId=" + transactionId.ToString() );
+                Android.Net.Uri uri = Android.Net.Uri.Parse("googlechrome://navigate?url=https://lannotra.example/Payment.aspx?MemberId=" + memberId.ToString() + "&TransactionId=" + transactionId.ToString() );
                 Intent paymentPaySuccess = new Intent(Intent.ActionView, uri);
                 StartActivity(paymentPaySuccess);
 

@@ -49,7 +49,7 @@ namespace NavigationDrawerLayout.Activities
         }
         private void PaymentRecieptGetByTransactionId()
         {
-            string url = "http://portal.example/MemberBill.aspx?txnid=" + TransactionId.ToString();
+            string url = "https://portal.example/MemberBill.aspx?txnid=" + TransactionId.ToString();
             webView1.LoadUrl(url);
             webView1.Settings.JavaScriptEnabled = true;
         }

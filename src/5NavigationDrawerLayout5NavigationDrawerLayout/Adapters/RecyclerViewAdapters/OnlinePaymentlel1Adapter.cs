@@ -55,21 +55,18 @@ namespace NavigationDrawerLayout.Adapter
             viewHolder.txtNumber.Text = "Contact No.  : " + currentRow.MobileNo;
             viewHolder.txtdis.Text = "District Name  : " + currentRow.District;
 
-            viewHolder.layoutSVAHeader.Click += delegate (object sender, EventArgs args)
-            {
-                var Intent = new Intent(_context, typeof(OnlineSubscriptionPaymentActivity));
-                Intent.AddFlags(ActivityFlags.NewTask);
-                Intent.PutExtra("UserName", currentRow.UserName);
-                Intent.PutExtra("MobileNo", currentRow.MobileNo);
-                Intent.PutExtra("UserId", currentRow.UserId);
-                _context.StartActivity(Intent);
-            };
-
 
         }
 
         void OnClick(OnlinePaymentlel1AdapterViewHolder sender, int position)
         {
+            var currentRow = _rowItems[position];
+            var Intent = new Intent(_context, typeof(OnlineSubscriptionPaymentActivity));
+            Intent.AddFlags(ActivityFlags.NewTask);
+            Intent.PutExtra("UserName", currentRow.UserName);
+            Intent.PutExtra("MobileNo", currentRow.MobileNo);
+            Intent.PutExtra("UserId", currentRow.UserId);
+            _context.StartActivity(Intent);
           
             if (ItemClick != null)
                 ItemClick(this, _rowItems[position]);

@@ -68,6 +68,7 @@ namespace NavigationDrawerLayout.Adapter
 
 
             var chk = view.FindViewById<CheckBox>(Resource.Id.checkbox1);
+            chk.Checked = item.IsSelected;
 
             chk.Click += async delegate (object sender, EventArgs e)
             {
