@@ -69,6 +69,16 @@ namespace NavigationDrawerLayout.Tests
         }
 
         [Fact]
+        public void AFailedDistrictLoadLeavesTheFilterOnlySelect()
+        {
+            OpenList();
+            Run("tap btn_addfilter");
+            Run("select spnState 1");
+            Server.Store.Change(s => s.Districts = null); // the district service fails
+            Assert.Contains("spnDistrict Spinner \"SELECT\" (1 items)", Run("select spnState 2"));
+        }
+
+        [Fact]
         public void TappingAProfileShowsItsDetailsAndTheMobileDials()
         {
             OpenList();
@@ -138,9 +148,17 @@ namespace NavigationDrawerLayout.Tests
             Run("button OK");
             Run("tap btn_Update");
             Run("type tvCity Nowhere");
+            Run("tap tvSupplierType");
+            Run("check Farmer");
+            Run("check Transporter");
+            Run("button Ok");
             screen = Run("tap btn_Cancel");
             Assert.Contains("tvCity EditText \"Agra City\" (disabled)", screen);
             Assert.Contains("btn_Update Button \"Edit\"", screen);
+            Run("tap btn_Update");
+            Run("tap tvSupplierType");
+            Run("check Cold Storage");
+            Assert.Contains("tvSupplierType TextView \"Trader, Cold Storage\"", Run("button Ok"));
         }
 
         [Fact]

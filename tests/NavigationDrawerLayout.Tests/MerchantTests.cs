@@ -28,6 +28,15 @@ namespace NavigationDrawerLayout.Tests
         }
 
         [Fact]
+        public void AFailedDistrictLoadLeavesOnlySelect()
+        {
+            OpenSearch("menu menu_merchant");
+            Run("select spnState 1");
+            Server.Store.Change(s => s.Districts = null); // the district service fails
+            Assert.Contains("spnDistrict Spinner \"SELECT\" (1 items)", Run("select spnState 2"));
+        }
+
+        [Fact]
         public void TappingAMerchantShowsTheDetailsAndTheNumberDials()
         {
             OpenSearch("tap lin_MerchantList");

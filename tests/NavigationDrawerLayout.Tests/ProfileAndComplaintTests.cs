@@ -87,6 +87,10 @@ namespace NavigationDrawerLayout.Tests
             Assert.Contains("txtcomplainbody TextView \"Complaints : App closes on the rate page\"", screen);
             Assert.Contains("txtcomplaintstatus TextView \"Complaint Status : Resolved\"", screen);
             Assert.Contains("txtcomplaintRemark TextView \"Remarks : Fixed in the new version\"", screen);
+            Assert.Contains("dialog: Error\n  Please Enter a Date", Run("tap btn_search"));
+            Run("button OK");
+            Run("tap txtdate");
+            Assert.Contains("txtdate TextView \"05/Nov/2026\"", Run("date 2026-11-05"));
         }
     }
 }

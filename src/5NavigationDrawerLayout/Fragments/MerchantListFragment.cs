@@ -94,7 +94,7 @@ namespace NavigationDrawerLayout.Fragments
             {
                 MemberHttpResponce service = new MemberHttpResponce();
                 _progressDialog.Show();
-                districts = await service.GetAllDistrictsByState(statename);
+                districts = await service.GetAllDistrictsByState(statename) ?? new List<District>();
                 if (districts != null)
                 {
                     districts.Insert(0, new District
@@ -105,6 +105,7 @@ namespace NavigationDrawerLayout.Fragments
 
                     string[] ArrDistricName = districts.Select(x => x.DistrictName).ToArray();
 
+                    spnDistrict.ItemSelected -= spnSession_ItemSelected;
                     spnDistrict.ItemSelected += spnSession_ItemSelected;
                     var adapter = new ArrayAdapter<string>(ContainerActivity, Android.Resource.Layout.SimpleSpinnerItem, ArrDistricName);
                     spnDistrict.Adapter = adapter;

@@ -116,7 +116,7 @@ namespace NavigationDrawerLayout.HttpServices
         {
             try
             {
-                string resp = await GetAsync($"UserDetailsGetByContactNo?ContactNo={contactNo}&Name={Name}&StateName={StateName}&DistrictId={DistrictId}");
+                string resp = await GetAsync($"UserDetailsGetByContactNo?ContactNo={Uri.EscapeDataString(contactNo ?? "")}&Name={Uri.EscapeDataString(Name ?? "")}&StateName={Uri.EscapeDataString(StateName ?? "")}&DistrictId={DistrictId}");
 
                 if (resp != null)
                 {
@@ -411,7 +411,7 @@ namespace NavigationDrawerLayout.HttpServices
         {
             try
             {
-                string resp = await GetAsync($"BusinessDetailsGetByContactNo?ContactNo={contactNo}&Name={name}&StateName={staname}&DistrictId={districtId}&PageNumber={PageNumber}");
+                string resp = await GetAsync($"BusinessDetailsGetByContactNo?ContactNo={Uri.EscapeDataString(contactNo ?? "")}&Name={Uri.EscapeDataString(name ?? "")}&StateName={Uri.EscapeDataString(staname ?? "")}&DistrictId={districtId}&PageNumber={PageNumber}");
 
                 if (resp != null)
                 {

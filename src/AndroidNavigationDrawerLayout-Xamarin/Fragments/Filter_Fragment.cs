@@ -61,11 +61,12 @@ namespace NavigationDrawerLayout.Fragments
             {
                 var service = new MemberHttpResponce();
                 _progressDialog.Show();
-                districts = await service.GetAllDistrictsByState(statename);
+                districts = await service.GetAllDistrictsByState(statename) ?? new List<District>();
                 if (districts != null)
                 {
                     districts.Insert(0, new Model.District { DistrictId = 0, DistrictName = "SELECT" });
                     var ArrDistricName = districts.Select(x => x.DistrictName).ToArray();
+                    spnDistrict.ItemSelected -= spnSession_ItemSelected;
                     spnDistrict.ItemSelected += spnSession_ItemSelected;
                     var adapter = new ArrayAdapter<string>(Activity, Android.Resource.Layout.SimpleSpinnerDropDownItem, ArrDistricName);
                     spnDistrict.Adapter = adapter;

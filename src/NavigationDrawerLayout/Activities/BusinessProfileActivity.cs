@@ -413,7 +413,7 @@ namespace NavigationDrawerLayout.Activities
                     var adapter = new ArrayAdapter<String>
                         (this, global::Android.Resource.Layout.SimpleSpinnerItem, ArrSupplierTypeName);
                     spnSupplier.Adapter = adapter;
-                    if (SupplierTypeName != "" || SupplierTypeName != null)
+                    if (SupplierTypeName != "" && SupplierTypeName != null)
                     {
                         List<NavigationDrawerLayout.Model.SupplierType> sub = new List<NavigationDrawerLayout.Model.SupplierType>();
                         NavigationDrawerLayout.Model.SupplierType subpliertype = new NavigationDrawerLayout.Model.SupplierType();
@@ -447,7 +447,7 @@ namespace NavigationDrawerLayout.Activities
             {
                 MemberHttpResponce service = new MemberHttpResponce();
                 _progressDialog.Show();
-                districts = await service.GetAllDistrictsByState(statename);
+                districts = await service.GetAllDistrictsByState(statename) ?? new List<District>();
 
                 if (districts != null)
                 {
@@ -457,6 +457,7 @@ namespace NavigationDrawerLayout.Activities
                         DistrictName = "SELECT"
                     });
                     string[] ArrDistricName = districts.Select(x => x.DistrictName).ToArray();
+                    spnDistrict.ItemSelected -= spnSession_ItemSelected;
                     spnDistrict.ItemSelected += spnSession_ItemSelected; ;
                     var adapter = new ArrayAdapter<String>
                         (this, global::Android.Resource.Layout.SimpleSpinnerItem, ArrDistricName);
@@ -522,7 +523,7 @@ namespace NavigationDrawerLayout.Activities
                         (this, global::Android.Resource.Layout.SimpleSpinnerItem, ArrStateName);
                     spnState.Adapter = adapter;
 
-                    if (statename != "" || statename != null)
+                    if (statename != "" && statename != null)
                     {
                         List<NavigationDrawerLayout.Model.State> sta = new List<NavigationDrawerLayout.Model.State>();
                         NavigationDrawerLayout.Model.State state = new NavigationDrawerLayout.Model.State();
@@ -587,7 +588,7 @@ namespace NavigationDrawerLayout.Activities
             if (isChecked)
             {
                 SupplierType = supplierTypes[(int)which].SupplierTypeName;
-                SupplierName.Insert(i, SupplierType);
+                SupplierName.Add(SupplierType);
                 i++;
 
             }
@@ -668,9 +669,11 @@ namespace NavigationDrawerLayout.Activities
                             var byteArrayOutputStream = new MemoryStream();
                             ImagesUpload.ImageBitmap.Compress(Bitmap.CompressFormat.Jpeg, 100, byteArrayOutputStream);
                             var byteArray = ReadToEnd(byteArrayOutputStream);
-                            String base64String = Convert.ToBase64String(byteArray);
+                            base64String = Convert.ToBase64String(byteArray);
                             ImagesUpload.filebase64 = base64String;
-                            bitmap.Recycle();
+                            bit = ImagesUpload.ImageBitmap;
+                            if (bit != bitmap)
+                                bitmap.Recycle();
 
                         }
                     }
@@ -765,7 +768,8 @@ namespace NavigationDrawerLayout.Activities
                 newWidth = (width * NEW_HEIGHT_WIDTH) / height;
             }
             Bitmap resizedbitmap = Bitmap.CreateScaledBitmap(image, newWidth, newHeight, true);
-            image.Recycle();
+            if (resizedbitmap != image)
+                image.Recycle();
             return resizedbitmap;
         }
 

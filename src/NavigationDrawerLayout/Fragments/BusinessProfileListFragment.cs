@@ -106,7 +106,7 @@ namespace NavigationDrawerLayout.Fragments
             {
                 MemberHttpResponce service = new MemberHttpResponce();
                 _progressDialog.Show();
-                districts = await service.GetAllDistrictsByState(statename);
+                districts = await service.GetAllDistrictsByState(statename) ?? new List<District>();
                 if (districts != null)
                 {
                     districts.Insert(0, new District()
@@ -116,6 +116,7 @@ namespace NavigationDrawerLayout.Fragments
                     });
                     {
                         var ArrDistricName = districts.Select(x => x.DistrictName).ToArray();
+                        spnDistrict.ItemSelected -= new EventHandler<Spinner.ItemSelectedEventArgs>(spnSession_ItemSelected);
                         spnDistrict.ItemSelected += new EventHandler<Spinner.ItemSelectedEventArgs>(spnSession_ItemSelected);
                         var adapter = new ArrayAdapter<string>(ContainerActivity, Android.Resource.Layout.SimpleListItem1, ArrDistricName);
                         spnDistrict.Adapter = adapter;

@@ -52,7 +52,8 @@ namespace NavigationDrawerLayout.Fragments
             userid = Convert.ToInt32(UserId);
 
             GetComplaintListGetByUser();
-
+            bindsdate();
+            btn_search.Click += Btn_search_Click;
 
 
             return view;
@@ -64,7 +65,7 @@ namespace NavigationDrawerLayout.Fragments
             {
                 DialogHelper.ShowDialogAlert("Error", Constants.strNoInternet, ContainerActivity);
             }
-            else if (date == "")
+            else if (string.IsNullOrEmpty(date))
             {
                 DialogHelper.ShowDialogAlert("Error", "Please Enter a Date", ContainerActivity);
             }
