@@ -80,6 +80,8 @@ namespace StandIn.Server
                 if (u == null || string.IsNullOrEmpty(u.Password)) return Fail("This Mobile Number is not Registered. Please Sign Up.");
                 if (b.flag != 1 && b.flag != 2) return Fail("Invalid Login Type");
                 if (b.flag == 1 && b.Password != u.Password) return Fail("Wrong Password. Please Enter Correct Password.");
+                if (b.flag == 2 && (string.IsNullOrEmpty(u.OTP) || b.OTP != u.OTP)) return Fail("Please Enter Correct OTP Number!");
+                if (b.flag == 2) u.OTP = null; // an OTP logs in once
                 u.DeviceId = b.DeviceId ?? "";
                 var r = Profile(u, u.DeviceId == "" ? "Logout Successfully" : "Login Successfully");
                 r.Password = u.Password;

@@ -181,6 +181,7 @@ namespace NavigationDrawerLayout.Tests
             var screen = Run("push NotificationType=Loading body=Loading");
             Assert.StartsWith("screen: SingleNotificationActivity", screen);
             Assert.Contains("> sound: playing content://settings/system/notification_sound", screen);
+            Assert.Contains("> notification: Loading", screen);
             screen = Run("open-push");
             Assert.StartsWith("screen: SingleNotificationActivity", screen);
             Assert.Contains("> sound: stopped", screen);
@@ -195,7 +196,7 @@ namespace NavigationDrawerLayout.Tests
             foreach (var (type, activity, page) in new[] { ("Today", "SingleNotificationActivity", "GetHTMLMessageToday"),
                 ("UPToday", "UpTodayRateActivity", "GetUpPotatoRate"), ("Circular", "CircularActivity", "Home/Circular"),
                 ("Loading", "LoadingUnloadingActivity", "GetLoadingUnloadingByMonth"), ("UnitWiseLoading", "LoadingUnLoadingUnitWiseActivity", "GetUnitLoadingUnloadingByYear"),
-                ("UnitMarket", "UnitMarketRateActivity", "GetUnitWiseMarketRate"), ("Market", "MainActivity", "homeFrameLayout") })
+                ("UnitMarket", "UnitMarketRateActivity", "GetUnitWiseMarketRate"), ("Market", "MainActivity", "homeFrameLayout"), ("Weather", "MainActivity", "homeFrameLayout") })
             {
                 Run("push NotificationType=" + type);
                 var screen = Run("relaunch");

@@ -85,6 +85,15 @@ namespace NavigationDrawerLayout.Tests
         }
 
         [Fact]
+        public void AFailedDistrictLoadLeavesOnlySelect()
+        {
+            RegisterNumber("9700000006");
+            Run("select state_spinner 1");
+            Server.Store.Change(s => s.Districts = null); // the district service fails
+            Assert.Contains("dist_spinner Spinner \"SELECT\" (1 items)", Run("select state_spinner 2"));
+        }
+
+        [Fact]
         public void BackOnTheAddressPageAsksBeforeReturningToLogin()
         {
             RegisterNumber("9700000003");

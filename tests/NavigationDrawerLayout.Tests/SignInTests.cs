@@ -69,7 +69,7 @@ namespace NavigationDrawerLayout.Tests
             Run("tap check_forget");
             Assert.Equal(InputTypes.ClassText, password.InputType);
             Run("tap check_forget");
-            Assert.Equal(InputTypes.TextVariationPassword, password.InputType);
+            Assert.Equal(InputTypes.ClassText | InputTypes.TextVariationPassword, password.InputType);
         }
 
         [Fact]
@@ -131,9 +131,8 @@ namespace NavigationDrawerLayout.Tests
         {
             LoginAs("9800000002", "ramesh123");
             Server.Store.Change(s => s.UserByLogin("9800000002").DeviceId = "another-phone");
-            var screen = Run("relaunch");
-            Assert.StartsWith("screen: LoginActivity2", screen);
-            Assert.Contains("Your DeviceId Does Not Matched!!!...Please Login The App", screen);
+            Assert.Contains("Your DeviceId Does Not Matched!!!...Please Login The App", Run("relaunch"));
+            Assert.StartsWith("screen: LoginActivity2", Run("button OK"));
             Assert.Null(Login("UserEmail"));
             Assert.Null(Login("UserId"));
         }

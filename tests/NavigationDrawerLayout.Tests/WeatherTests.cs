@@ -31,6 +31,11 @@ namespace NavigationDrawerLayout.Tests
             Assert.Contains("txtCelsius TextView \"26.1 °C\"", screen);
             Assert.Contains("txtDescription TextView \"Wind : 3.1 m/s, 170°", screen);
             Assert.Contains("Clouds : 45 %\"", screen);
+            Run("back");
+            Run("network off");
+            Assert.Contains("Error occured.Please try again later!", Run("menu menu_weather")); // not the last place's weather
+            Run("button OK");
+            Run("network on");
 
             Run("back");
             Run("location 27.18 78.01");

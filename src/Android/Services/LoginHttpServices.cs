@@ -242,7 +242,7 @@ namespace NavigationDrawerLayout.HttpServices
         {
             try
             {
-                string resp = await GetAsync($"GetOTP?MobileNo={contactNo}");
+                string resp = await GetAsync($"GetOTP?MobileNo={Uri.EscapeDataString(contactNo ?? "")}");
 
                 if (resp != null)
                 {
@@ -370,7 +370,7 @@ namespace NavigationDrawerLayout.HttpServices
         {
             try
             {
-                string resp = await GetAsync($"UserChecking?MobileNo={s}&DeviceId={deviceId}");
+                string resp = await GetAsync($"UserChecking?MobileNo={Uri.EscapeDataString(s ?? "")}&DeviceId={Uri.EscapeDataString(deviceId ?? "")}");
 
                 if (resp != null)
                 {

@@ -91,7 +91,7 @@ namespace NavigationDrawerLayout.HttpServices
         {
             try
             {
-                string resp = await GetAsync($"PotatoType_GetAllStateWise?StateName={Uri.EscapeDataString(stateNmae)}");
+                string resp = await GetAsync($"PotatoType_GetAllStateWise?StateName={Uri.EscapeDataString(stateNmae ?? "")}");
 
                 if (resp != null)
                 {
@@ -215,7 +215,7 @@ namespace NavigationDrawerLayout.HttpServices
         {
             try
             {
-                string resp = await GetAsync($"GetAllDistrictsByStateName?StateName={Uri.EscapeDataString(statename)}");
+                string resp = await GetAsync($"GetAllDistrictsByStateName?StateName={Uri.EscapeDataString(statename ?? "")}");
 
                 if (resp != null)
                 {

@@ -185,12 +185,13 @@ namespace NavigationDrawerLayout.Activities
             {
                 MemberHttpResponce service = new MemberHttpResponce();
                 _progressDialog.Show();
-                districts = await service.GetAllDistrictsByState(statename);
+                districts = await service.GetAllDistrictsByState(statename) ?? new List<District>();
                 if (districts!= null)
                 {
                     
                     districts.Insert(0, new District() { DistrictId = 0, DistrictName = "SELECT" });
                     string[] ArrDistricName = districts.Select(x => x.DistrictName).ToArray();
+                    spnDistrict.ItemSelected -= spnSession_ItemSelected;
                     spnDistrict.ItemSelected += spnSession_ItemSelected;
                     ArrayAdapter<string> adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, ArrDistricName);
                     spnDistrict.Adapter = adapter;

@@ -29,6 +29,7 @@ namespace NavigationDrawerLayout.Activities
         string NotificationType;
         bool IsYearlySMSSubscriber;
         System.Threading.Tasks.Task permission;
+        System.Threading.Tasks.TaskCompletionSource<string> deviceIdAvailable = new System.Threading.Tasks.TaskCompletionSource<string>();
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
@@ -66,6 +67,7 @@ namespace NavigationDrawerLayout.Activities
             OneSignal.Current.IdsAvailable((userId, pushToken) =>
             {
                 DeviceId = userId;
+                deviceIdAvailable.TrySetResult(userId);
             }
             );
 
@@ -99,17 +101,19 @@ namespace NavigationDrawerLayout.Activities
             LoginHttpServices services = new LoginHttpServices();
             try
             {
-                user.flag = await services.GetAsyncUserChecking(s, deviceId);
+                user.flag = await services.GetAsyncUserChecking(s, deviceId ?? await deviceIdAvailable.Task);
                 await permission;
                 if (user.flag == 0)
                 {
                     SR = GetSharedPreferences("Login", FileCreationMode.Private);
                     ISharedPreferencesEditor edit = SR.Edit();
-                    DialogHelper.ShowDialogAlert("Messge", "Your DeviceId Does Not Matched!!!...Please Login The App", this);
+                    DialogHelper.ShowDialogAlert("Messge", "Your DeviceId Does Not Matched!!!...Please Login The App", this, (senderAlert, args) =>
+                    {
+                        StartActivity(new Intent(this, typeof(LoginActivity2)));
+                        Finish();
+                    });
                     edit.Clear();
                     edit.Commit();
-                    StartActivity(new Intent(this, typeof(LoginActivity2)));
-                    Finish();
                 }
                 else if (user.flag == 1)
                 {
@@ -223,6 +227,12 @@ namespace NavigationDrawerLayout.Activities
                             Intent i = new Intent(this, typeof(MainActivity));
                             StartActivity(i);
                         }
+                    }
+                    else
+                    {
+                        pushScreenName = "";
+                        StartActivity(new Intent(this, typeof(MainActivity)));
+                        Finish();
                     }
                 }
             }

@@ -60,7 +60,7 @@ namespace NavigationDrawerLayout.Activities
             }
             else
             {
-                edit_password.InputType = Android.Text.InputTypes.TextVariationPassword;
+                edit_password.InputType = Android.Text.InputTypes.ClassText | Android.Text.InputTypes.TextVariationPassword;
             }
         }
 
@@ -230,6 +230,7 @@ namespace NavigationDrawerLayout.Activities
             try
             {
                 MemberHttpResponce memberHttpResponce = new MemberHttpResponce();
+                UserId = GetSharedPreferences("Login", FileCreationMode.Private).GetString("UserId", "");
                 User user = await memberHttpResponce.GetProfileDetails(Convert.ToInt32(UserId));
                 if (user != null)
                 {

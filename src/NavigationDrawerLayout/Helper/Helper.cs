@@ -13,7 +13,7 @@ namespace NavigationDrawerLayout.Helper
 {
     public class Helper
     {
-        static string stream;
+        string stream;
 
         public Helper()
         {

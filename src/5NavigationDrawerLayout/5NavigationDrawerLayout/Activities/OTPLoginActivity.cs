@@ -88,6 +88,7 @@ namespace NavigationDrawerLayout.Activities
                 User user = await services.ViaOTPLoginAsync(new User {
                     LoginId = edit_loginid.Text,
                     Password = "",
+                    OTP = edit_otpnumber.Text,
                     DeviceId = DeviceId,
                     flag = 2
                 });

@@ -123,7 +123,7 @@ namespace NavigationDrawerLayout.Activities
             User user = new User();
             usrobj.UserName = reg_fullname.Text;
             usrobj.LoginId = reg_number.Text;
-            usrobj.Password = reg_number.Text;
+            usrobj.Password = reg_password.Text;
             usrobj.PrimaryContactNo = reg_number.Text;
             usrobj.DeviceId = DeviceId;
             usrobj.DistrictId = DistrictId;
@@ -184,11 +184,12 @@ namespace NavigationDrawerLayout.Activities
             {
                 MemberHttpResponce service = new MemberHttpResponce();
                 _progressDialog.Show();
-                districts = await service.GetAllDistrictsByState(statename);
+                districts = await service.GetAllDistrictsByState(statename) ?? new List<District>();
                 if (districts != null)
                 {
                     districts.Insert(0, new District() { DistrictId = 0, DistrictName = "SELECT" });
                     string[] ArrDistricName = districts.Select(x => x.DistrictName).ToArray();
+                    spnDistrict.ItemSelected -= spnSession_ItemSelected;
                     spnDistrict.ItemSelected += spnSession_ItemSelected;
                     ArrayAdapter<string> adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, ArrDistricName);
                     spnDistrict.Adapter = adapter;

@@ -24,6 +24,7 @@ namespace NavigationDrawerLayout
 
         protected override void OnHandleIntent(Intent intent)
         {
+            base.OnHandleIntent(intent);
             intent = new Intent(this, typeof(SingleNotificationActivity));
             // Necessary, because it is Service --> there is not an existing activity stack
             intent.AddFlags(ActivityFlags.NewTask);

@@ -84,7 +84,7 @@ namespace NavigationDrawerLayout.HttpServices
             }
             catch (Exception)
             {
-                return null;
+                throw;
             }
         }
     }

@@ -74,6 +74,7 @@ namespace NavigationDrawerLayout.Activities
             {
                 conf.SetLocale(new Locale("en"));
             }
+            res.UpdateConfiguration(conf, dm);
 
             lin_English.Click += ChkEnglish_Click;
             lin_Hindi.Click += ChkHindi_Click;
