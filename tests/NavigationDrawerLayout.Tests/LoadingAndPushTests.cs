@@ -170,8 +170,10 @@ namespace NavigationDrawerLayout.Tests
             Assert.True(screen.IndexOf(rows[0]) < screen.IndexOf(rows[1]) && screen.IndexOf(rows[1]) < screen.IndexOf(rows[2]));
             AssertBanners(screen, "view_pager");
             Thread.Sleep(4000 * S.Banners.Count + 1500);
-            AssertBanners(Run(""), "view_pager");
-            Assert.StartsWith("screen: MainActivity", Run("back"));
+            screen = Run("");
+            AssertBanners(screen, "view_pager");
+            Assert.StartsWith("screen: MainActivity", Leave(screen));
+            AssertLeftBannersStopped();
         }
 
         [Fact]

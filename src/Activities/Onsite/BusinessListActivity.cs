@@ -304,6 +304,7 @@ namespace NavigationDrawerLayout.Activities
         {
             Intent i = new Intent(this, typeof(MainActivity));
             StartActivity(i);
+            Finish();
         }
     }
 }

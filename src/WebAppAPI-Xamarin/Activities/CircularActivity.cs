@@ -19,6 +19,7 @@ namespace NavigationDrawerLayout.Activities
     {
         private WebView webView1;
         private ViewPager viewPager;
+        private Timer timer;
         private TreeCatalog treeCatalog;
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -48,7 +49,7 @@ namespace NavigationDrawerLayout.Activities
                 if (banner.banners != null)
                 {
                     viewPager.Adapter = new BannerImageAdapter(this, banner.banners);
-                    Timer timer = new Timer();
+                    timer = new Timer();
                     timer.Interval = 4000;
                     timer.Enabled = true;
                     int page = 0;
@@ -69,10 +70,18 @@ namespace NavigationDrawerLayout.Activities
             finally { }
 
         }
+
+        protected override void OnDestroy()
+        {
+            timer?.Stop();
+            timer?.Dispose();
+            base.OnDestroy();
+        }
         public override void OnBackPressed()
         {
             Intent intent = new Intent(this, typeof(MainActivity));
             StartActivity(intent);
+            Finish();
         }
     }
 }

@@ -25,6 +25,7 @@ namespace NavigationDrawerLayout.Activities
         TextView txt_mail;
         TextView txt_face;
         private ViewPager viewPager;
+        private Timer timer;
         private TreeCatalog treeCatalog;
 
         string MailId;
@@ -75,7 +76,7 @@ namespace NavigationDrawerLayout.Activities
                 if (banner.banners != null)
                 {
                     viewPager.Adapter = new BannerImageAdapter(this, banner.banners);
-                    Timer timer = new Timer();
+                    timer = new Timer();
                     timer.Interval = 4000;
                     timer.Enabled = true;
                     int page = 0;
@@ -95,6 +96,13 @@ namespace NavigationDrawerLayout.Activities
             catch { }
             finally { }
 
+        }
+
+        protected override void OnDestroy()
+        {
+            timer?.Stop();
+            timer?.Dispose();
+            base.OnDestroy();
         }
     }
 }
