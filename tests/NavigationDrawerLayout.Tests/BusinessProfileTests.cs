@@ -73,9 +73,7 @@ namespace NavigationDrawerLayout.Tests
         {
             OpenList();
             Run("tap btn_addfilter");
-            Run("select spnState 1");
-            Server.Store.Change(s => s.Districts = null); // the district service fails
-            Assert.Contains("spnDistrict Spinner \"SELECT\" (1 items)", Run("select spnState 2"));
+            AssertAFailedDistrictLoadLeavesOnlySelect("spnState", "spnDistrict");
         }
 
         [Fact]

@@ -52,6 +52,14 @@ namespace NavigationDrawerLayout.Tests
             return Run(grant ? "grant" : "deny");
         }
 
+        // A state's districts, then the district service fails on the next state: the district spinner keeps SELECT alone.
+        protected void AssertAFailedDistrictLoadLeavesOnlySelect(string states, string districts)
+        {
+            Run($"select {states} 1");
+            Server.Store.Change(s => s.Districts = null);
+            Assert.Contains($"{districts} Spinner \"SELECT\" (1 items)", Run($"select {states} 2"));
+        }
+
         // The screens left by back, each with its banner pager.
         readonly List<(Activity Screen, ViewPager Banners)> left = new List<(Activity, ViewPager)>();
 

@@ -31,9 +31,7 @@ namespace NavigationDrawerLayout.Tests
         public void AFailedDistrictLoadLeavesOnlySelect()
         {
             OpenSearch("menu menu_merchant");
-            Run("select spnState 1");
-            Server.Store.Change(s => s.Districts = null); // the district service fails
-            Assert.Contains("spnDistrict Spinner \"SELECT\" (1 items)", Run("select spnState 2"));
+            AssertAFailedDistrictLoadLeavesOnlySelect("spnState", "spnDistrict");
         }
 
         [Fact]

@@ -88,9 +88,7 @@ namespace NavigationDrawerLayout.Tests
         public void AFailedDistrictLoadLeavesOnlySelect()
         {
             RegisterNumber("9700000006");
-            Run("select state_spinner 1");
-            Server.Store.Change(s => s.Districts = null); // the district service fails
-            Assert.Contains("dist_spinner Spinner \"SELECT\" (1 items)", Run("select state_spinner 2"));
+            AssertAFailedDistrictLoadLeavesOnlySelect("state_spinner", "dist_spinner");
         }
 
         [Fact]
