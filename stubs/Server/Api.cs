@@ -1,5 +1,5 @@
 // Stand-in for the app's backend web API (https://api.growers.example/api/apimain/): the JSON endpoints the app
-// calls (GAPS.md section 4), each answered from the store and the request. Query keys match case-insensitively.
+// calls, each answered from the store and the request. Query keys match case-insensitively.
 using System;
 using System.Collections.Generic;
 using System.Linq;
