@@ -85,9 +85,9 @@ namespace NavigationDrawerLayout
 
             versioncode = ApplicationContext.PackageManager.GetPackageInfo(ApplicationContext.PackageName, 0).VersionCode;
 
-            string downlodappurl = "https://play.google.com/store/apps/details?id=com.companyname.PotatoNotificationApp2";
+            string downloadappurl = "https://play.google.com/store/apps/details?id=com.companyname.PotatoNotificationApp2";
             string appmessage = "Welcome to our India Potato- Daily Market Rate App.\nPlease click this link and download our app and get daily market rate\nThank you.\n";
-            url = appmessage + downlodappurl;
+            url = appmessage + downloadappurl;
             drawerLayout = FindViewById<DrawerLayout>(Resource.Id.drawerLayout);
             Android.Support.V7.Widget.Toolbar toolbar =
               FindViewById<Android.Support.V7.Widget.Toolbar>(Resource.Id.toolbar);

@@ -191,8 +191,8 @@ namespace NavigationDrawerLayout.Activities
                     
                     districts.Insert(0, new District() { DistrictId = 0, DistrictName = "SELECT" });
                     string[] ArrDistricName = districts.Select(x => x.DistrictName).ToArray();
-                    spnDistrict.ItemSelected -= spnSession_ItemSelected;
-                    spnDistrict.ItemSelected += spnSession_ItemSelected;
+                    spnDistrict.ItemSelected -= spnDistrict_ItemSelected;
+                    spnDistrict.ItemSelected += spnDistrict_ItemSelected;
                     ArrayAdapter<string> adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, ArrDistricName);
                     spnDistrict.Adapter = adapter;
                     _progressDialog.Hide();
@@ -214,7 +214,7 @@ namespace NavigationDrawerLayout.Activities
             }
         }
 
-        private void spnSession_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
+        private void spnDistrict_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
             Spinner spinner = (Spinner)sender;
             int seletedDistrictId = Convert.ToInt32(districts[e.Position].DistrictId);

@@ -33,7 +33,7 @@ namespace NavigationDrawerLayout.Activities
         TreeCatalog treeCatalog;
         int GetRate;
         public ISharedPreferences SL;
-        int val = 1;
+        int searchShown = 1;
         static string LanguageCodevalue;
         string selectlanguage;
         protected override void OnCreate(Bundle savedInstanceState)
@@ -106,7 +106,7 @@ namespace NavigationDrawerLayout.Activities
         private async void ConnectAPI()
         {
             layoutSearch.Visibility = Android.Views.ViewStates.Gone;
-            val = 0;
+            searchShown = 0;
             webView1.LoadUrl("http://api.marketrates.example/Home/GetAIndiaMarketRate?Date=" + date + "&selectlanguage=" + selectlanguage);
         }
 
@@ -161,12 +161,12 @@ namespace NavigationDrawerLayout.Activities
 
         public override void OnBackPressed()
         {
-            if (val == 0)
+            if (searchShown == 0)
             {
                 Intent intent = new Intent(this, typeof(AllIndiaMarketRateActivity));
                 StartActivity(intent);
             }
-            else if (val == 1)
+            else if (searchShown == 1)
             {
                 Intent intent = new Intent(this, typeof(MainActivity));
                 StartActivity(intent);

@@ -46,25 +46,25 @@ namespace NavigationDrawerLayout.Activities
 
     public class BannerCatalog
     {
-        private BannerPage[] treePages;
+        private BannerPage[] bannerPages;
        
 
 		public BannerCatalog()
 		{
-			this.treePages = treeBuiltInCatalog;
+			this.bannerPages = builtInCatalog;
           
         }
 
         public BannerPage this[int i]
         {
-            get { return this.treePages[i]; }
+            get { return this.bannerPages[i]; }
         }
 
-        public int NumTrees
+        public int NumBanners
         {
-            get { return this.treePages.Length; }
+            get { return this.bannerPages.Length; }
         }
-        static BannerPage[] treeBuiltInCatalog = 
+        static BannerPage[] builtInCatalog = 
 	{
         new BannerPage(){imageId=Resource.Drawable.potatoicon,caption="",name="Delears 1", mobile = "5550100001"},
     };

@@ -53,13 +53,13 @@ namespace NavigationDrawerLayout.Activities
                           HandleNotificationReceived(handleNotificationReceived);
                       }
                   )
-            .HandleNotificationOpened((resut) =>
+            .HandleNotificationOpened((result) =>
               {
                   if (_ringTone != null && _ringTone.IsPlaying) _ringTone.Stop();
                   SingleNotificationActivity a = new SingleNotificationActivity();
                   Intent intent = new Intent(Android.App.Application.Context, typeof(SingleNotificationActivity));
                   StartActivity(intent);
-                  HandleNotificationOpened(resut);
+                  HandleNotificationOpened(result);
 
               })
             .EndInit();

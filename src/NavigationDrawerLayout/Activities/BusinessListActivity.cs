@@ -16,7 +16,7 @@ namespace NavigationDrawerLayout.Activities
     [Activity(Label = "BusinessListActivity")]
     public class BusinessListActivity : Activity
     {
-        SearchView companytSearchView;
+        SearchView companySearchView;
         RecyclerView recyclerView_userlist;
         RecyclerView.LayoutManager mLayoutManager;
         BusinessProfileViewModel mCertificatelist;
@@ -50,8 +50,8 @@ namespace NavigationDrawerLayout.Activities
             txttable = FindViewById<TextView>(Resource.Id.txttable);
             txt_addedit = FindViewById<TextView>(Resource.Id.txt_addedit);
             txt_addfilter = FindViewById<TextView>(Resource.Id.txt_addfilter);
-            companytSearchView = FindViewById<SearchView>(Resource.Id.searchView_user);
-            companytSearchView.QueryTextSubmit += CompanytSearchView_QueryTextSubmit;
+            companySearchView = FindViewById<SearchView>(Resource.Id.searchView_user);
+            companySearchView.QueryTextSubmit += CompanySearchView_QueryTextSubmit;
             StateName = Intent.GetStringExtra("StateName");
             DistrictId = Intent.GetIntExtra("DistrictId", 0);
             FilterContactNo = Intent.GetStringExtra("FilterContactNo");
@@ -70,7 +70,7 @@ namespace NavigationDrawerLayout.Activities
             txt_addfilter.Click += Btn_addfilter_Click;
         }
 
-        private void CompanytSearchView_QueryTextSubmit(object sender, SearchView.QueryTextSubmitEventArgs e)
+        private void CompanySearchView_QueryTextSubmit(object sender, SearchView.QueryTextSubmitEventArgs e)
         {
             if (!CommonHelperClass.IsConnectivityAvailable(this))
             {
@@ -139,7 +139,7 @@ namespace NavigationDrawerLayout.Activities
                 {
                     districts.Insert(0, new District() { DistrictId = 0, DistrictName = "SELECT" });
                     string[] ArrDistricName = districts.Select(x => x.DistrictName).ToArray();
-                    spnDistrict.ItemSelected += spnSession_ItemSelected;
+                    spnDistrict.ItemSelected += spnDistrict_ItemSelected;
                     var adapter = new ArrayAdapter<String>(this, Android.Resource.Layout.SimpleSpinnerDropDownItem, ArrDistricName);
                     spnDistrict.Adapter = adapter;
                     _progressDialog.Hide();
@@ -161,7 +161,7 @@ namespace NavigationDrawerLayout.Activities
             }
         }
 
-        private void spnSession_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
+        private void spnDistrict_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
             Spinner spinner = (Spinner)sender;
             DistrictId = Convert.ToInt32(districts[e.Position].DistrictId);

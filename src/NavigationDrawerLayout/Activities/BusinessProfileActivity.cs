@@ -402,7 +402,7 @@ namespace NavigationDrawerLayout.Activities
             {
                 MemberHttpResponce service = new MemberHttpResponce();
                 _progressDialog.Show();
-                supplierTypes = await service.GetAllSubliers();
+                supplierTypes = await service.GetAllSuppliers();
 
                 if (supplierTypes != null)
                 {
@@ -457,8 +457,8 @@ namespace NavigationDrawerLayout.Activities
                         DistrictName = "SELECT"
                     });
                     string[] ArrDistricName = districts.Select(x => x.DistrictName).ToArray();
-                    spnDistrict.ItemSelected -= spnSession_ItemSelected;
-                    spnDistrict.ItemSelected += spnSession_ItemSelected; ;
+                    spnDistrict.ItemSelected -= spnDistrict_ItemSelected;
+                    spnDistrict.ItemSelected += spnDistrict_ItemSelected; ;
                     var adapter = new ArrayAdapter<String>
                         (this, global::Android.Resource.Layout.SimpleSpinnerItem, ArrDistricName);
                     spnDistrict.Adapter = adapter;
@@ -496,7 +496,7 @@ namespace NavigationDrawerLayout.Activities
                 _progressDialog.Hide();
             }
         }
-        private void spnSession_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
+        private void spnDistrict_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
             Spinner spinner = (Spinner)sender;
             DistrictId = Convert.ToInt32(districts[e.Position].DistrictId);
@@ -775,12 +775,12 @@ namespace NavigationDrawerLayout.Activities
 
         public override void OnBackPressed()
         {
-            Intent intentLogin = new Intent(this, typeof(BusinessListActivity)); // Intent to nextpage
-            intentLogin.AddFlags(ActivityFlags.NewTask);
-            intentLogin.PutExtra("StateName", "SELECT");
-            intentLogin.PutExtra("DistrictId", 0);
-            intentLogin.PutExtra("FilterContactNo", "");
-            this.StartActivity(intentLogin);
+            Intent intent = new Intent(this, typeof(BusinessListActivity));
+            intent.AddFlags(ActivityFlags.NewTask);
+            intent.PutExtra("StateName", "SELECT");
+            intent.PutExtra("DistrictId", 0);
+            intent.PutExtra("FilterContactNo", "");
+            this.StartActivity(intent);
 
         }
     }

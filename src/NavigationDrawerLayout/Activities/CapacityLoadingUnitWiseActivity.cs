@@ -48,7 +48,7 @@ namespace NavigationDrawerLayout.Activities
         private string currentYear;
         private int GetRate;
         private int preMonth;
-        int val = 1;
+        int searchShown = 1;
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
@@ -94,15 +94,15 @@ namespace NavigationDrawerLayout.Activities
             }
 
             //Year Data Load
-            var adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, arrYear);
+            var yearAdapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, arrYear);
             spnYear.ItemSelected += spnYear_ItemSelected;
-            adapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
-            spnYear.Adapter = adapter;
+            yearAdapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
+            spnYear.Adapter = yearAdapter;
 
-            var adapter1 = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, arrMonth);
+            var monthAdapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, arrMonth);
             spnMonth.ItemSelected += spnMonth_ItemSelected;
-            adapter1.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
-            spnMonth.Adapter = adapter1;
+            monthAdapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
+            spnMonth.Adapter = monthAdapter;
             search.Click += Search_Click;
         }
 
@@ -181,27 +181,25 @@ namespace NavigationDrawerLayout.Activities
                 ConnectAPI(Convert.ToString(preMonth), Year);
             }
         }
-        private void ConnectAPI(string getMonth, string getYear)
+        private void ConnectAPI(string month, string year)
         {
-            string selectYear = getYear;
-            string selectMonth = Convert.ToString(getMonth);
             layoutSVAHeader.Visibility = ViewStates.Gone;
             linearBind.Visibility = ViewStates.Gone;
             search.Visibility = ViewStates.Gone;
             linearMonthYear.Visibility = ViewStates.Gone;
-            val = 0;
-            webView1.LoadUrl("http://api.marketinfo.example/Home/GetUnitCapacityLoadingByYear?Year=" + getYear);
+            searchShown = 0;
+            webView1.LoadUrl("http://api.marketinfo.example/Home/GetUnitCapacityLoadingByYear?Year=" + year);
             webView1.Settings.JavaScriptEnabled = true;
         }
 
         public override void OnBackPressed()
         {
-            if (val == 0)
+            if (searchShown == 0)
             {
                 Intent intent = new Intent(this, typeof(CapacityLoadingUnitWiseActivity));
                 StartActivity(intent);
             }
-            else if (val == 1)
+            else if (searchShown == 1)
             {
                 Intent intent = new Intent(this, typeof(MainActivity));
                 StartActivity(intent);

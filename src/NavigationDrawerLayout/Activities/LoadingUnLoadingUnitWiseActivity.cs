@@ -33,7 +33,7 @@ namespace NavigationDrawerLayout.Activities
         private string currentMonth;
         private string currentYear;
         private int GetRate;
-        int val = 1;
+        int searchShown = 1;
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
@@ -97,25 +97,25 @@ namespace NavigationDrawerLayout.Activities
                 ConnectAPI(Year);
             }
         }
-        private void ConnectAPI(string getYear)
+        private void ConnectAPI(string year)
         {
             layoutSVAHeader.Visibility = ViewStates.Gone;
             linearBind.Visibility = ViewStates.Gone;
             search.Visibility = ViewStates.Gone;
             linearMonthYear.Visibility = ViewStates.Gone;
-            val = 0;
-            webView1.LoadUrl("http://api.marketinfo.example/Home/GetUnitLoadingUnloadingByYear?Year=" + getYear);
+            searchShown = 0;
+            webView1.LoadUrl("http://api.marketinfo.example/Home/GetUnitLoadingUnloadingByYear?Year=" + year);
             webView1.Settings.JavaScriptEnabled = true;
         }
 
         public override void OnBackPressed()
         {
-            if (val == 0)
+            if (searchShown == 0)
             {
                 Intent intent = new Intent(this, typeof(LoadingUnLoadingUnitWiseActivity));
                 StartActivity(intent);
             }
-            else if (val == 1)
+            else if (searchShown == 1)
             {
                 Intent intent = new Intent(this, typeof(MainActivity));
                 StartActivity(intent);

@@ -32,7 +32,7 @@ namespace NavigationDrawerLayout.Activities
         Android.Media.Ringtone _ringTone;
         private TextView text_sighup;
         private TextView text_otp;
-        private Button btn_singin;
+        private Button btn_signin;
         ProgressDialog _progressDialog;
         private string DeviceId;
         private EditText edit_loginid;
@@ -142,7 +142,7 @@ namespace NavigationDrawerLayout.Activities
             text_sighup = FindViewById<TextView>(Resource.Id.text_sighup);
             text_otp = FindViewById<TextView>(Resource.Id.text_loginotp);
 
-            btn_singin = FindViewById<Button>(Resource.Id.btnLogin);
+            btn_signin = FindViewById<Button>(Resource.Id.btnLogin);
             check_forget = FindViewById<CheckBox>(Resource.Id.check_forget);
             edit_password = FindViewById<EditText>(Resource.Id.editexttPassword);
             edit_loginid = FindViewById<EditText>(Resource.Id.edittxtloginidforgetscreen);
@@ -150,7 +150,7 @@ namespace NavigationDrawerLayout.Activities
 
             text_sighup.Click += Text_sighup_Click;
             text_otp.Click += Text_otp_Click;
-            btn_singin.Click += DoLogin;
+            btn_signin.Click += DoLogin;
         }
 
         private async void Checking(string s, string deviceId)

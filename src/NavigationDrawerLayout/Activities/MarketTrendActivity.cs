@@ -33,13 +33,13 @@ namespace NavigationDrawerLayout.Activities
 
         Button search;
         Spinner spnBlock, spndateRangeType;
-        int BlockId = 0, DateRangeId = 0, DateRage = 0;
+        int BlockId = 0, DateRangeId = 0, DateRange = 0;
         private string from_datestring = "", to_datestring = "";
         private DateTime from_datetime, to_datetime;
         List<Unit> block = new List<Unit>();
         DateRangeTypeModel daterange = new DateRangeTypeModel();
         TreeCatalog treeCatalog;
-        private int val = 1;
+        private int searchShown = 1;
         private int GetRate;
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -142,9 +142,9 @@ namespace NavigationDrawerLayout.Activities
 
                 if (daterange.TypeRangeList != null)
                 {
-                    string[] ArrDateRangekName = daterange.TypeRangeList.Select(x => x.TypeRangeName).ToArray();
+                    string[] ArrDateRangeName = daterange.TypeRangeList.Select(x => x.TypeRangeName).ToArray();
                     spndateRangeType.ItemSelected += spnDateRange_ItemSelected;
-                    var adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleListItem1, ArrDateRangekName);
+                    var adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleListItem1, ArrDateRangeName);
                     spndateRangeType.Adapter = adapter;
                     _progressDialog.Hide();
                 }
@@ -169,8 +169,8 @@ namespace NavigationDrawerLayout.Activities
         {
             Spinner spinner = (Spinner)sender;
             DateRangeId = Convert.ToInt32(daterange.TypeRangeList.ElementAt(e.Position).TypeId);
-            DateRage = Convert.ToInt32(daterange.TypeRangeList.ElementAt(e.Position).TypeRange);
-            if (DateRage == 100)
+            DateRange = Convert.ToInt32(daterange.TypeRangeList.ElementAt(e.Position).TypeRange);
+            if (DateRange == 100)
             {
                 lin_date.Visibility = ViewStates.Visible;
             }
@@ -187,7 +187,7 @@ namespace NavigationDrawerLayout.Activities
                 DialogHelper.ShowDialogAlert("Alert", Constants.strNoInternet, this);
             }
 
-            else if (DateRage == 100)
+            else if (DateRange == 100)
             {
                 if (from_datestring == "")
                 {
@@ -243,7 +243,7 @@ namespace NavigationDrawerLayout.Activities
                 }
 
             }
-            else if (DateRage != 100)
+            else if (DateRange != 100)
             {
                 if (DateRangeId == 0)
                 {
@@ -271,7 +271,7 @@ namespace NavigationDrawerLayout.Activities
                 }
                 else
                 {
-                    ConnectAPIByRangeType(BlockId, DateRage);
+                    ConnectAPIByRangeType(BlockId, DateRange);
                 }
             }
 
@@ -280,17 +280,17 @@ namespace NavigationDrawerLayout.Activities
         {
 
             layoutSearch.Visibility = ViewStates.Gone;
-            val = 0;
+            searchShown = 0;
             webView1.LoadUrl("http://api.marketrates.example/home/GetMarketRateTrend?BlockId=" + BlockId.ToString() + "&FromDate=" + from_datestring + "&ToDate=" + to_datestring);
             webView1.Settings.JavaScriptEnabled = true;
 
 
         }
-        private void ConnectAPIByRangeType(int giveBlockID, int giveDateRange)
+        private void ConnectAPIByRangeType(int blockId, int dateRange)
         {
             layoutSearch.Visibility = ViewStates.Gone;
-            val = 0;
-            webView1.LoadUrl("http://api.marketrates.example/home/GetMarketRateTrendByDateRange?BlockId=" + giveBlockID.ToString() + "&DateRange=" + giveDateRange.ToString());
+            searchShown = 0;
+            webView1.LoadUrl("http://api.marketrates.example/home/GetMarketRateTrendByDateRange?BlockId=" + blockId.ToString() + "&DateRange=" + dateRange.ToString());
             webView1.Settings.JavaScriptEnabled = true;
         }
         private void bindfromdate()
@@ -382,13 +382,13 @@ namespace NavigationDrawerLayout.Activities
         }
         public override void OnBackPressed()
         {
-            if (val == 0)
+            if (searchShown == 0)
             {
 
             Intent i = new Intent(this, typeof(MarketTrendActivity));
             StartActivity(i);
             }
-            else if (val == 1)
+            else if (searchShown == 1)
             {
 
             Intent i = new Intent(this, typeof(MainActivity));

@@ -113,7 +113,7 @@ namespace NavigationDrawerLayout.Activities
                     _progressDialog.Hide();
                 }
             }
-            catch (Exception to)
+            catch (Exception ex)
             {
                 _progressDialog.Hide();
             }
@@ -147,9 +147,9 @@ namespace NavigationDrawerLayout.Activities
                 if (districts != null)
                 {
 
-                    string[] ArrSessionName = districts.Select(x => x.DistrictName).ToArray();
-                    spnDistrict.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(spnSession_ItemSelected);
-                    var adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, ArrSessionName);
+                    string[] ArrDistrictName = districts.Select(x => x.DistrictName).ToArray();
+                    spnDistrict.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(spnDistrict_ItemSelected);
+                    var adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, ArrDistrictName);
                     spnDistrict.Adapter = adapter;
                     List<District> dists = new List<District>();
                     District district = new District();
@@ -158,7 +158,7 @@ namespace NavigationDrawerLayout.Activities
                     _progressDialog.Hide();
                 }
             }
-            catch (Exception to)
+            catch (Exception ex)
             {
                 _progressDialog.Hide();
             }
@@ -169,7 +169,7 @@ namespace NavigationDrawerLayout.Activities
 
           
         }
-        private void spnSession_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
+        private void spnDistrict_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
             Spinner spinner = (Spinner)sender;
             DistrictId = Convert.ToInt32(districts[e.Position].DistrictId);
@@ -195,7 +195,7 @@ namespace NavigationDrawerLayout.Activities
 
                 }
             }
-            catch (Exception to)
+            catch (Exception ex)
             {
                 _progressDialog.Hide();
             }

@@ -119,11 +119,11 @@ namespace NavigationDrawerLayout.Activities
         private async void ConnectAPI()
         {
             layoutSearch.Visibility = ViewStates.Gone;
-            val = 0;
+            searchShown = 0;
             webViewNewPotato.LoadUrl("http://api.market-rates.example/Home/BindNewPotatoMarketRate?Date="+date+ "&selectlanguage="+selectlanguage + "");
         }
 
-        private int val = 1;
+        private int searchShown = 1;
         private async void GetAllBannerImage()
         {
             MemberHttpResponce services = new MemberHttpResponce();
@@ -173,15 +173,15 @@ namespace NavigationDrawerLayout.Activities
         }
         public override void OnBackPressed()
         {
-            if (val == 0)
+            if (searchShown == 0)
             {
-                var ActivityBackValue = new Intent(this, typeof(NewPotatoUnitMarketRateActivity));
-                this.StartActivity(ActivityBackValue);
+                var intent = new Intent(this, typeof(NewPotatoUnitMarketRateActivity));
+                this.StartActivity(intent);
             }
-            else if(val == 1)
+            else if(searchShown == 1)
             {
-                var ActivityBackValue = new Intent(this, typeof(MainActivity));
-                this.StartActivity(ActivityBackValue);
+                var intent = new Intent(this, typeof(MainActivity));
+                this.StartActivity(intent);
             }
             this.Finish();
         }

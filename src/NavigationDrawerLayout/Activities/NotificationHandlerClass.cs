@@ -53,9 +53,9 @@ namespace NavigationDrawerLayout.Activities
 
                     if (pushScreenName == "Todays Rate")
                     {
-                        var ActivityBackValue = new Intent(this, typeof(SingleNotificationActivity));
-                        ActivityBackValue.AddFlags(ActivityFlags.NewTask);
-                        StartActivity(ActivityBackValue);
+                        var intent = new Intent(this, typeof(SingleNotificationActivity));
+                        intent.AddFlags(ActivityFlags.NewTask);
+                        StartActivity(intent);
                     }
                 }
                 else
@@ -82,9 +82,9 @@ namespace NavigationDrawerLayout.Activities
 
                     if (pushScreenName == "Todays Rate")
                     {
-                        var ActivityBackValue = new Intent(this, typeof(SingleNotificationActivity));
-                        ActivityBackValue.AddFlags(ActivityFlags.NewTask);
-                        StartActivity(ActivityBackValue);
+                        var intent = new Intent(this, typeof(SingleNotificationActivity));
+                        intent.AddFlags(ActivityFlags.NewTask);
+                        StartActivity(intent);
                     }
                 }
                 else

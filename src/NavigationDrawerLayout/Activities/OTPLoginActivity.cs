@@ -17,7 +17,7 @@ namespace NavigationDrawerLayout.Activities
     {
         EditText edit_loginid,edit_otpnumber;
         TextView txt_resend,txt_timmercount,text_timmer,text_resendmsg;
-        LinearLayout lin_Update, lin_confirm,lin_timmer,lin_resend;
+        LinearLayout lin_send, lin_confirm,lin_timmer,lin_resend;
         Button btn_send, btn_resend, btn_Confirm;
         ProgressDialog _progressDialog;
         string DeviceId, OTP;
@@ -36,7 +36,7 @@ namespace NavigationDrawerLayout.Activities
             _progressDialog.SetCanceledOnTouchOutside(false);
             edit_loginid = FindViewById<EditText>(Resource.Id.edit_loginid);
             edit_otpnumber = FindViewById<EditText>(Resource.Id.edit_otpnumber);
-            lin_Update = FindViewById<LinearLayout>(Resource.Id.lin_send);
+            lin_send = FindViewById<LinearLayout>(Resource.Id.lin_send);
             lin_confirm = FindViewById<LinearLayout>(Resource.Id.lin_confirm);
             lin_resend = FindViewById<LinearLayout>(Resource.Id.lin_resend);
             lin_timmer = FindViewById<LinearLayout>(Resource.Id.lin_timmer);
@@ -150,7 +150,7 @@ namespace NavigationDrawerLayout.Activities
                     OTP = user.OTP;
                     edit_otpnumber.Visibility = ViewStates.Visible;
                     edit_loginid.Visibility = ViewStates.Gone;
-                    lin_Update.Visibility = ViewStates.Gone;
+                    lin_send.Visibility = ViewStates.Gone;
                     lin_confirm.Visibility = ViewStates.Visible;
                     CountdownTime();
                 }

@@ -91,9 +91,9 @@ namespace NavigationDrawerLayout.Activities
                 states = await service.GetStates();
                 if (states != null)
                 {
-                    string[] ArrSessionName = states.Select(x => x.state).ToArray();
+                    string[] ArrStateName = states.Select(x => x.state).ToArray();
                     spnState.ItemSelected += spnState_ItemSelected;
-                    ArrayAdapter<string> Stateadapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, ArrSessionName);
+                    ArrayAdapter<string> Stateadapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, ArrStateName);
                     Stateadapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
                     spnState.Adapter = Stateadapter;
                 }
@@ -152,7 +152,7 @@ namespace NavigationDrawerLayout.Activities
 
                 if (msg != null)
                 {
-                    string[] ArrSessionName = states.Select(x => x.state).ToArray();
+                    string[] ArrStateName = states.Select(x => x.state).ToArray();
                 }
             }
             catch (Exception ex)

@@ -19,7 +19,7 @@ namespace NavigationDrawerLayout.Activities
         private static String LanguageCodevalue = "";
         private static String MesAleart;
         private static String ShareLanguageCodevalue;
-        CheckBox ChkEnglish, ChkTamil, ChkHindi, ChkSwidesh, ChkSpinesh, ChkBeg;
+        CheckBox ChkEnglish, ChkTamil, ChkHindi, ChkSwedish, ChkSpanish, ChkBeg;
         public ISharedPreferences SL;
         LinearLayout lin_English, lin_Hindi, lin_Bangla;
         Button btnlanguage;
@@ -96,14 +96,14 @@ namespace NavigationDrawerLayout.Activities
 
                 if (PageFlagCome == 1)
                 {
-                    var Login = new Intent(this, typeof(LoginActivity2));
-                    StartActivity(Login);
+                    var intent = new Intent(this, typeof(LoginActivity2));
+                    StartActivity(intent);
                     Finish();
                 }
                 else if (PageFlagCome == 2)
                 {
-                    var Login = new Intent(this, typeof(MainActivity));
-                    StartActivity(Login);
+                    var intent = new Intent(this, typeof(MainActivity));
+                    StartActivity(intent);
                     Finish();
                 }
 
@@ -178,25 +178,25 @@ namespace NavigationDrawerLayout.Activities
             res.UpdateConfiguration(conf, dm);
 
 
-            ISharedPreferences p = GetSharedPreferences("Language", FileCreationMode.Private);
-            ISharedPreferencesEditor w = p.Edit();
-            w.PutString("LanguageCodevalue", LanguageCodevalue.ToString().Trim());
-            w.PutString("MesAleart", MesAleart.ToString().Trim());
-            w.Commit();
+            ISharedPreferences prefs = GetSharedPreferences("Language", FileCreationMode.Private);
+            ISharedPreferencesEditor editor = prefs.Edit();
+            editor.PutString("LanguageCodevalue", LanguageCodevalue.ToString().Trim());
+            editor.PutString("MesAleart", MesAleart.ToString().Trim());
+            editor.Commit();
         }
 
         public override void OnBackPressed()
         {
             if (PageFlagCome == 1)
             {
-                var Login = new Intent(this, typeof(LoginActivity2));
-                StartActivity(Login);
+                var intent = new Intent(this, typeof(LoginActivity2));
+                StartActivity(intent);
                 Finish();
             }
             else if (PageFlagCome == 2)
             {
-                var Login = new Intent(this, typeof(MainActivity));
-                StartActivity(Login);
+                var intent = new Intent(this, typeof(MainActivity));
+                StartActivity(intent);
                 Finish();
             }
         }

@@ -37,10 +37,10 @@ namespace NavigationDrawerLayout.Activities
         private Timer timer;
         private TreeCatalog treeCatalog;
         private int GetRate;
-        private int PoptatotypeId;
+        private int PotatoTypeId;
         public ISharedPreferences SL;
         private static string LanguageCodevalue;
-        int val = 1;
+        int searchShown = 1;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -114,9 +114,9 @@ namespace NavigationDrawerLayout.Activities
         private async void ConnectAPI()
         {
             layoutSearch.Visibility = Android.Views.ViewStates.Gone;
-            val = 0;
+            searchShown = 0;
            
-            webViewUPMarketRate.LoadUrl("http://api.croprates.example/Home/GetUpPotatoRate?date=" + date + "&PotatoTypeId=" + PoptatotypeId + "&selectlanguage=" + selectlanguage + "");
+            webViewUPMarketRate.LoadUrl("http://api.croprates.example/Home/GetUpPotatoRate?date=" + date + "&PotatoTypeId=" + PotatoTypeId + "&selectlanguage=" + selectlanguage + "");
         }
         #endregion
 
@@ -171,12 +171,12 @@ namespace NavigationDrawerLayout.Activities
 
         public override void OnBackPressed()
         {
-            if(val == 0)
+            if(searchShown == 0)
             {
                 Intent i = new Intent(this, typeof(UPMarketRateActivity));
                 StartActivity(i);
             }
-            else if (val == 1)
+            else if (searchShown == 1)
             {
                 Intent i = new Intent(this, typeof(MainActivity));
                 StartActivity(i);

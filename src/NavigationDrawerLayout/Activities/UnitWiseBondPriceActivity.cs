@@ -43,7 +43,7 @@ namespace NavigationDrawerLayout.Activities
         public ISharedPreferences SL;
         private static string LanguageCodevalue;
         private string selectlanguage;
-        int val = 1;
+        int searchShown = 1;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -115,7 +115,7 @@ namespace NavigationDrawerLayout.Activities
         private async void ConnectAPI()
         {
             layoutSearch.Visibility = Android.Views.ViewStates.Gone;
-            val = 0;
+            searchShown = 0;
             webView1.LoadUrl("http://api.croprates.example/Home/bondprice?Date=" + date + "&selectlanguage=" + selectlanguage + "");
         }
         #endregion
@@ -173,12 +173,12 @@ namespace NavigationDrawerLayout.Activities
 
         public override void OnBackPressed()
         {
-            if(val == 0)
+            if(searchShown == 0)
             {
                 Intent i = new Intent(this, typeof(UnitWiseBondPriceActivity));
                 StartActivity(i);
             }
-            else if (val == 1)
+            else if (searchShown == 1)
             {
                 Intent i = new Intent(this, typeof(MainActivity));
                 StartActivity(i);

@@ -39,11 +39,11 @@ namespace NavigationDrawerLayout.Activities
         private Spinner spnPotatotype;
         private List<PotatoType> potatoes = new List<PotatoType>();
         private string PotatoName;
-        private int PoptatotypeId;
+        private int PotatoTypeId;
         public ISharedPreferences SL;
         private static string LanguageCodevalue;
         private string selectlanguage;
-        private string StateNmae = "Uttar Pradesh";
+        private string StateName = "Uttar Pradesh";
         private ViewPager viewPager;
         private Timer timer;
         private TreeCatalog treeCatalog;
@@ -75,7 +75,7 @@ namespace NavigationDrawerLayout.Activities
             viewPager = FindViewById<ViewPager>(Resource.Id.viewPager);
 
             date = DateTime.Now.ToString("MM/dd/yyyy");
-            BindPotatotype(StateNmae);
+            BindPotatotype(StateName);
             GetAllBannerImage();
             treeCatalog = new TreeCatalog();
             bindsdate();
@@ -91,19 +91,19 @@ namespace NavigationDrawerLayout.Activities
 
         #region Bind Potato type spinner
 
-        private async void BindPotatotype(string stateNmae)
+        private async void BindPotatotype(string stateName)
         {
             try
             {
                 var service = new MemberHttpResponce();
                 _progressDialog.Show();
-                potatoes = await service.GetAllPotatotype(stateNmae);
+                potatoes = await service.GetAllPotatotype(stateName);
                 if (potatoes != null)
                 {
                     potatoes.Insert(0, new PotatoType() { PotatoTypeId = 0, PotatoTypeName = "SELECT" });
-                    string[] ArrStateName = potatoes.Select(x => x.PotatoTypeName).ToArray();
-                    spnPotatotype.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(spnState_ItemSelected);
-                    var adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, ArrStateName);
+                    string[] ArrPotatoTypeName = potatoes.Select(x => x.PotatoTypeName).ToArray();
+                    spnPotatotype.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(spnPotatotype_ItemSelected);
+                    var adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, ArrPotatoTypeName);
                     spnPotatotype.Adapter = adapter;
 
 
@@ -121,12 +121,12 @@ namespace NavigationDrawerLayout.Activities
             }
         }
 
-        private void spnState_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
+        private void spnPotatotype_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
 
             Spinner spinner = (Spinner)sender;
             PotatoName = potatoes[e.Position].PotatoTypeName;
-            PoptatotypeId = potatoes[e.Position].PotatoTypeId;
+            PotatoTypeId = potatoes[e.Position].PotatoTypeId;
            
         }
 
@@ -168,8 +168,8 @@ namespace NavigationDrawerLayout.Activities
 
         private async void ConnectAPI()
         {
-            int id = PoptatotypeId;
-            webView1.LoadUrl("http://api.croprates.example/Home/GetUpPotatoRate?date=" + date + "&PotatoTypeId=" + PoptatotypeId + "&selectlanguage=" + selectlanguage + "");
+            int id = PotatoTypeId;
+            webView1.LoadUrl("http://api.croprates.example/Home/GetUpPotatoRate?date=" + date + "&PotatoTypeId=" + PotatoTypeId + "&selectlanguage=" + selectlanguage + "");
         }
         #endregion
 

@@ -15,7 +15,7 @@ namespace NavigationDrawerLayout.Adapter
 
         public override int Count
         {
-            get { return _catalog.NumTrees; }
+            get { return _catalog.NumBanners; }
         }
 
         protected override void ShowImage(ImageView imageView, int position)

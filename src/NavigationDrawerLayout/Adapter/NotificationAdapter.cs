@@ -5,7 +5,7 @@ using Android.Views;
 using Android.Widget;
 using NavigationDrawerLayout.Model;
 
-namespace NavigationDrawerLayout.HttpServices
+namespace NavigationDrawerLayout.Adapter
 {
     public class NotificationAdapter : BaseAdapter<NotificationModel>
     {

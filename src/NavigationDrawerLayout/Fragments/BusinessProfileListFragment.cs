@@ -80,8 +80,8 @@ namespace NavigationDrawerLayout.Fragments
         private void Btn_addfilter_Click(object sender, EventArgs e)
         {
             FragmentManager fm = ContainerActivity.FragmentManager;
-            DialogFragment aboutUs = new Filter_Fragment();
-            aboutUs.Show(fm, "Dialog Fragment");
+            DialogFragment filterFragment = new Filter_Fragment();
+            filterFragment.Show(fm, "Dialog Fragment");
         }
 
         private void Btn_showprevious_Click(object sender, EventArgs e)
@@ -116,8 +116,8 @@ namespace NavigationDrawerLayout.Fragments
                     });
                     {
                         var ArrDistricName = districts.Select(x => x.DistrictName).ToArray();
-                        spnDistrict.ItemSelected -= new EventHandler<Spinner.ItemSelectedEventArgs>(spnSession_ItemSelected);
-                        spnDistrict.ItemSelected += new EventHandler<Spinner.ItemSelectedEventArgs>(spnSession_ItemSelected);
+                        spnDistrict.ItemSelected -= new EventHandler<Spinner.ItemSelectedEventArgs>(spnDistrict_ItemSelected);
+                        spnDistrict.ItemSelected += new EventHandler<Spinner.ItemSelectedEventArgs>(spnDistrict_ItemSelected);
                         var adapter = new ArrayAdapter<string>(ContainerActivity, Android.Resource.Layout.SimpleListItem1, ArrDistricName);
                         spnDistrict.Adapter = adapter;
                         _progressDialog.Hide();
@@ -142,7 +142,7 @@ namespace NavigationDrawerLayout.Fragments
                 _progressDialog.Hide();
             }
         }
-        private void spnSession_ItemSelected(object sender, Spinner.ItemSelectedEventArgs e)
+        private void spnDistrict_ItemSelected(object sender, Spinner.ItemSelectedEventArgs e)
         {
             Spinner spinner = (Spinner)sender;
             DistrictId = Convert.ToInt32(districts[e.Position].DistrictId);

@@ -22,7 +22,7 @@ namespace NavigationDrawerLayout.Fragments
     {
         RecyclerView recyclerView_complaintlist;
         RecyclerView.LayoutManager mLayoutManager;
-        OnlinePaymentlel1Adapter mAdapter;
+        OnlinePaymentAdapter mAdapter;
 
         EditText edit_complaint;
         RadioButton radio_Feedback;

@@ -66,8 +66,8 @@ namespace NavigationDrawerLayout.Fragments
                 {
                     districts.Insert(0, new Model.District { DistrictId = 0, DistrictName = "SELECT" });
                     var ArrDistricName = districts.Select(x => x.DistrictName).ToArray();
-                    spnDistrict.ItemSelected -= spnSession_ItemSelected;
-                    spnDistrict.ItemSelected += spnSession_ItemSelected;
+                    spnDistrict.ItemSelected -= spnDistrict_ItemSelected;
+                    spnDistrict.ItemSelected += spnDistrict_ItemSelected;
                     var adapter = new ArrayAdapter<string>(Activity, Android.Resource.Layout.SimpleSpinnerDropDownItem, ArrDistricName);
                     spnDistrict.Adapter = adapter;
                     _progressDialog.Hide();
@@ -90,7 +90,7 @@ namespace NavigationDrawerLayout.Fragments
 
         }
 
-        private void spnSession_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
+        private void spnDistrict_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
             Spinner spinner = (Spinner)sender;
             DistrictId = Convert.ToInt32(districts[e.Position].DistrictId);

@@ -134,9 +134,9 @@ namespace NavigationDrawerLayout.Fragments
 
             GetCovicLiveStat();
             int versionCodeCurrent = Application.Context.ApplicationContext.PackageManager.GetPackageInfo(Application.Context.ApplicationContext.PackageName, 0).VersionCode;
-            string number1 = "https://play.google.com/store/apps/details?id=com.companyname.PotatoNotificationApp2";
-            string y = "Welcome to our India Potato- Daily Market Rate App.\nPlease click this link and download our app and get daily market rate\nThank you.\n";
-            url = y + number1;
+            string downloadappurl = "https://play.google.com/store/apps/details?id=com.companyname.PotatoNotificationApp2";
+            string appmessage = "Welcome to our India Potato- Daily Market Rate App.\nPlease click this link and download our app and get daily market rate\nThank you.\n";
+            url = appmessage + downloadappurl;
             SR = ContainerActivity.GetSharedPreferences("Login", FileCreationMode.Private);
             UserId = SR.GetString("UserId", "");
             MobileNo = SR.GetString("UserEmail", "");

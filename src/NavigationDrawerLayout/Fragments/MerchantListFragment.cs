@@ -40,7 +40,7 @@ namespace NavigationDrawerLayout.Fragments
 
         Model.User mCertificatelist;
 
-        OnlinePaymentlel1Adapter mAdapter;
+        OnlinePaymentAdapter mAdapter;
 
         private EditText edit_loginid;
         private EditText edit_Name;
@@ -105,8 +105,8 @@ namespace NavigationDrawerLayout.Fragments
 
                     string[] ArrDistricName = districts.Select(x => x.DistrictName).ToArray();
 
-                    spnDistrict.ItemSelected -= spnSession_ItemSelected;
-                    spnDistrict.ItemSelected += spnSession_ItemSelected;
+                    spnDistrict.ItemSelected -= spnDistrict_ItemSelected;
+                    spnDistrict.ItemSelected += spnDistrict_ItemSelected;
                     var adapter = new ArrayAdapter<string>(ContainerActivity, Android.Resource.Layout.SimpleSpinnerItem, ArrDistricName);
                     spnDistrict.Adapter = adapter;
                     _progressDialog.Hide();
@@ -130,7 +130,7 @@ namespace NavigationDrawerLayout.Fragments
                 _progressDialog.Hide();
             }
         }
-        private void spnSession_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
+        private void spnDistrict_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
             var spinner = (Spinner)sender;
             DistrictId = Convert.ToInt32(districts[e.Position].DistrictId);

@@ -2,13 +2,14 @@ using Android.App;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
+using NavigationDrawerLayout.Adapter;
 using NavigationDrawerLayout.Model;
 using System.Collections.Generic;
 using System.Text;
 using Android.Preferences;
 using Android.Content;
 
-namespace NavigationDrawerLayout.HttpServices
+namespace NavigationDrawerLayout.Fragments
 {
     public class NotificationFragment : Fragment
     {
@@ -25,16 +26,16 @@ namespace NavigationDrawerLayout.HttpServices
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            View database = inflater.Inflate(Resource.Layout.Notification, container, false);
+            View view = inflater.Inflate(Resource.Layout.Notification, container, false);
             SR = Application.Context.GetSharedPreferences("Notification", FileCreationMode.Private);
             Title =SR.GetString("Title", "");
             Body =SR.GetString("Body", "");
-            _listViewTarget = database.FindViewById<ListView>(Resource.Id.Notlistdetails);
+            _listViewTarget = view.FindViewById<ListView>(Resource.Id.Notlistdetails);
             LoadTarget();
 
             _listViewTarget.ItemClick += _listViewTarget_ItemClick;
 
-            return database;
+            return view;
         }
 
         private void _listViewTarget_ItemClick(object sender, AdapterView.ItemClickEventArgs e)

@@ -29,7 +29,7 @@ namespace NavigationDrawerLayout.Fragments
 
         Model.User mCertificatelist;
 
-        OnlinePaymentlel1Adapter mAdapter;
+        OnlinePaymentAdapter mAdapter;
 
         private EditText edit_loginid;
         private Button btn_search;
@@ -94,7 +94,7 @@ namespace NavigationDrawerLayout.Fragments
                  if (userobj.userdetails != null)
                  {
                      _progressDialog.Hide();
-                     var adapter = new OnlinePaymentlel1Adapter(ContainerActivity, userobj.userdetails);
+                     var adapter = new OnlinePaymentAdapter(ContainerActivity, userobj.userdetails);
                      recyclerView_userlist.SetAdapter(adapter);
                      recyclerView_userlist.SetLayoutManager(new LinearLayoutManager(Android.App.Application.Context, LinearLayoutManager.Vertical, false));
                      recyclerView_userlist.GetAdapter().NotifyDataSetChanged();

@@ -87,11 +87,11 @@ namespace NavigationDrawerLayout.HttpServices
                 return null;
             }
         }
-        internal async Task<List<PotatoType>> GetAllPotatotype(string stateNmae)
+        internal async Task<List<PotatoType>> GetAllPotatotype(string stateName)
         {
             try
             {
-                string resp = await GetAsync($"PotatoType_GetAllStateWise?StateName={Uri.EscapeDataString(stateNmae ?? "")}");
+                string resp = await GetAsync($"PotatoType_GetAllStateWise?StateName={Uri.EscapeDataString(stateName ?? "")}");
 
                 if (resp != null)
                 {
@@ -441,7 +441,7 @@ namespace NavigationDrawerLayout.HttpServices
 
         }
 
-        internal async Task<List<SupplierType>> GetAllSubliers()
+        internal async Task<List<SupplierType>> GetAllSuppliers()
         {
             try
             {

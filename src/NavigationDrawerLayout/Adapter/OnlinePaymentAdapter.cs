@@ -10,14 +10,14 @@ using NavigationDrawerLayout.Model;
 
 namespace NavigationDrawerLayout.Adapter
 {
-    internal class OnlinePaymentlel1Adapter : RecyclerView.Adapter
+    internal class OnlinePaymentAdapter : RecyclerView.Adapter
     {
         string[] items;
         public event EventHandler<int> ItemClicks;
         public event EventHandler<User> ItemClick;
         Activity _context;
         List<User> _rowItems;
-        public OnlinePaymentlel1Adapter(Activity context, List<User> rowItems)
+        public OnlinePaymentAdapter(Activity context, List<User> rowItems)
         {
 
             this.HasStableIds = true;
@@ -41,14 +41,14 @@ namespace NavigationDrawerLayout.Adapter
             var itemView = LayoutInflater.From(parent.Context).
             Inflate(Resource.Layout.OnlinePaymentItemObjectRow, parent, false);
 
-            return new OnlinePaymentlel1AdapterViewHolder(itemView, OnClick);
+            return new OnlinePaymentAdapterViewHolder(itemView, OnClick);
 
         }
 
 
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
         {
-            var viewHolder = holder as OnlinePaymentlel1AdapterViewHolder;
+            var viewHolder = holder as OnlinePaymentAdapterViewHolder;
             var currentRow = _rowItems[position];
 
             viewHolder.txtname.Text = currentRow.UserName;
@@ -58,15 +58,15 @@ namespace NavigationDrawerLayout.Adapter
 
         }
 
-        void OnClick(OnlinePaymentlel1AdapterViewHolder sender, int position)
+        void OnClick(OnlinePaymentAdapterViewHolder sender, int position)
         {
             var currentRow = _rowItems[position];
-            var Intent = new Intent(_context, typeof(OnlineSubscriptionPaymentActivity));
-            Intent.AddFlags(ActivityFlags.NewTask);
-            Intent.PutExtra("UserName", currentRow.UserName);
-            Intent.PutExtra("MobileNo", currentRow.MobileNo);
-            Intent.PutExtra("UserId", currentRow.UserId);
-            _context.StartActivity(Intent);
+            var intent = new Intent(_context, typeof(OnlineSubscriptionPaymentActivity));
+            intent.AddFlags(ActivityFlags.NewTask);
+            intent.PutExtra("UserName", currentRow.UserName);
+            intent.PutExtra("MobileNo", currentRow.MobileNo);
+            intent.PutExtra("UserId", currentRow.UserId);
+            _context.StartActivity(intent);
           
             if (ItemClick != null)
                 ItemClick(this, _rowItems[position]);
@@ -75,7 +75,7 @@ namespace NavigationDrawerLayout.Adapter
 
 
     }
-    public class OnlinePaymentlel1AdapterViewHolder : RecyclerView.ViewHolder
+    public class OnlinePaymentAdapterViewHolder : RecyclerView.ViewHolder
     {
         private View _itemView;
         public TextView txtname { get { return _itemView.FindViewById<TextView>(Resource.Id.txtname); } }
@@ -83,7 +83,7 @@ namespace NavigationDrawerLayout.Adapter
         public TextView txtdis { get { return _itemView.FindViewById<TextView>(Resource.Id.txtdis); } }
         public LinearLayout layoutSVAHeader { get { return _itemView.FindViewById<LinearLayout>(Resource.Id.layoutSVAHeader); } }
 
-        public OnlinePaymentlel1AdapterViewHolder(View rowItemView, Action<OnlinePaymentlel1AdapterViewHolder, int> listener)
+        public OnlinePaymentAdapterViewHolder(View rowItemView, Action<OnlinePaymentAdapterViewHolder, int> listener)
             : base(rowItemView)
         {
             _itemView = rowItemView;
