@@ -101,8 +101,7 @@ namespace NavigationDrawerLayout
                 }
             }
             IsGoogleServicesAvailable();
-            LocalNotificationsService CreateNotificationChannelobj=new LocalNotificationsService();
-            CreateNotificationChannelobj.CreateNotificationChannel();
+            new LocalNotificationsService().CreateNotificationChannel();
             SL = GetSharedPreferences("Language", FileCreationMode.Private);
             LanguageCodevalue = SL.GetString("LanguageCodevalue", "en");
             Resources res = Resources;
@@ -124,7 +123,7 @@ namespace NavigationDrawerLayout
             UserName = SR.GetString("UserName", "");
             userid = Convert.ToInt32(UserId);
 
-            if ((int)Build.VERSION.SdkInt >= 23)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.M)
             {
                 if (CheckSelfPermission(Android.Manifest.Permission.WriteExternalStorage) !=
             (int)Permission.Granted || CheckSelfPermission(Android.Manifest.Permission.ReadExternalStorage) != (int)Permission.Granted || CheckSelfPermission(Android.Manifest.Permission.AccessFineLocation) != (int)Permission.Granted)
@@ -607,7 +606,7 @@ namespace NavigationDrawerLayout
                     break;
                 case Resource.Id.menu_weather:
 
-                    if ((int)Build.VERSION.SdkInt >= 23)
+                    if (Build.VERSION.SdkInt >= BuildVersionCodes.M)
                     {
                         if (CheckSelfPermission(Android.Manifest.Permission.WriteExternalStorage) !=
                     (int)Permission.Granted || CheckSelfPermission(Android.Manifest.Permission.ReadExternalStorage) != (int)Permission.Granted || CheckSelfPermission(Android.Manifest.Permission.AccessFineLocation) != (int)Permission.Granted)
@@ -702,7 +701,7 @@ namespace NavigationDrawerLayout
             user.Password = Password;
             user.DeviceId = "";
             user.flag = 1;
-            User user1 = await service.ViaOTPLoginAsync(user);
+            await service.ViaOTPLoginAsync(user);
         }
 
         private bool IsGoogleServicesAvailable()

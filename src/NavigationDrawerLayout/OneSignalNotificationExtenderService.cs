@@ -33,7 +33,7 @@ namespace NavigationDrawerLayout
 
         protected override bool OnNotificationProcessing(OSNotificationReceivedResult p0)
         {
-            var displayedResult = DisplayNotification(_displaySettings);
+            DisplayNotification(_displaySettings);
 
             return true;
         }

@@ -13,6 +13,8 @@ namespace Android.Content
     [Flags]
     public enum ActivityFlags { ClearTop = 0x4000000, NewTask = 0x10000000, ClearTask = 0x8000 }
 
+    public enum DialogButtonType { Negative = -2, Positive = -1 }
+
     public abstract class Context : Java.Lang.Object
     {
         public const string ConnectivityService = "connectivity";

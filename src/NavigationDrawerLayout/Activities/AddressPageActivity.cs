@@ -216,9 +216,7 @@ namespace NavigationDrawerLayout.Activities
 
         private void spnDistrict_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
-            Spinner spinner = (Spinner)sender;
-            int seletedDistrictId = Convert.ToInt32(districts[e.Position].DistrictId);
-            DistrictId = seletedDistrictId;
+            DistrictId = districts[e.Position].DistrictId;
         }
 
         private async void BindState()
@@ -251,7 +249,6 @@ namespace NavigationDrawerLayout.Activities
 
         private void spnState_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
-            Spinner spinner = (Spinner)sender;
             StateName = states[e.Position].state;
             BindDistrict(StateName);
         }

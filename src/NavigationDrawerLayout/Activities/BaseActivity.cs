@@ -56,7 +56,6 @@ namespace NavigationDrawerLayout.Activities
             .HandleNotificationOpened((result) =>
               {
                   if (_ringTone != null && _ringTone.IsPlaying) _ringTone.Stop();
-                  SingleNotificationActivity a = new SingleNotificationActivity();
                   Intent intent = new Intent(Android.App.Application.Context, typeof(SingleNotificationActivity));
                   StartActivity(intent);
                   HandleNotificationOpened(result);
@@ -285,9 +284,7 @@ namespace NavigationDrawerLayout.Activities
             Android.Net.Uri uri = RingtoneManager.GetDefaultUri(RingtoneType.Notification);
             if (_ringTone == null) _ringTone = RingtoneManager.GetRingtone(this, uri);
             if (!_ringTone.IsPlaying) _ringTone.Play();
-            OSNotificationPayload n = notification.payload;
-            String message = n.body;
-            Dictionary<String, Object> data = n.additionalData;
+            Dictionary<String, Object> data = notification.payload.additionalData;
             if (data != null)
             {
                 if (data.ContainsKey("NotificationType"))
@@ -305,8 +302,6 @@ namespace NavigationDrawerLayout.Activities
         {
             OSNotificationPayload payload = result.notification.payload;
             Dictionary<String, Object> additionalData = payload.additionalData;
-            String message = payload.body;
-            String actionType = result.action.actionID;
             if (additionalData != null)
             {
                 if (additionalData.ContainsKey("NotificationType"))

@@ -163,8 +163,7 @@ namespace NavigationDrawerLayout.Activities
 
         private void spnDistrict_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
-            Spinner spinner = (Spinner)sender;
-            DistrictId = Convert.ToInt32(districts[e.Position].DistrictId);
+            DistrictId = districts[e.Position].DistrictId;
         }
 
         private async void BindState()
@@ -194,7 +193,6 @@ namespace NavigationDrawerLayout.Activities
         }
         private void spnState_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
-            Spinner spinner = (Spinner)sender;
             StateName = states[e.Position].state;
             BindDistrict(StateName);
         }

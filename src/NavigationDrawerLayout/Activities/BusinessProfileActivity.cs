@@ -141,7 +141,7 @@ namespace NavigationDrawerLayout.Activities
             StateName = "";
             DistrictId = 0;
 
-            if ((int)Build.VERSION.SdkInt >= 23)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.M)
             {
                 if (CheckSelfPermission(Android.Manifest.Permission.WriteExternalStorage) != Android.Content.PM.Permission.Granted &&
                CheckSelfPermission(Android.Manifest.Permission.ReadExternalStorage) != Android.Content.PM.Permission.Granted)
@@ -409,17 +409,14 @@ namespace NavigationDrawerLayout.Activities
 
                     ArrSupplierTypeName = supplierTypes.Select(x => x.SupplierTypeName).ToArray();
                     itemselected = new bool[ArrSupplierTypeName.Length];
-                    spnSupplier.ItemSelected += _spnSupplier_ItemSelected; ;
+                    spnSupplier.ItemSelected += _spnSupplier_ItemSelected;
                     var adapter = new ArrayAdapter<String>
                         (this, global::Android.Resource.Layout.SimpleSpinnerItem, ArrSupplierTypeName);
                     spnSupplier.Adapter = adapter;
                     if (SupplierTypeName != "" && SupplierTypeName != null)
                     {
-                        List<NavigationDrawerLayout.Model.SupplierType> sub = new List<NavigationDrawerLayout.Model.SupplierType>();
-                        NavigationDrawerLayout.Model.SupplierType subpliertype = new NavigationDrawerLayout.Model.SupplierType();
-
-                        subpliertype = supplierTypes.Where(x => x.SupplierTypeName == SupplierTypeName).ToList()[0];
-                        spnSupplier.SetSelection(supplierTypes.IndexOf(subpliertype));
+                        NavigationDrawerLayout.Model.SupplierType supplierType = supplierTypes.Where(x => x.SupplierTypeName == SupplierTypeName).ToList()[0];
+                        spnSupplier.SetSelection(supplierTypes.IndexOf(supplierType));
 
                     }
                     _progressDialog.Hide();
@@ -458,16 +455,13 @@ namespace NavigationDrawerLayout.Activities
                     });
                     string[] ArrDistricName = districts.Select(x => x.DistrictName).ToArray();
                     spnDistrict.ItemSelected -= spnDistrict_ItemSelected;
-                    spnDistrict.ItemSelected += spnDistrict_ItemSelected; ;
+                    spnDistrict.ItemSelected += spnDistrict_ItemSelected;
                     var adapter = new ArrayAdapter<String>
                         (this, global::Android.Resource.Layout.SimpleSpinnerItem, ArrDistricName);
                     spnDistrict.Adapter = adapter;
                     if (DistrictId != 0)
                     {
-                        List<NavigationDrawerLayout.Model.District> dists = new List<NavigationDrawerLayout.Model.District>();
-                        NavigationDrawerLayout.Model.District district = new NavigationDrawerLayout.Model.District();
-
-                        district = districts.Where(x => x.DistrictId == DistrictId).ToList()[0];
+                        NavigationDrawerLayout.Model.District district = districts.Where(x => x.DistrictId == DistrictId).ToList()[0];
                         spnDistrict.SetSelection(districts.IndexOf(district));
 
                     }
@@ -498,8 +492,7 @@ namespace NavigationDrawerLayout.Activities
         }
         private void spnDistrict_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
-            Spinner spinner = (Spinner)sender;
-            DistrictId = Convert.ToInt32(districts[e.Position].DistrictId);
+            DistrictId = districts[e.Position].DistrictId;
         }
 
         private async void BindState(string statename, int districtid)
@@ -518,17 +511,14 @@ namespace NavigationDrawerLayout.Activities
                         state = "SELECT"
                     });
                     string[] ArrStateName = states.Select(x => x.state).ToArray();
-                    spnState.ItemSelected += spnState_ItemSelected; ;
+                    spnState.ItemSelected += spnState_ItemSelected;
                     var adapter = new ArrayAdapter<String>
                         (this, global::Android.Resource.Layout.SimpleSpinnerItem, ArrStateName);
                     spnState.Adapter = adapter;
 
                     if (statename != "" && statename != null)
                     {
-                        List<NavigationDrawerLayout.Model.State> sta = new List<NavigationDrawerLayout.Model.State>();
-                        NavigationDrawerLayout.Model.State state = new NavigationDrawerLayout.Model.State();
-
-                        state = states.Where(x => x.state == statename).ToList()[0];
+                        NavigationDrawerLayout.Model.State state = states.Where(x => x.state == statename).ToList()[0];
                         spnState.SetSelection(states.IndexOf(state));
 
                     }
@@ -549,7 +539,6 @@ namespace NavigationDrawerLayout.Activities
         }
         private void spnState_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
-            Spinner spinner = (Spinner)sender;
             StateName = states[e.Position].state;
             BindDistrict(StateName, DistrictId);
         }
@@ -574,28 +563,28 @@ namespace NavigationDrawerLayout.Activities
 
         public void OnClick(IDialogInterface dialog, [GeneratedEnum] int which)
         {
-            if (which == -1)
+            if (which == (int)DialogButtonType.Positive)
                 Toast.MakeText(this, "OK Clicked", ToastLength.Short).Show();
-            else if (which == -2)
+            else if (which == (int)DialogButtonType.Negative)
                 Toast.MakeText(this, "Cancel Clicked", ToastLength.Short).Show();
             tvSupplierType.Text = ConcatenateCheckBoxListItems();
 
         }
         public void OnClick(IDialogInterface dialog, int which, bool isChecked)
         {
-            Toast.MakeText(this, ArrSupplierTypeName[(int)which] + (isChecked ?
+            Toast.MakeText(this, ArrSupplierTypeName[which] + (isChecked ?
             " checked" : " unchecked"), ToastLength.Short).Show();
             if (isChecked)
             {
-                SupplierType = supplierTypes[(int)which].SupplierTypeName;
+                SupplierType = supplierTypes[which].SupplierTypeName;
                 SupplierName.Add(SupplierType);
                 i++;
 
             }
             else if (!isChecked)
             {
-                String ct = supplierTypes[(int)which].SupplierTypeName;
-                SupplierName.Remove(ct);
+                String supplierTypeName = supplierTypes[which].SupplierTypeName;
+                SupplierName.Remove(supplierTypeName);
                 i--;
             }
         }
@@ -612,7 +601,6 @@ namespace NavigationDrawerLayout.Activities
             try
             {
 
-                string[] filePathColumn = { "vnd.android.cursor.dir/image" };
                 if (data.Data != null)
                 {
                     // Single image selected
@@ -624,7 +612,7 @@ namespace NavigationDrawerLayout.Activities
                             //load the bitmap
                             FileUploadModel ImageUpload = new FileUploadModel();
 
-                            ImageUpload.ImageBitmap = ScaleBitMap(bitmap); ;
+                            ImageUpload.ImageBitmap = ScaleBitMap(bitmap);
                             bit= ImageUpload.ImageBitmap;
 
                             ImageUpload.FileExtension = "Image";
@@ -753,8 +741,8 @@ namespace NavigationDrawerLayout.Activities
         private Bitmap ScaleBitMap(Bitmap image)
         {
             var NEW_HEIGHT_WIDTH = 1024;
-            int newWidth = 1024;
-            int newHeight = 1024;
+            int newWidth = NEW_HEIGHT_WIDTH;
+            int newHeight = NEW_HEIGHT_WIDTH;
             var width = image.Width;
             var height = image.Height;
             if (width > height)

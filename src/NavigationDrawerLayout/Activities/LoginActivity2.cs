@@ -83,8 +83,7 @@ namespace NavigationDrawerLayout.Activities
 
             IsGoogleServicesAvailable();
 
-            LocalNotificationsService localNotificationsService = new LocalNotificationsService();
-            localNotificationsService.CreateNotificationChannel();
+            new LocalNotificationsService().CreateNotificationChannel();
 
             if (MesAleart == "1")
             {
@@ -118,8 +117,6 @@ namespace NavigationDrawerLayout.Activities
                 {
                     if (_ringTone != null && _ringTone.IsPlaying)
                         _ringTone.Stop();
-
-                    SingleNotificationActivity singleNotificationActivity = new SingleNotificationActivity();
 
                     Intent intent = new Intent(Application.Context, typeof(SingleNotificationActivity));
                     StartActivity(intent);
@@ -260,7 +257,6 @@ namespace NavigationDrawerLayout.Activities
             if (!_ringTone.IsPlaying)
                 _ringTone.Play();
 
-            var quote = notification.payload.body;
 
             var additionalData = notification.payload.additionalData;
             if (additionalData != null)
@@ -280,8 +276,6 @@ namespace NavigationDrawerLayout.Activities
         {
             var payload = result.notification.payload;
             var additionalData = payload.additionalData;
-            var message = payload.body;
-            var actionId = result.action.actionID;
             if (additionalData != null)
             {
                 if (additionalData.ContainsKey("NotificationType"))

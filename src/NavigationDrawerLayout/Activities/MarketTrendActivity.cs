@@ -126,8 +126,7 @@ namespace NavigationDrawerLayout.Activities
         }
         private void spnBlock_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
-            Spinner spinner = (Spinner)sender;
-            BlockId = Convert.ToInt32(block.ElementAt(e.Position).BlockId);
+            BlockId = block.ElementAt(e.Position).BlockId;
 
         }
         #endregion
@@ -167,9 +166,8 @@ namespace NavigationDrawerLayout.Activities
         }
         private void spnDateRange_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
-            Spinner spinner = (Spinner)sender;
-            DateRangeId = Convert.ToInt32(daterange.TypeRangeList.ElementAt(e.Position).TypeId);
-            DateRange = Convert.ToInt32(daterange.TypeRangeList.ElementAt(e.Position).TypeRange);
+            DateRangeId = daterange.TypeRangeList.ElementAt(e.Position).TypeId;
+            DateRange = daterange.TypeRangeList.ElementAt(e.Position).TypeRange;
             if (DateRange == 100)
             {
                 lin_date.Visibility = ViewStates.Visible;

@@ -151,9 +151,7 @@ namespace NavigationDrawerLayout.Activities
                     spnDistrict.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(spnDistrict_ItemSelected);
                     var adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, ArrDistrictName);
                     spnDistrict.Adapter = adapter;
-                    List<District> dists = new List<District>();
-                    District district = new District();
-                    district = districts.Where(x => x.DistrictId == districtId).ToList()[0] ;
+                    District district = districts.Where(x => x.DistrictId == districtId).ToList()[0] ;
                     spnDistrict.SetSelection(districts.IndexOf(district));
                     _progressDialog.Hide();
                 }
@@ -171,8 +169,7 @@ namespace NavigationDrawerLayout.Activities
         }
         private void spnDistrict_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
-            Spinner spinner = (Spinner)sender;
-            DistrictId = Convert.ToInt32(districts[e.Position].DistrictId);
+            DistrictId = districts[e.Position].DistrictId;
         }
         private  async void ConnectAPI()
         {

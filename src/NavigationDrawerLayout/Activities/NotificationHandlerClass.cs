@@ -31,15 +31,13 @@ namespace NavigationDrawerLayout.Activities
 
         private  void HandleNotificationReceived(OSNotification notification)
         {
-            var alamUri = RingtoneManager.GetDefaultUri(RingtoneType.Notification);
+            var alarmUri = RingtoneManager.GetDefaultUri(RingtoneType.Notification);
             if (_ringTone == null)
-                _ringTone = RingtoneManager.GetRingtone(this, alamUri);
+                _ringTone = RingtoneManager.GetRingtone(this, alarmUri);
             if (!_ringTone.IsPlaying)
                 _ringTone.Play();
             
             var data = notification.payload;
-            var msg = data.body;
-            var notificationIcon = data.smallIcon;
 
 
             Dictionary<string, object> additionalData = data.additionalData;
@@ -70,8 +68,6 @@ namespace NavigationDrawerLayout.Activities
         {
             OSNotificationPayload payload = result.notification.payload;
             Dictionary<string, object> additionalData = payload.additionalData;
-            var msg = payload.body;
-            var actionType = result.action.actionID;
 
             if (additionalData != null)
             {

@@ -108,7 +108,6 @@ namespace NavigationDrawerLayout.Activities
 
         private void spnState_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
-            Spinner spinner = (Spinner)sender;
             StateName = states[e.Position].state;
             LoadDistrict(StateName);
         }
@@ -138,7 +137,6 @@ namespace NavigationDrawerLayout.Activities
 
         private void spnDistrict_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
-            Spinner spinner = (Spinner)sender;
             DistrictName = districts[e.Position].id;
 
         }

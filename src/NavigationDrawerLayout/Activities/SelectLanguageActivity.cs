@@ -36,13 +36,13 @@ namespace NavigationDrawerLayout.Activities
             res.UpdateConfiguration(conf, dm);
 
             SetContentView(Resource.Layout.LanguageChange);
-            ChkEnglish = (CheckBox)FindViewById(Resource.Id.chkEn);
-            ChkHindi = (CheckBox)FindViewById(Resource.Id.chkHND);
-            ChkBeg = (CheckBox)FindViewById(Resource.Id.chkBEG);
-            lin_English = (LinearLayout)FindViewById(Resource.Id.lin_English);
-            lin_Hindi = (LinearLayout)FindViewById(Resource.Id.lin_Hindi);
-            lin_Bangla = (LinearLayout)FindViewById(Resource.Id.lin_Bangla);
-            btnlanguage = (Button)FindViewById(Resource.Id.btnugandalanguageOk);
+            ChkEnglish = FindViewById<CheckBox>(Resource.Id.chkEn);
+            ChkHindi = FindViewById<CheckBox>(Resource.Id.chkHND);
+            ChkBeg = FindViewById<CheckBox>(Resource.Id.chkBEG);
+            lin_English = FindViewById<LinearLayout>(Resource.Id.lin_English);
+            lin_Hindi = FindViewById<LinearLayout>(Resource.Id.lin_Hindi);
+            lin_Bangla = FindViewById<LinearLayout>(Resource.Id.lin_Bangla);
+            btnlanguage = FindViewById<Button>(Resource.Id.btnugandalanguageOk);
             PageFlagCome = Intent.GetIntExtra("PageFlagCome", 0);
 
             SL = GetSharedPreferences("Language", FileCreationMode.Private);

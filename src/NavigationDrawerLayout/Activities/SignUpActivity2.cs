@@ -139,7 +139,7 @@ namespace NavigationDrawerLayout.Activities
                 if (user.UserId != 0)
                 {
                     _progressDialog.Hide();
-                    Android.Support.V7.App.AlertDialog alertDilog = DialogHelper.ShowDialogAlert("Success", user.Msg, this, (senderAlert, args) =>
+                    DialogHelper.ShowDialogAlert("Success", user.Msg, this, (senderAlert, args) =>
 
                     {
                         var login = new Intent(this, typeof(LoginActivity2));
@@ -167,7 +167,7 @@ namespace NavigationDrawerLayout.Activities
                 errorobj.VersionCode = versioncode.ToString();
                 errorobj.ErrorSource = "Mobile App :- Sign Up";
 
-                var response = await services.PostExceptionErrorByUser(errorobj);
+                await services.PostExceptionErrorByUser(errorobj);
                 DialogHelper.ShowDialogAlert("Error", "Error occured.Please try again later!", this);
 
 
@@ -214,8 +214,7 @@ namespace NavigationDrawerLayout.Activities
 
         private void spnDistrict_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
-            Spinner spinner = (Spinner)sender;
-            DistrictId = Convert.ToInt32(districts[e.Position].DistrictId);
+            DistrictId = districts[e.Position].DistrictId;
         }
 
         List<State> states = new List<State>() { };
@@ -249,7 +248,6 @@ namespace NavigationDrawerLayout.Activities
 
         private void spnState_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
-            Spinner spinner = (Spinner)sender;
             StateName = states[e.Position].state;
             BindDistrict(StateName);
         }

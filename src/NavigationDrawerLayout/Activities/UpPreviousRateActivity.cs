@@ -124,7 +124,6 @@ namespace NavigationDrawerLayout.Activities
         private void spnPotatotype_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
 
-            Spinner spinner = (Spinner)sender;
             PotatoName = potatoes[e.Position].PotatoTypeName;
             PotatoTypeId = potatoes[e.Position].PotatoTypeId;
            
@@ -168,7 +167,6 @@ namespace NavigationDrawerLayout.Activities
 
         private async void ConnectAPI()
         {
-            int id = PotatoTypeId;
             webView1.LoadUrl("http://api.croprates.example/Home/GetUpPotatoRate?date=" + date + "&PotatoTypeId=" + PotatoTypeId + "&selectlanguage=" + selectlanguage + "");
         }
         #endregion

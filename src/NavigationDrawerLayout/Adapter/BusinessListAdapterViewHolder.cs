@@ -23,7 +23,7 @@ namespace NavigationDrawerLayout.Adapter
         {
             _itemView = rowItemView;
             layoutSVAHeader = _itemView.FindViewById<LinearLayout>(Resource.Id.layoutSVAHeader);
-            _itemView.Click += (sender, e) => listener(this, this.Position); ;
+            _itemView.Click += (sender, e) => listener(this, this.Position);
         }
     }
 }

@@ -53,8 +53,7 @@ namespace NavigationDrawerLayout.Adapter
 
             var currentRow = _rowItems[position];
 
-            string date=currentRow.ComplaintDate.ToString("d");
-            viewHolder.txtcomplaintDate.Text = "Date : " + date;
+            viewHolder.txtcomplaintDate.Text = "Date : " + currentRow.ComplaintDate.ToString("d");
             viewHolder.txtcomplainbody.Text = "Complaints : " + currentRow.ComplaintBody;
             viewHolder.txtcomplaintstatus.Text = "Complaint Status : " + currentRow.ComplaintStatusName;
             viewHolder.txtcomplaintRemark.Text = "Remarks : " + currentRow.Remarks;
@@ -88,7 +87,7 @@ namespace NavigationDrawerLayout.Adapter
             : base(rowItemView)
         {
             _itemView = rowItemView;
-            _itemView.Click += (sender, e) => listener(this, this.Position); ;
+            _itemView.Click += (sender, e) => listener(this, this.Position);
         }
     }
 }

@@ -79,7 +79,7 @@ namespace NavigationDrawerLayout.Adapter
             : base(rowItemView)
         {
             _itemView = rowItemView;
-            _itemView.Click += (sender, e) => listener(this, this.Position); ;
+            _itemView.Click += (sender, e) => listener(this, this.Position);
         }
     }
 }

@@ -20,16 +20,16 @@ namespace NavigationDrawerLayout.Fragments
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             var view = inflater.Inflate(Resource.Layout.AboutUs, container, false);
-            txtbody = (TextView)view.FindViewById(Resource.Id.txt_body);
+            txtbody = view.FindViewById<TextView>(Resource.Id.txt_body);
             GetAboutUs();
             return view;
         }
 
         private void GetAboutUs()
         {
-            var bodytext1 = " We are India's largest potato market rate SMS & APP service network since 2012." +
+            var introduction = " We are India's largest potato market rate SMS & APP service network since 2012." +
                 " It's an initiative of Eastern Tuber Dealers Union, formerly known as EvleLor (DORLEREX).";
-            var bodytext = bodytext1 +
+            var bodytext = introduction +
                 "<Br>" +
                 "<ul>" +
                 "<li>" + "<span >" +

@@ -36,10 +36,8 @@ namespace NavigationDrawerLayout.Fragments
 
             if (Arguments != null)
             {
-                var UserName = Arguments.GetString("UserName");
-                var MobileNo = Arguments.GetString("MobileNo");            
-                txt_Name.Text = UserName;
-                txt_contact.Text = MobileNo;
+                txt_Name.Text = Arguments.GetString("UserName");
+                txt_contact.Text = Arguments.GetString("MobileNo");
             }
             lin_call.Click += Lin_call_Click;
             return view;

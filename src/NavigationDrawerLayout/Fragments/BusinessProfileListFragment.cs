@@ -144,8 +144,7 @@ namespace NavigationDrawerLayout.Fragments
         }
         private void spnDistrict_ItemSelected(object sender, Spinner.ItemSelectedEventArgs e)
         {
-            Spinner spinner = (Spinner)sender;
-            DistrictId = Convert.ToInt32(districts[e.Position].DistrictId);
+            DistrictId = districts[e.Position].DistrictId;
         }
         private async void BindState()
         {
@@ -179,7 +178,6 @@ namespace NavigationDrawerLayout.Fragments
         }
         private void spnState_ItemSelected(object sender, Spinner.ItemSelectedEventArgs e)
         {
-            Spinner spinner = (Spinner)sender;
             StateName = states[e.Position].state;
             BindDistrict(StateName);
         }
@@ -239,7 +237,7 @@ namespace NavigationDrawerLayout.Fragments
                     _progressDialog.Hide();
                     BusinessListAdapter adapter = new BusinessListAdapter(ContainerActivity, userobj.userdetails);
                     recyclerView_userlist.SetAdapter(adapter);
-                    recyclerView_userlist.SetLayoutManager(new LinearLayoutManager(Android.App.Application.Context, 1, false));
+                    recyclerView_userlist.SetLayoutManager(new LinearLayoutManager(Android.App.Application.Context, LinearLayoutManager.Vertical, false));
                     recyclerView_userlist.GetAdapter().NotifyDataSetChanged();
                     recyclerView_userlist.ScheduleLayoutAnimation();
                 }

@@ -56,9 +56,9 @@ namespace NavigationDrawerLayout.Fragments
 
             recyclerView_complaintlist = view.FindViewById<RecyclerView>(Resource.Id.recyclerview_complaintlist);
             edit_complaint = view.FindViewById<EditText>(Resource.Id.edit_complaint);
-            radio_Feedback = (RadioButton)view.FindViewById(Resource.Id.radio_Feedback);
-            radio_Complain = (RadioButton)view.FindViewById(Resource.Id.radio_Complain);
-            radio_Technical = (RadioButton)view.FindViewById(Resource.Id.radio_Technical);
+            radio_Feedback = view.FindViewById<RadioButton>(Resource.Id.radio_Feedback);
+            radio_Complain = view.FindViewById<RadioButton>(Resource.Id.radio_Complain);
+            radio_Technical = view.FindViewById<RadioButton>(Resource.Id.radio_Technical);
             btn_post = view.FindViewById<Button>(Resource.Id.btn_Post);
             btn_hist = view.FindViewById<Button>(Resource.Id.btn_history);
 
@@ -198,7 +198,7 @@ namespace NavigationDrawerLayout.Fragments
                     _progressDialog.Hide();
                     ComplaintAdapter adapter = new ComplaintAdapter(ContainerActivity, userobj.complaints);
                     recyclerView_complaintlist.SetAdapter(adapter);
-                    recyclerView_complaintlist.SetLayoutManager(new LinearLayoutManager(Android.App.Application.Context, 1, false));
+                    recyclerView_complaintlist.SetLayoutManager(new LinearLayoutManager(Android.App.Application.Context, LinearLayoutManager.Vertical, false));
                     recyclerView_complaintlist.GetAdapter().NotifyDataSetChanged();
                     recyclerView_complaintlist.ScheduleLayoutAnimation();
                 }

@@ -99,7 +99,7 @@ namespace NavigationDrawerLayout.Fragments
                     _progressDialog.Hide();
                     ComplaintAdapter adapter = new ComplaintAdapter(ContainerActivity, userobj.complaints);
                     recyclerView_histlist.SetAdapter(adapter);
-                    recyclerView_histlist.SetLayoutManager(new LinearLayoutManager(Android.App.Application.Context, 1, false));
+                    recyclerView_histlist.SetLayoutManager(new LinearLayoutManager(Android.App.Application.Context, LinearLayoutManager.Vertical, false));
                     recyclerView_histlist.GetAdapter().NotifyDataSetChanged();
                     recyclerView_histlist.ScheduleLayoutAnimation();
                 }

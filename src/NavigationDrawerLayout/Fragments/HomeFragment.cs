@@ -122,8 +122,8 @@ namespace NavigationDrawerLayout.Fragments
         {
             View rootView = inflater.Inflate(Resource.Layout.FragmentHome, container, false);
 
-            viewPager = (ViewPager)rootView.FindViewById(Resource.Id.viewpager);
-            viewpager2 = (ViewPager)rootView.FindViewById(Resource.Id.viewpager2);
+            viewPager = rootView.FindViewById<ViewPager>(Resource.Id.viewpager);
+            viewpager2 = rootView.FindViewById<ViewPager>(Resource.Id.viewpager2);
             treeCatalog = new TreeCatalog();
             //setting adapter
             viewPager.Adapter = new ImageAdapter(ContainerActivity, treeCatalog);
@@ -133,7 +133,6 @@ namespace NavigationDrawerLayout.Fragments
             _progressDialog.SetCanceledOnTouchOutside(false);
 
             GetCovicLiveStat();
-            int versionCodeCurrent = Application.Context.ApplicationContext.PackageManager.GetPackageInfo(Application.Context.ApplicationContext.PackageName, 0).VersionCode;
             string downloadappurl = "https://play.google.com/store/apps/details?id=com.companyname.PotatoNotificationApp2";
             string appmessage = "Welcome to our India Potato- Daily Market Rate App.\nPlease click this link and download our app and get daily market rate\nThank you.\n";
             url = appmessage + downloadappurl;
@@ -416,8 +415,7 @@ namespace NavigationDrawerLayout.Fragments
             BannerImageViewModel banner = new BannerImageViewModel();
             try
             {
-                var response = await services.GetAllBannerImage();
-                banner.banners = response;
+                banner.banners = await services.GetAllBannerImage();
 
 
                 if (banner.banners != null)
@@ -893,7 +891,7 @@ namespace NavigationDrawerLayout.Fragments
         private void Lin_Historical_Click(object sender, EventArgs e)
         {
             _progressDialog.Hide();
-            if ((int)Build.VERSION.SdkInt >= 23)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.M)
             {
                 if (ContainerActivity.CheckSelfPermission(Manifest.Permission.WriteExternalStorage) != (int)Permission.Granted || ContainerActivity.CheckSelfPermission(Manifest.Permission.ReadExternalStorage) != (int)Permission.Granted || ContainerActivity.CheckSelfPermission(Manifest.Permission.AccessFineLocation) != (int)Permission.Granted)
                 {

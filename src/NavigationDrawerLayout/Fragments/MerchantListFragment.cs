@@ -83,7 +83,7 @@ namespace NavigationDrawerLayout.Fragments
             _progressDialog = new ProgressDialog(ContainerActivity);
             _progressDialog.SetMessage("Please Wait....");
             _progressDialog.SetCanceledOnTouchOutside(false);
-            btn_search.Click += Btn_search_Click; ;
+            btn_search.Click += Btn_search_Click;
             return view;
 
         }
@@ -132,8 +132,7 @@ namespace NavigationDrawerLayout.Fragments
         }
         private void spnDistrict_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
-            var spinner = (Spinner)sender;
-            DistrictId = Convert.ToInt32(districts[e.Position].DistrictId);
+            DistrictId = districts[e.Position].DistrictId;
 
 
         }
@@ -174,7 +173,6 @@ namespace NavigationDrawerLayout.Fragments
         }
         private void spnState_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
-            var spinner = (Spinner)sender;
 
             StateName = states[e.Position].state;
 

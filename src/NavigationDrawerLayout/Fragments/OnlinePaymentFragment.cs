@@ -53,7 +53,7 @@ namespace NavigationDrawerLayout.Fragments
             _progressDialog = new ProgressDialog(ContainerActivity);
             _progressDialog.SetMessage("Please Wait....");
             _progressDialog.SetCanceledOnTouchOutside(false);
-            btn_search.Click += Btn_search_Click; ;
+            btn_search.Click += Btn_search_Click;
             return view;
 
         }

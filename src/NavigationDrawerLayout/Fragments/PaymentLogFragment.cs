@@ -57,11 +57,11 @@ namespace NavigationDrawerLayout.Fragments
         {
             // Inflate the layout for this fragment
             var view =  inflater.Inflate(Resource.Layout.paymentlogview, container, false);
-            ffsf = (LinearLayout)view.FindViewById(Resource.Id.ffsf);
-            scrollview = (ScrollView)view.FindViewById(Resource.Id.scrollview);
-            fromDate = (TextView)view.FindViewById(Resource.Id.FromDate);
-            search = (Button)view.FindViewById(Resource.Id.search);
-            _layoutDatePickerAttendance = (LinearLayout)view.FindViewById(Resource.Id.layout_datepicker_attendance);
+            ffsf = view.FindViewById<LinearLayout>(Resource.Id.ffsf);
+            scrollview = view.FindViewById<ScrollView>(Resource.Id.scrollview);
+            fromDate = view.FindViewById<TextView>(Resource.Id.FromDate);
+            search = view.FindViewById<Button>(Resource.Id.search);
+            _layoutDatePickerAttendance = view.FindViewById<LinearLayout>(Resource.Id.layout_datepicker_attendance);
 
             _layoutDatePickerAttendance.Click += _layoutDatePickerAttendance_Click;
 

@@ -105,7 +105,7 @@ namespace NavigationDrawerLayout.Fragments
         }
         private void spnDistrict_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
-            DistrictId = Convert.ToInt32(districts[e.Position].DistrictId);
+            DistrictId = districts[e.Position].DistrictId;
 
             BindUnit(DistrictId);
         }
@@ -140,7 +140,7 @@ namespace NavigationDrawerLayout.Fragments
         }
         private void spnUnit_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
-            UnitId = Convert.ToInt32(units[e.Position].UnitId);
+            UnitId = units[e.Position].UnitId;
 
             GetUnitWiseMarketRate(UnitId);
         }

@@ -2,6 +2,7 @@ using Newtonsoft.Json;
 using NavigationDrawerLayout.Model;
 using System;
 using System.Collections.Generic;
+using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
 
@@ -16,11 +17,10 @@ namespace NavigationDrawerLayout.HttpServices
                 var bodyString = JsonConvert.SerializeObject(vm);
                 var responseMessage = await PostAsync("SMSMemberList", bodyString);
                 responseMessage.EnsureSuccessStatusCode();
-                if ((int)responseMessage.StatusCode != 200)
+                if (responseMessage.StatusCode != HttpStatusCode.OK)
                     throw new Exception();
                 var resp = await responseMessage.Content.ReadAsStringAsync();
-                var user = JsonConvert.DeserializeObject<List<AgentSMSPaymentModel>>(resp);
-                return user;
+                return JsonConvert.DeserializeObject<List<AgentSMSPaymentModel>>(resp);
             }
             catch (Exception)
             {
@@ -34,11 +34,10 @@ namespace NavigationDrawerLayout.HttpServices
                 var bodyString = JsonConvert.SerializeObject(vm);
                 var responseMessage = await PostAsync("LoadMemberList", bodyString);
                 responseMessage.EnsureSuccessStatusCode();
-                if ((int)responseMessage.StatusCode != 200)
+                if (responseMessage.StatusCode != HttpStatusCode.OK)
                     throw new Exception();
                 var resp = await responseMessage.Content.ReadAsStringAsync();
-                var user = JsonConvert.DeserializeObject<List<MemberMasterModel>>(resp);
-                return user;
+                return JsonConvert.DeserializeObject<List<MemberMasterModel>>(resp);
             }
             catch (Exception)
             {
@@ -53,8 +52,7 @@ namespace NavigationDrawerLayout.HttpServices
 
                 if (resp != null)
                 {
-                    var user = JsonConvert.DeserializeObject<List<SMSPaymentModel>>(resp);
-                    return user;
+                    return JsonConvert.DeserializeObject<List<SMSPaymentModel>>(resp);
                 }
                 return null;
             }
@@ -70,11 +68,10 @@ namespace NavigationDrawerLayout.HttpServices
                 var bodyString = JsonConvert.SerializeObject(vm);
                 var responseMessage = await PostAsync("MemberPaymentCategoryWiseDetails", bodyString);
                 responseMessage.EnsureSuccessStatusCode();
-                if ((int)responseMessage.StatusCode != 200)
+                if (responseMessage.StatusCode != HttpStatusCode.OK)
                     throw new Exception();
                 var resp = await responseMessage.Content.ReadAsStringAsync();
-                var user = JsonConvert.DeserializeObject<List<MemberPaymentCategoryWise>>(resp);
-                return user;
+                return JsonConvert.DeserializeObject<List<MemberPaymentCategoryWise>>(resp);
             }
             catch (Exception)
             {
@@ -88,11 +85,10 @@ namespace NavigationDrawerLayout.HttpServices
                 var bodyString = JsonConvert.SerializeObject(SMSMemberId);
                 var responseMessage = await PostAsync("SMSPaymentSave", bodyString);
                 responseMessage.EnsureSuccessStatusCode();
-                if ((int)responseMessage.StatusCode != 200)
+                if (responseMessage.StatusCode != HttpStatusCode.OK)
                     throw new Exception();
                 var resp = await responseMessage.Content.ReadAsStringAsync();
-                var user = JsonConvert.DeserializeObject<string>(resp);
-                return user;
+                return JsonConvert.DeserializeObject<string>(resp);
             }
             catch (Exception)
             {
@@ -106,11 +102,10 @@ namespace NavigationDrawerLayout.HttpServices
                 var bodyString = JsonConvert.SerializeObject(MemberId);
                 var responseMessage = await PostAsync("MemberPaymentSave", bodyString);
                 responseMessage.EnsureSuccessStatusCode();
-                if ((int)responseMessage.StatusCode != 200)
+                if (responseMessage.StatusCode != HttpStatusCode.OK)
                     throw new Exception();
                 var resp = await responseMessage.Content.ReadAsStringAsync();
-                var user = JsonConvert.DeserializeObject<string>(resp);
-                return user;
+                return JsonConvert.DeserializeObject<string>(resp);
             }
             catch (Exception)
             {
@@ -124,11 +119,10 @@ namespace NavigationDrawerLayout.HttpServices
                 var bodyString = JsonConvert.SerializeObject(vm);
                 var responseMessage = await PostAsync("LoadPaymentReportList", bodyString);
                 responseMessage.EnsureSuccessStatusCode();
-                if ((int)responseMessage.StatusCode != 200)
+                if (responseMessage.StatusCode != HttpStatusCode.OK)
                     throw new Exception();
                 var resp = await responseMessage.Content.ReadAsStringAsync();
-                var user = JsonConvert.DeserializeObject<List<MemberPaymentReport>>(resp);
-                return user;
+                return JsonConvert.DeserializeObject<List<MemberPaymentReport>>(resp);
             }
             catch (Exception)
             {
@@ -142,11 +136,10 @@ namespace NavigationDrawerLayout.HttpServices
                 var bodyString = JsonConvert.SerializeObject(vm);
                 var responseMessage = await PostAsync("LoadSMSPaymentReportList", bodyString);
                 responseMessage.EnsureSuccessStatusCode();
-                if ((int)responseMessage.StatusCode != 200)
+                if (responseMessage.StatusCode != HttpStatusCode.OK)
                     throw new Exception();
                 var resp = await responseMessage.Content.ReadAsStringAsync();
-                var user = JsonConvert.DeserializeObject<List<SMSPaymentReportModel>>(resp);
-                return user;
+                return JsonConvert.DeserializeObject<List<SMSPaymentReportModel>>(resp);
             }
             catch (Exception)
             {

@@ -29,11 +29,9 @@ namespace NavigationDrawerLayout.HttpServices
         {
             try
             {
-                var fullUrl = StateBaseUrl;
-                var responseMessage = await _httpClient.GetAsync(new Uri(fullUrl));
+                var responseMessage = await _httpClient.GetAsync(new Uri(StateBaseUrl));
                 responseMessage.EnsureSuccessStatusCode();
-                var resp = await responseMessage.Content.ReadAsStringAsync();
-                return resp;
+                return await responseMessage.Content.ReadAsStringAsync();
             }
             catch (Exception)
             {
@@ -44,11 +42,9 @@ namespace NavigationDrawerLayout.HttpServices
         {
             try
             {
-                var fullUrl = BaseUrl + apiPath;
-                var responseMessage = await _httpClient.GetAsync(new Uri(fullUrl));
+                var responseMessage = await _httpClient.GetAsync(new Uri(BaseUrl + apiPath));
                 responseMessage.EnsureSuccessStatusCode();
-                var resp = await responseMessage.Content.ReadAsStringAsync();
-                return resp;
+                return await responseMessage.Content.ReadAsStringAsync();
             }
             catch (Exception)
             {
@@ -59,11 +55,9 @@ namespace NavigationDrawerLayout.HttpServices
         {
             try
             {
-                var fullUrl = CovicBaseUrl + apiPath;
-                var responseMessage = await _httpClient.GetAsync(new Uri(fullUrl));
+                var responseMessage = await _httpClient.GetAsync(new Uri(CovicBaseUrl + apiPath));
                 responseMessage.EnsureSuccessStatusCode();
-                var resp = await responseMessage.Content.ReadAsStringAsync();
-                return resp;
+                return await responseMessage.Content.ReadAsStringAsync();
             }
             catch (Exception)
             {
@@ -74,13 +68,11 @@ namespace NavigationDrawerLayout.HttpServices
         {
             try
             {
-                var fullUrl = BaseUrl + apiPath;
                 _httpRequestMessage = new HttpRequestMessage();
                 _httpRequestMessage.Content = new StringContent(content, Encoding.UTF8, "application/json");
                 _httpRequestMessage.Method = HttpMethod.Post;
-                _httpRequestMessage.RequestUri = new Uri(fullUrl);
-                var responseMessage = await _httpClient.SendAsync(_httpRequestMessage);
-                return responseMessage;
+                _httpRequestMessage.RequestUri = new Uri(BaseUrl + apiPath);
+                return await _httpClient.SendAsync(_httpRequestMessage);
             }
             catch (Exception)
             {

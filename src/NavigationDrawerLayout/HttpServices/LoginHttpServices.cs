@@ -2,6 +2,7 @@ using NavigationDrawerLayout.Model;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
+using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
 namespace NavigationDrawerLayout.HttpServices
@@ -20,13 +21,11 @@ namespace NavigationDrawerLayout.HttpServices
                 HttpResponseMessage responseMessage = await PostAsync("Login", bodyString);
                 responseMessage.EnsureSuccessStatusCode();
 
-                if (((int)responseMessage.StatusCode) != 200)
+                if (responseMessage.StatusCode != HttpStatusCode.OK)
                     throw new Exception();
 
                 string resp = await responseMessage.Content.ReadAsStringAsync();
-                var user = JsonConvert.DeserializeObject<User>(resp);
-
-                return user;
+                return JsonConvert.DeserializeObject<User>(resp);
             }
             catch (Exception)
             {
@@ -42,13 +41,11 @@ namespace NavigationDrawerLayout.HttpServices
                 HttpResponseMessage responseMessage = await PostAsync("SaveDeviceTokenFromMobile", bodyString);
                 responseMessage.EnsureSuccessStatusCode();
 
-                if (((int)responseMessage.StatusCode) != 200)
+                if (responseMessage.StatusCode != HttpStatusCode.OK)
                     throw new Exception();
 
                 string resp = await responseMessage.Content.ReadAsStringAsync();
-                var uSer = JsonConvert.DeserializeObject<string>(resp);
-
-                return uSer;
+                return JsonConvert.DeserializeObject<string>(resp);
             }
             catch (Exception)
             {
@@ -65,13 +62,11 @@ namespace NavigationDrawerLayout.HttpServices
                 HttpResponseMessage responseMessage = await PostAsync("Login", bodyString);
                 responseMessage.EnsureSuccessStatusCode();
 
-                if (((int)responseMessage.StatusCode) != 200)
+                if (responseMessage.StatusCode != HttpStatusCode.OK)
                     throw new Exception();
 
                 string resp = await responseMessage.Content.ReadAsStringAsync();
-                var user = JsonConvert.DeserializeObject<User>(resp);
-
-                return user;
+                return JsonConvert.DeserializeObject<User>(resp);
             }
             catch (Exception)
             {
@@ -94,13 +89,11 @@ namespace NavigationDrawerLayout.HttpServices
                 HttpResponseMessage responseMessage = await PostAsync("SignUpUser", bodyString);
                 responseMessage.EnsureSuccessStatusCode();
 
-                if (((int)responseMessage.StatusCode) != 200)
+                if (responseMessage.StatusCode != HttpStatusCode.OK)
                     throw new Exception();
 
                 string resp = await responseMessage.Content.ReadAsStringAsync();
-                var user = JsonConvert.DeserializeObject<User>(resp);
-
-                return user;
+                return JsonConvert.DeserializeObject<User>(resp);
             }
             catch (Exception)
             {
@@ -160,13 +153,11 @@ namespace NavigationDrawerLayout.HttpServices
                 HttpResponseMessage responseMessage = await PostAsync("SaveBusinessProfile", bodyString);
                 responseMessage.EnsureSuccessStatusCode();
 
-                if (((int)responseMessage.StatusCode) != 200)
+                if (responseMessage.StatusCode != HttpStatusCode.OK)
                     throw new Exception();
 
                 string resp = await responseMessage.Content.ReadAsStringAsync();
-                var Msg = JsonConvert.DeserializeObject<string>(resp);
-
-                return Msg;
+                return JsonConvert.DeserializeObject<string>(resp);
             }
             catch (Exception)
             {
@@ -182,13 +173,11 @@ namespace NavigationDrawerLayout.HttpServices
                 HttpResponseMessage responseMessage = await PostAsync("PostComplaint", bodyString);
                 responseMessage.EnsureSuccessStatusCode();
 
-                if (((int)responseMessage.StatusCode) != 200)
+                if (responseMessage.StatusCode != HttpStatusCode.OK)
                     throw new Exception();
 
                 string resp = await responseMessage.Content.ReadAsStringAsync();
-                var Msg = JsonConvert.DeserializeObject<string>(resp);
-
-                return Msg;
+                return JsonConvert.DeserializeObject<string>(resp);
             }
             catch (Exception)
             {
@@ -204,13 +193,11 @@ namespace NavigationDrawerLayout.HttpServices
                 HttpResponseMessage responseMessage = await PostAsync("PostExceptionErrorByUser", bodyString);
                 responseMessage.EnsureSuccessStatusCode();
 
-                if (((int)responseMessage.StatusCode) != 200)
+                if (responseMessage.StatusCode != HttpStatusCode.OK)
                     throw new Exception();
 
                 string resp = await responseMessage.Content.ReadAsStringAsync();
-                var ErrorInfoId = JsonConvert.DeserializeObject<int>(resp);
-
-                return ErrorInfoId;
+                return JsonConvert.DeserializeObject<int>(resp);
             }
             catch (Exception)
             {
@@ -284,13 +271,11 @@ namespace NavigationDrawerLayout.HttpServices
                 HttpResponseMessage responseMessage = await PostAsync("ModificationSignUpUser", bodyString);
                 responseMessage.EnsureSuccessStatusCode();
 
-                if (((int)responseMessage.StatusCode) != 200)
+                if (responseMessage.StatusCode != HttpStatusCode.OK)
                     throw new Exception();
 
                 string resp = await responseMessage.Content.ReadAsStringAsync();
-                var user = JsonConvert.DeserializeObject<User>(resp);
-
-                return user;
+                return JsonConvert.DeserializeObject<User>(resp);
             }
             catch (Exception)
             {
@@ -307,13 +292,11 @@ namespace NavigationDrawerLayout.HttpServices
                 HttpResponseMessage responseMessage = await PostAsync("UserPhoneNumberRegistration", bodyString);
                 responseMessage.EnsureSuccessStatusCode();
 
-                if (((int)responseMessage.StatusCode) != 200)
+                if (responseMessage.StatusCode != HttpStatusCode.OK)
                     throw new Exception();
 
                 string resp = await responseMessage.Content.ReadAsStringAsync();
-                var user = JsonConvert.DeserializeObject<User>(resp);
-
-                return user;
+                return JsonConvert.DeserializeObject<User>(resp);
             }
             catch (Exception)
             {
@@ -330,13 +313,11 @@ namespace NavigationDrawerLayout.HttpServices
                 HttpResponseMessage responseMessage = await PostAsync("UserAddressRegistration", bodyString);
                 responseMessage.EnsureSuccessStatusCode();
 
-                if (((int)responseMessage.StatusCode) != 200)
+                if (responseMessage.StatusCode != HttpStatusCode.OK)
                     throw new Exception();
 
                 string resp = await responseMessage.Content.ReadAsStringAsync();
-                var user = JsonConvert.DeserializeObject<User>(resp);
-
-                return user;
+                return JsonConvert.DeserializeObject<User>(resp);
             }
             catch (Exception)
             {
@@ -353,13 +334,11 @@ namespace NavigationDrawerLayout.HttpServices
                 HttpResponseMessage responseMessage = await PostAsync("UserDetailsRegistration", bodyString);
                 responseMessage.EnsureSuccessStatusCode();
 
-                if (((int)responseMessage.StatusCode) != 200)
+                if (responseMessage.StatusCode != HttpStatusCode.OK)
                     throw new Exception();
 
                 string resp = await responseMessage.Content.ReadAsStringAsync();
-                var user = JsonConvert.DeserializeObject<User>(resp);
-
-                return user;
+                return JsonConvert.DeserializeObject<User>(resp);
             }
             catch (Exception)
             {
@@ -394,13 +373,11 @@ namespace NavigationDrawerLayout.HttpServices
                 HttpResponseMessage responseMessage = await PostAsync("OTPLogin", bodyString);
                 responseMessage.EnsureSuccessStatusCode();
 
-                if (((int)responseMessage.StatusCode) != 200)
+                if (responseMessage.StatusCode != HttpStatusCode.OK)
                     throw new Exception();
 
                 string resp = await responseMessage.Content.ReadAsStringAsync();
-                var user = JsonConvert.DeserializeObject<User>(resp);
-
-                return user;
+                return JsonConvert.DeserializeObject<User>(resp);
             }
             catch (Exception)
             {
@@ -434,13 +411,11 @@ namespace NavigationDrawerLayout.HttpServices
                 HttpResponseMessage responseMessage = await PostAsync("SaveBusinessProfileTest", bodyString);
                 responseMessage.EnsureSuccessStatusCode();
 
-                if (((int)responseMessage.StatusCode) != 200)
+                if (responseMessage.StatusCode != HttpStatusCode.OK)
                     throw new Exception();
 
                 string resp = await responseMessage.Content.ReadAsStringAsync();
-                var Msg = JsonConvert.DeserializeObject<string>(resp);
-
-                return Msg;
+                return JsonConvert.DeserializeObject<string>(resp);
             }
             catch (Exception)
             {

@@ -3,6 +3,7 @@ using NavigationDrawerLayout.Model;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
+using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
 namespace NavigationDrawerLayout.HttpServices
@@ -56,13 +57,11 @@ namespace NavigationDrawerLayout.HttpServices
                 HttpResponseMessage responseMessage = await PostAsync("PostDistrict", bodyString);
                 responseMessage.EnsureSuccessStatusCode();
 
-                if (((int)responseMessage.StatusCode) != 200)
+                if (responseMessage.StatusCode != HttpStatusCode.OK)
                     throw new Exception();
 
                 string resp = await responseMessage.Content.ReadAsStringAsync();
-                var user = JsonConvert.DeserializeObject<string>(resp);
-
-                return user;
+                return JsonConvert.DeserializeObject<string>(resp);
             }
             catch (Exception)
             {
@@ -117,13 +116,11 @@ namespace NavigationDrawerLayout.HttpServices
                 HttpResponseMessage responseMessage = await PostAsync("PostStates", bodyString);
                 responseMessage.EnsureSuccessStatusCode();
 
-                if (((int)responseMessage.StatusCode) != 200)
+                if (responseMessage.StatusCode != HttpStatusCode.OK)
                     throw new Exception();
 
                 string resp = await responseMessage.Content.ReadAsStringAsync();
-                var user = JsonConvert.DeserializeObject<string>(resp);
-
-                return user;
+                return JsonConvert.DeserializeObject<string>(resp);
             }
             catch (Exception)
             {
@@ -159,13 +156,11 @@ namespace NavigationDrawerLayout.HttpServices
                 HttpResponseMessage responseMessage = await PostAsync("InitiateTransaction", bodyString);
                 responseMessage.EnsureSuccessStatusCode();
 
-                if (((int)responseMessage.StatusCode) != 200)
+                if (responseMessage.StatusCode != HttpStatusCode.OK)
                     throw new Exception();
 
                 string resp = await responseMessage.Content.ReadAsStringAsync();
-                var user = JsonConvert.DeserializeObject<SubscriptionMaster>(resp);
-
-                return user;
+                return JsonConvert.DeserializeObject<SubscriptionMaster>(resp);
             }
             catch (Exception)
             {
@@ -301,13 +296,11 @@ namespace NavigationDrawerLayout.HttpServices
                 HttpResponseMessage responseMessage = await PostAsync("UnitWiseMarketRate_Save", bodyString);
                 responseMessage.EnsureSuccessStatusCode();
 
-                if (((int)responseMessage.StatusCode) != 200)
+                if (responseMessage.StatusCode != HttpStatusCode.OK)
                     throw new Exception();
 
                 string resp = await responseMessage.Content.ReadAsStringAsync();
-                var Msg = JsonConvert.DeserializeObject<string>(resp);
-
-                return Msg;
+                return JsonConvert.DeserializeObject<string>(resp);
             }
             catch (Exception)
             {
@@ -399,13 +392,11 @@ namespace NavigationDrawerLayout.HttpServices
                 responseMessage.EnsureSuccessStatusCode();
 
 
-                if (((int)responseMessage.StatusCode) != 200)
+                if (responseMessage.StatusCode != HttpStatusCode.OK)
                     throw new Exception();
 
                 string resp = await responseMessage.Content.ReadAsStringAsync();
-                var user = JsonConvert.DeserializeObject<User>(resp);
-
-                return user;
+                return JsonConvert.DeserializeObject<User>(resp);
             }
             catch (Exception)
             {

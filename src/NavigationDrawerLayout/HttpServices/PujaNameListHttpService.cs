@@ -17,8 +17,7 @@ namespace NavigationDrawerLayout.HttpServices
                 if (resp != null)
                 {
                     resp = resp.Replace("puja-name-list","puja_name_list");
-                    var model = JsonConvert.DeserializeObject<PujaName>(resp);
-                    return model;
+                    return JsonConvert.DeserializeObject<PujaName>(resp);
                 }
 
                 return null;

@@ -16,8 +16,7 @@ namespace NavigationDrawerLayout.HttpServices
                 if (resp != null)
                 {
                     resp = resp.Replace("puja-name-list", "puja_name_list");
-                    PujaDetailsList model = JsonConvert.DeserializeObject<PujaDetailsList>(resp);
-                    return model;
+                    return JsonConvert.DeserializeObject<PujaDetailsList>(resp);
                 }
                 return null;
             }
