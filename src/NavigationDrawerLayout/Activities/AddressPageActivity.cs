@@ -100,11 +100,11 @@ namespace NavigationDrawerLayout.Activities
             }
             else
             {
-                registraionAddress();
+                registrationAddress();
             }
         }
 
-        private async void registraionAddress()
+        private async void registrationAddress()
         {
             _progressDialog.Show();
             LoginHttpServices services = new LoginHttpServices();

@@ -56,7 +56,7 @@ namespace NavigationDrawerLayout.Activities
         string MobileNo;
         int BusinessPrifileId = 0;
         int DistrictId = 0;
-        int i = 0;
+        int checkedSupplierCount = 0;
         bool[] itemselected;
         string[] ArrSupplierTypeName = new string[] { "Select" };
         string supplier;
@@ -578,14 +578,14 @@ namespace NavigationDrawerLayout.Activities
             {
                 SupplierType = supplierTypes[which].SupplierTypeName;
                 SupplierName.Add(SupplierType);
-                i++;
+                checkedSupplierCount++;
 
             }
             else if (!isChecked)
             {
                 String supplierTypeName = supplierTypes[which].SupplierTypeName;
                 SupplierName.Remove(supplierTypeName);
-                i--;
+                checkedSupplierCount--;
             }
         }
 

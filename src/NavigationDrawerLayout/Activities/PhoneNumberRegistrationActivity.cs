@@ -62,10 +62,10 @@ namespace NavigationDrawerLayout.Activities
         }
         private void Btn_register_Click(object sender, EventArgs e)
         {
-            checkValidFileld();
+            checkValidFields();
         }
 
-        private void checkValidFileld()
+        private void checkValidFields()
         {
             PhoneNumber = reg_number.Text;
             if (!CommonHelperClass.IsConnectivityAvailable(this))
@@ -108,13 +108,13 @@ namespace NavigationDrawerLayout.Activities
             }
             else
             {
-                registraionPhoneNumber();
+                registrationPhoneNumber();
             }
         }
 
      
 
-        private async void registraionPhoneNumber()
+        private async void registrationPhoneNumber()
         {
             
             _progressDialog.Show();

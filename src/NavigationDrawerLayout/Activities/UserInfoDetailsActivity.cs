@@ -74,11 +74,11 @@ namespace NavigationDrawerLayout.Activities
             }
             else
             {
-                registraionUserDetails();
+                registrationUserDetails();
             }
         }
 
-        private async void registraionUserDetails()
+        private async void registrationUserDetails()
         {
             _progressDialog.Show();
             LoginHttpServices services = new LoginHttpServices();

@@ -132,7 +132,7 @@ namespace NavigationDrawerLayout.Fragments
             _progressDialog.SetMessage("Please Wait....");
             _progressDialog.SetCanceledOnTouchOutside(false);
 
-            GetCovicLiveStat();
+            GetCovidLiveStat();
             string downloadappurl = "https://play.google.com/store/apps/details?id=com.companyname.PotatoNotificationApp2";
             string appmessage = "Welcome to our India Potato- Daily Market Rate App.\nPlease click this link and download our app and get daily market rate\nThank you.\n";
             url = appmessage + downloadappurl;
@@ -784,20 +784,20 @@ namespace NavigationDrawerLayout.Fragments
             dialogFragment.Show(trans, "Dialog Fragment");
         }
 
-        private async void GetCovicLiveStat()
+        private async void GetCovidLiveStat()
         {
-            MemberHttpResponce responce = new MemberHttpResponce();
+            MemberHttpResponce services = new MemberHttpResponce();
             try
             {
-                var responcedata = await responce.CovicReportModel();
-                if (responcedata.Count > 0)
+                var report = await services.CovidReportModel();
+                if (report.Count > 0)
                 {
                     _progressDialog.Hide();
-                    responcedata = responcedata.Where(x => x.statecode == "TT").ToList();
-                    txtactive.Text = responcedata[0].active;
-                    txtconfirmed.Text = responcedata[0].confirmed;
-                    txtreverd.Text = responcedata[0].recovered;
-                    txtdeceased.Text = responcedata[0].deaths;
+                    report = report.Where(x => x.statecode == "TT").ToList();
+                    txtactive.Text = report[0].active;
+                    txtconfirmed.Text = report[0].confirmed;
+                    txtreverd.Text = report[0].recovered;
+                    txtdeceased.Text = report[0].deaths;
                 }
                 else
                 {

@@ -26,11 +26,11 @@ namespace NavigationDrawerLayout.Helper
                 Java.Net.URL url = new Java.Net.URL(urlString);
                 
                 
-                using (var instancehttp = (Java.Net.HttpURLConnection)url.OpenConnection())
+                using (var connection = (Java.Net.HttpURLConnection)url.OpenConnection())
                 {
-                    if (instancehttp.ResponseCode == Java.Net.HttpStatus.Ok)
+                    if (connection.ResponseCode == Java.Net.HttpStatus.Ok)
                     {//200
-                        var reader = new Java.IO.BufferedReader(new Java.IO.InputStreamReader(instancehttp.InputStream));
+                        var reader = new Java.IO.BufferedReader(new Java.IO.InputStreamReader(connection.InputStream));
                         var buffer = new StringBuilder();
 
                         String input;
@@ -39,7 +39,7 @@ namespace NavigationDrawerLayout.Helper
                             buffer.Append(input);
 
                         stream = buffer.ToString();
-                        instancehttp.Disconnect();
+                        connection.Disconnect();
                     }
                 }
             }

@@ -78,11 +78,11 @@ namespace NavigationDrawerLayout.HttpServices
                 return null;
             }
         }
-        public async Task<string> SaveSmsPayment(SMSPaymentModel SMSMemberId)
+        public async Task<string> SaveSmsPayment(SMSPaymentModel vm)
         {
             try
             {
-                var bodyString = JsonConvert.SerializeObject(SMSMemberId);
+                var bodyString = JsonConvert.SerializeObject(vm);
                 var responseMessage = await PostAsync("SMSPaymentSave", bodyString);
                 responseMessage.EnsureSuccessStatusCode();
                 if (responseMessage.StatusCode != HttpStatusCode.OK)
@@ -95,11 +95,11 @@ namespace NavigationDrawerLayout.HttpServices
                 return null;
             }
         }
-        public async Task<string> SaveMemberPayment(MakePaymentModel MemberId)
+        public async Task<string> SaveMemberPayment(MakePaymentModel vm)
         {
             try
             {
-                var bodyString = JsonConvert.SerializeObject(MemberId);
+                var bodyString = JsonConvert.SerializeObject(vm);
                 var responseMessage = await PostAsync("MemberPaymentSave", bodyString);
                 responseMessage.EnsureSuccessStatusCode();
                 if (responseMessage.StatusCode != HttpStatusCode.OK)

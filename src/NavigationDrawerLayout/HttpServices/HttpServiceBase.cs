@@ -13,7 +13,7 @@ namespace NavigationDrawerLayout.HttpServices
         protected HttpRequestMessage _httpRequestMessage;
         #region Api Base Url
         protected static readonly string BaseUrl = Environment.GetEnvironmentVariable("API_BASE_URL") ?? "https://api.growers.example/api/apimain/";
-        protected static readonly string CovicBaseUrl = Environment.GetEnvironmentVariable("COVID_BASE_URL") ?? "https://api.covid19india.org/";
+        protected static readonly string CovidBaseUrl = Environment.GetEnvironmentVariable("COVID_BASE_URL") ?? "https://api.covid19india.org/";
         protected static readonly string StateBaseUrl = Environment.GetEnvironmentVariable("STATE_DATA_URL") ?? "https://api.covidindiatracker.com/state_data.json";
 
 
@@ -51,11 +51,11 @@ namespace NavigationDrawerLayout.HttpServices
                 return null;
             }
         }
-        public async Task<string> GetAsyncCovic(string apiPath)
+        public async Task<string> GetAsyncCovid(string apiPath)
         {
             try
             {
-                var responseMessage = await _httpClient.GetAsync(new Uri(CovicBaseUrl + apiPath));
+                var responseMessage = await _httpClient.GetAsync(new Uri(CovidBaseUrl + apiPath));
                 responseMessage.EnsureSuccessStatusCode();
                 return await responseMessage.Content.ReadAsStringAsync();
             }

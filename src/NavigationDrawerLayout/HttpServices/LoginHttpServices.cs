@@ -345,11 +345,11 @@ namespace NavigationDrawerLayout.HttpServices
                 return null;
             }
         }
-        internal async Task<int> GetAsyncUserChecking(string s ,string deviceId)
+        internal async Task<int> GetAsyncUserChecking(string mobileNo, string deviceId)
         {
             try
             {
-                string resp = await GetAsync($"UserChecking?MobileNo={Uri.EscapeDataString(s ?? "")}&DeviceId={Uri.EscapeDataString(deviceId ?? "")}");
+                string resp = await GetAsync($"UserChecking?MobileNo={Uri.EscapeDataString(mobileNo ?? "")}&DeviceId={Uri.EscapeDataString(deviceId ?? "")}");
 
                 if (resp != null)
                 {

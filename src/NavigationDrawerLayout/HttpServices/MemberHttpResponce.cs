@@ -404,17 +404,17 @@ namespace NavigationDrawerLayout.HttpServices
             }
         }
 
-        public async Task<List<CovicReportModel>> CovicReportModel()
+        public async Task<List<CovidReportModel>> CovidReportModel()
         {
             try
             {
-                string resp = await GetAsyncCovic($"data.json");
+                string resp = await GetAsyncCovid($"data.json");
 
                 if (resp != null)
                 {
-                     Dictionary<string, List<CovicReportModel>> dic  =JsonConvert.DeserializeObject<Dictionary<string, List<CovicReportModel>>>(resp);
+                     Dictionary<string, List<CovidReportModel>> dic  =JsonConvert.DeserializeObject<Dictionary<string, List<CovidReportModel>>>(resp);
 
-                    List<CovicReportModel> model = new List<CovicReportModel>();
+                    List<CovidReportModel> model = new List<CovidReportModel>();
 
                     if (dic.TryGetValue("statewise", out model))
                     {

@@ -62,7 +62,7 @@ namespace NavigationDrawerLayout.Model
 
         public List<BannerImageViewModel> banners { get; set; }
     }
-    public class CovicReportModel
+    public class CovidReportModel
     {
         public string statecode { get; set; }
         public string active { get; set; }
