@@ -530,8 +530,8 @@ namespace NavigationDrawerLayout
                     ConnectAPI(DestinationM);
                     break;
                 case Resource.Id.menu_sales_head_officer:
-                    Intent SalesintentFragment = new Intent(this, typeof(ContactPageActivity));
-                    StartActivity(SalesintentFragment);
+                    Intent contactIntent = new Intent(this, typeof(ContactPageActivity));
+                    StartActivity(contactIntent);
                     break;
                 case Resource.Id.menu_yearly_rates:
 
@@ -629,26 +629,26 @@ namespace NavigationDrawerLayout
 
                     break;
                 case Resource.Id.menu_payment:
-                    OnlinePaymentFragment paymentfragment1 = new OnlinePaymentFragment();
-                    FragmentTransaction transaction1 = this.FragmentManager.BeginTransaction();
-                    transaction1.Replace(Resource.Id.homeFrameLayout, paymentfragment1);
-                    transaction1.Commit();
+                    OnlinePaymentFragment onlinePaymentFragment = new OnlinePaymentFragment();
+                    FragmentTransaction onlinePaymentTransaction = this.FragmentManager.BeginTransaction();
+                    onlinePaymentTransaction.Replace(Resource.Id.homeFrameLayout, onlinePaymentFragment);
+                    onlinePaymentTransaction.Commit();
                     this.SetTitle(Resource.String.Payment);
 
                     break;
                 case Resource.Id.menu_about:
-                    AboutUsFragment aboutuspaymentfragment1 = new AboutUsFragment();
-                    FragmentTransaction aboutustransaction1 = this.FragmentManager.BeginTransaction();
-                    aboutustransaction1.Replace(Resource.Id.homeFrameLayout, aboutuspaymentfragment1);
-                    aboutustransaction1.Commit();
+                    AboutUsFragment aboutUsFragment = new AboutUsFragment();
+                    FragmentTransaction aboutUsTransaction = this.FragmentManager.BeginTransaction();
+                    aboutUsTransaction.Replace(Resource.Id.homeFrameLayout, aboutUsFragment);
+                    aboutUsTransaction.Commit();
                     this.SetTitle(Resource.String.Aboutus);
 
                     break;
                 case Resource.Id.menu_complaint:
-                    ComplaintFragment complaintfragment1 = new ComplaintFragment();
-                    FragmentTransaction complainttransaction1 = this.FragmentManager.BeginTransaction();
-                    complainttransaction1.Replace(Resource.Id.homeFrameLayout, complaintfragment1);
-                    complainttransaction1.Commit();
+                    ComplaintFragment complaintFragment = new ComplaintFragment();
+                    FragmentTransaction complaintTransaction = this.FragmentManager.BeginTransaction();
+                    complaintTransaction.Replace(Resource.Id.homeFrameLayout, complaintFragment);
+                    complaintTransaction.Commit();
                     this.SetTitle(Resource.String.Complaint);
                     break;
                 case Resource.Id.menu_invite_friend:
@@ -683,10 +683,10 @@ namespace NavigationDrawerLayout
                     ConnectAPI(DestinationU1);
                     break;
                 case Resource.Id.menu_markettingtype:
-                    Intent intent1 = new Intent(this, typeof(SelectLanguageActivity));
-                    intent1.AddFlags(ActivityFlags.NewTask);
-                    intent1.PutExtra("PageFlagCome", 2);
-                    StartActivity(intent1);
+                    Intent languageIntent = new Intent(this, typeof(SelectLanguageActivity));
+                    languageIntent.AddFlags(ActivityFlags.NewTask);
+                    languageIntent.PutExtra("PageFlagCome", 2);
+                    StartActivity(languageIntent);
                     this.Finish();
                     break;
             }

@@ -77,7 +77,7 @@ namespace NavigationDrawerLayout.Activities
             fromDate.Click += delegate
             {
                 sdate = DateTime.Now;
-                DatePickerDialog datePickerDialog1 = new DatePickerDialog(this, (senderTime, eDate) =>
+                DatePickerDialog datePickerDialog = new DatePickerDialog(this, (senderTime, eDate) =>
                 {
 
                     sdate = eDate.Date;
@@ -85,7 +85,7 @@ namespace NavigationDrawerLayout.Activities
                     fromDate.Text = eDate.Date.ToString("dd/MMM/yyyy");
 
                 }, sdate.Year, sdate.Month - 1, sdate.Day);
-                datePickerDialog1.Show();
+                datePickerDialog.Show();
             };
         }
 

@@ -110,8 +110,8 @@ namespace NavigationDrawerLayout.Activities
         private void Btn_addfilter_Click(object sender, EventArgs e)
         {
             var trans = FragmentManager.BeginTransaction();
-            Fragments.Filter_Fragment fragment1 = new Fragments.Filter_Fragment();
-            fragment1.Show(trans, "Dialog Fragment");
+            Fragments.Filter_Fragment filterFragment = new Fragments.Filter_Fragment();
+            filterFragment.Show(trans, "Dialog Fragment");
         }
 
         private void Btn_showprevious_Click(object sender, EventArgs e)
