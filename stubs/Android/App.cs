@@ -442,13 +442,13 @@ namespace StandIn
         });
 
         public TBuilder SetPositiveButton(string text, EventHandler<Android.Content.DialogClickEventArgs> handler) =>
-            Button(-1, text, w => handler?.Invoke(dialog, new Android.Content.DialogClickEventArgs(w)));
+            Button((int)Android.Content.DialogButtonType.Positive, text, w => handler?.Invoke(dialog, new Android.Content.DialogClickEventArgs(w)));
         public TBuilder SetNegativeButton(string text, EventHandler<Android.Content.DialogClickEventArgs> handler) =>
-            Button(-2, text, w => handler?.Invoke(dialog, new Android.Content.DialogClickEventArgs(w)));
+            Button((int)Android.Content.DialogButtonType.Negative, text, w => handler?.Invoke(dialog, new Android.Content.DialogClickEventArgs(w)));
         public TBuilder SetPositiveButton(string text, Android.Content.IDialogInterfaceOnClickListener listener) =>
-            Button(-1, text, w => listener?.OnClick(dialog, w));
+            Button((int)Android.Content.DialogButtonType.Positive, text, w => listener?.OnClick(dialog, w));
         public TBuilder SetNegativeButton(string text, Android.Content.IDialogInterfaceOnClickListener listener) =>
-            Button(-2, text, w => listener?.OnClick(dialog, w));
+            Button((int)Android.Content.DialogButtonType.Negative, text, w => listener?.OnClick(dialog, w));
 
         public TBuilder SetMultiChoiceItems(string[] items, bool[] checkedItems, Android.Content.IDialogInterfaceOnMultiChoiceClickListener listener) => Set(() =>
         {

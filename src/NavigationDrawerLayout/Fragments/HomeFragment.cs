@@ -193,11 +193,11 @@ namespace NavigationDrawerLayout.Fragments
             treeCatalog = new TreeCatalog();
             bannerCatalog = new BannerCatalog();
             viewpager2.Adapter = new BannerAdapter(ContainerActivity, bannerCatalog);
-            System.Timers.Timer timer = bannerTimer = new System.Timers.Timer();
-            timer.Interval = 4000;
-            timer.Enabled = true;
+            bannerTimer = new System.Timers.Timer();
+            bannerTimer.Interval = 4000;
+            bannerTimer.Enabled = true;
             int page = 0;
-            timer.Elapsed += (sender, args) =>
+            bannerTimer.Elapsed += (sender, args) =>
             {
                 ContainerActivity.RunOnUiThread(() =>
                 {
@@ -422,11 +422,11 @@ namespace NavigationDrawerLayout.Fragments
                 {
                     _progressDialog.Hide();
                     viewPager.Adapter = new BannerImageAdapter(ContainerActivity, banner.banners);
-                    System.Timers.Timer timer = bannerImageTimer = new System.Timers.Timer();
-                    timer.Interval = 4000;
-                    timer.Enabled = true;
+                    bannerImageTimer = new System.Timers.Timer();
+                    bannerImageTimer.Interval = 4000;
+                    bannerImageTimer.Enabled = true;
                     int page = 0;
-                    timer.Elapsed += (sender, args) =>
+                    bannerImageTimer.Elapsed += (sender, args) =>
                     {
                         ContainerActivity.RunOnUiThread(() =>
                         {

@@ -66,18 +66,11 @@ namespace NavigationDrawerLayout.HttpServices
         }
         public async Task<HttpResponseMessage> PostAsync(string apiPath, string content)
         {
-            try
-            {
-                _httpRequestMessage = new HttpRequestMessage();
-                _httpRequestMessage.Content = new StringContent(content, Encoding.UTF8, "application/json");
-                _httpRequestMessage.Method = HttpMethod.Post;
-                _httpRequestMessage.RequestUri = new Uri(BaseUrl + apiPath);
-                return await _httpClient.SendAsync(_httpRequestMessage);
-            }
-            catch (Exception)
-            {
-                throw;
-            }
+            _httpRequestMessage = new HttpRequestMessage();
+            _httpRequestMessage.Content = new StringContent(content, Encoding.UTF8, "application/json");
+            _httpRequestMessage.Method = HttpMethod.Post;
+            _httpRequestMessage.RequestUri = new Uri(BaseUrl + apiPath);
+            return await _httpClient.SendAsync(_httpRequestMessage);
         }
     }
 }
